@@ -1,0 +1,9 @@
+namespace WinClient.Domain.Enums;
+
+/// <summary>
+/// Optional capabilities the client checks for.
+/// </summary>
+public enum Feature
+{
+    AvxSupport
+}

@@ -1,0 +1,25 @@
+using AutoMapper;
+
+using WinClient.Core.Exceptions;
+using WinClient.Domain.Enums;
+
+namespace WinClient.Core.Mappings.Converters;
+
+internal class VideoQualityToTransmissionBitRateConverter : ITypeConverter<VideoQuality, uint>
+{
+    /// <summary>
+    /// Maps each supported quality to its transmission bit rate. Any other value throws
+    /// VideoQualityNotSupportedException.
+    /// </summary>
+    public uint Convert(VideoQuality source, uint destination, ResolutionContext context)
+    {
+        return source switch
+        {
+            VideoQuality.HD1080p30 => 576,
+            VideoQuality.HD720p30 => 1264,
+            VideoQuality.SD480p30 => 2464,
+            VideoQuality.HD720p60 => 6144,
+            _ => throw new VideoQualityNotSupportedException(source)
+        };
+    }
+}

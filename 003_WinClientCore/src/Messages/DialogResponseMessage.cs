@@ -1,0 +1,9 @@
+namespace WinClient.Core.Messages;
+
+/// <summary>
+/// Carries whether the user confirmed the dialog.
+/// </summary>
+public class DialogResponseMessage(bool confirmed)
+{
+    public bool Confirmed { get; } = confirmed;
+}

@@ -1,0 +1,12 @@
+using Quabelix.Pulse.NativeEnums;
+using System;
+
+namespace Quabelix.PulseSharp.Internal.Exceptions
+{
+    public class PulseDeviceReadException : Exception
+    {
+        public PulseDeviceReadException(PulseMediaType mediaType, PulseMediaDirection mediaDirection) : base($"Device {mediaType} on {mediaDirection} could not be read.")
+        {
+        }
+    }
+}

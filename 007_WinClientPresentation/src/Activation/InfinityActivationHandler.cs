@@ -1,0 +1,40 @@
+using Quabelix.Logging;
+using WinClient.Core.Contracts.Orchestrators;
+using WinClient.Core.Contracts.Services;
+
+namespace WinClient.Presentation.Activation;
+
+public class InfinityActivationHandler : ActivationHandler<LaunchActivatedEventArgs>
+{
+    private readonly IMeetingOrchestrator meetingOrchestrator;
+    private readonly IPrivacyService privacyService;
+
+    public InfinityActivationHandler(IMeetingOrchestrator meetingOrchestrator, IPrivacyService privacyService, ILoggerFactory loggerFactory)
+        : base(loggerFactory)
+    {
+        this.meetingOrchestrator = meetingOrchestrator;
+        this.privacyService = privacyService;
+    }
+
+    public override bool Deferred => true;
+
+    /// <summary>
+    /// The returned task completes once initialization finishes; the result of InitAsync is
+    /// discarded and true is always returned, even on failure.
+    /// </summary>
+    protected override Task<bool> HandleInternalAsync(LaunchActivatedEventArgs args)
+    {
+        // Launch as fire and forget to optimize the app startup since
+        // the media vendor, the PulseSDK initialization can be slow depending
+        // on the connection speed of the user
+
+        return Task.Run(() =>
+        {
+            // These two calls are not awaited, so they can still be running when InitAsync starts.
+            meetingOrchestrator.SetVendorAsync();
+            meetingOrchestrator.SetVideoQualityAsync();
+
+            return meetingOrchestrator.InitAsync(true, privacyService.IsDeviceAccessGranted());
+        }).ContinueWith(_ => true);
+    }
+}

@@ -1,0 +1,44 @@
+using CommunityToolkit.WinUI;
+using Microsoft.UI.Dispatching;
+using Microsoft.Windows.AppNotifications.Builder;
+using WinClient.Core.Contracts;
+using WinClient.Presentation.Utilities.Extensions;
+
+namespace WinClient.Presentation.Notifications;
+
+/// <inheritdoc cref="INotification"/>
+public class SignOutNotification(IAppResolver appResolver) : INotification
+{
+    private readonly IAppResolver appResolver = appResolver;
+
+    /// <inheritdoc/>
+    public int ScenarioId => 3;
+
+    /// <inheritdoc/>
+    public string BuildPayload(object argument)
+    {
+        var continueSignInText = "Registration_SignInNotCompleted".GetLocalized();
+        var buttonText = "CTA_SignIn".GetLocalized();
+
+        // There is no CallInfo argument, and the button carries only ScenarioId, so both the toast
+        // and the button lead to the same handler.
+        var payload = new AppNotificationBuilder()
+            .AddArgument("Action", "ToastClick")
+            .AddArgument("ScenarioId", $"{ScenarioId}")
+            .AddText(continueSignInText)
+            .AddButton(new AppNotificationButton(buttonText)
+                .AddArgument("ScenarioId", $"{ScenarioId}")
+                .SetButtonStyle(AppNotificationButtonStyle.Success))
+            .BuildNotification().Payload;
+
+        return payload;
+    }
+
+    /// <inheritdoc/>
+    public async Task HandleActivationAsync(IDictionary<string, string> arguments)
+    {
+        // Unlike the call toasts, this awaits the window activation, because there is nothing else
+        // to do.
+        await appResolver.MainWindow.DispatcherQueue.EnqueueAsync(appResolver.MainWindow.ActivateFull);
+    }
+}

@@ -1,0 +1,705 @@
+using System.Diagnostics;
+
+using AutoMapper;
+
+using Microsoft.Extensions.DependencyInjection;
+
+using Quabelix.Logging.Abstractions;
+using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.Api;
+using Quabelix.PulseSharp.Api.Domain;
+using Quabelix.PulseSharp.Api.Domain.Enums;
+using Quabelix.PulseSharp.Internal;
+using Quabelix.PulseSharp.Internal.Exceptions;
+
+using WinClient.Core.Configuration;
+using WinClient.Core.Contracts.Identity;
+using WinClient.Core.Contracts.Orchestrators;
+using WinClient.Core.Contracts.Services;
+using WinClient.Core.DTOs;
+using WinClient.Core.Exceptions;
+using WinClient.Core.Extensions;
+using WinClient.Core.Models;
+using WinClient.Domain.Enums;
+
+using CommunityToolkit.WinUI.Helpers;
+
+using MediaRotation = Quabelix.PulseSharp.Api.Domain.Enums.MediaRotation;
+
+namespace WinClient.Presentation.Orchestrators;
+
+public class MeetingOrchestrator : IMeetingOrchestrator
+{
+    private readonly PulseConnection connection;
+    private readonly PulseDeviceManager deviceManager;
+    private readonly PulseEventSubscriber eventSubscriber;
+    private readonly PulseConferenceController conferenceController;
+    private readonly PulseDataSession dataSession;
+    private readonly PulseDirectory directory;
+    private readonly PulseEventInterceptor eventInterceptor;
+    private readonly ICredentialStore credentialStore;
+    private readonly IServiceProvider serviceProvider;
+    private readonly IVersioningService versioningService;
+    private readonly INetworkService networkService;
+    private readonly IMapper mapper;
+
+    private ValueTuple<nint?, nint?, nint?, nint?> videoHandles;
+
+    public MeetingOrchestrator(PulseConnection connection,
+                               PulseDeviceManager deviceManager,
+                               PulseEventSubscriber eventSubscriber,
+                               PulseConferenceController conferenceController,
+                               PulseDataSession dataSession,
+                               PulseDirectory directory,
+                               PulseEventInterceptor eventInterceptor,
+                               ICredentialStore credentialStore,
+                               IServiceProvider serviceProvider,
+                               IVersioningService versioningService,
+                               INetworkService networkService,
+                               IMapper mapper)
+    {
+        this.connection = connection;
+        this.deviceManager = deviceManager;
+        this.eventSubscriber = eventSubscriber;
+        this.conferenceController = conferenceController;
+        this.dataSession = dataSession;
+        this.directory = directory;
+        this.eventInterceptor = eventInterceptor;
+        this.credentialStore = credentialStore;
+        this.serviceProvider = serviceProvider;
+        this.versioningService = versioningService;
+        this.networkService = networkService;
+        this.mapper = mapper;
+
+        // subscribe to events        
+        this.eventSubscriber.StorageValueGet += OnStorageValueGetAsync;
+        this.eventSubscriber.StorageValueSet += OnStorageValueSetAsync;
+    }
+
+    /// <summary>
+    /// Both calls configure the connection and pre-create the local camera and remote main
+    /// surfaces. Presentation surfaces are created on demand.
+    /// </summary>
+    public async Task InitAsync(bool infinity, bool media)
+    {
+        connection.Setup(infinity, media);
+
+        await AcquireVideoHandleAsync(VideoType.LOCALCAM).ConfigureAwait(false);
+        await AcquireVideoHandleAsync(VideoType.REMOTEMAIN).ConfigureAwait(false);
+    }
+
+    /// <summary>
+    /// Resolves true once the connection reports CONNECTED, false on abort, failure, unacknowledged
+    /// or rejected. TrySetResult keeps the first outcome if several events fire.
+    /// </summary>
+    public async Task<bool> JoinAsync(ConferenceDto conference)
+    {
+        SipConnection sipConnection = conference.ToSipConnection(mapper);
+
+        TaskCompletionSource<bool> promise = new ();
+
+        #region events
+
+        // Only CONNECTED completes the join; intermediate state changes leave the promise pending.
+        EventHandler<ConnectionChangedEventArgs> onConnectionChanged = (args) =>
+        {
+            if (args.State is ConnectionState.CONNECTED)
+                promise.TrySetResult(true);
+        };
+
+        EventHandler<ConnectionProgressedEventArgs> onConnectionProgressed = (args) =>
+        {
+            // do nothing
+        };
+
+        EventHandler<ConnectionAbortedEventArgs> onConnectionAborted = (args) =>
+        {
+            promise.TrySetResult(false);
+        };
+
+        EventHandler<ConnectionFailedEventArgs> onConnectionFailed = (args) =>
+        {
+            promise.TrySetResult(false);
+        };
+
+        EventHandler<ConnectionUnacknowledgedEventArgs> onConnectionUnacknowledged = (args) =>
+        {
+            promise.TrySetResult(false);
+        };
+
+        EventHandler<ConnectionRejectedEventArgs> onConnectionRejected = (args) =>
+        {
+            promise.TrySetResult(false);
+        };
+
+        #endregion
+
+        eventSubscriber.ConnectionChanged += onConnectionChanged;
+        eventSubscriber.ConnectionProgressed += onConnectionProgressed;
+        eventSubscriber.ConnectionAborted += onConnectionAborted;
+        eventSubscriber.ConnectionFailed += onConnectionFailed;
+        eventSubscriber.ConnectionUnacknowledged += onConnectionUnacknowledged;
+        eventSubscriber.ConnectionRejected += onConnectionRejected;
+
+        // A synchronous refusal completes the promise immediately, so the await below does not
+        // wait for events that will never come.
+        if (connection.InitOpen(sipConnection) == false)
+            promise.TrySetResult(false);
+
+        // There is no timeout: if none of the subscribed events fires, this await never completes
+        // and the handlers stay attached.
+        bool result = await promise.Task.ConfigureAwait(false);
+
+        // Handlers are detached after the outcome so a later join or leave does not complete this
+        // method's promise.
+        eventSubscriber.ConnectionChanged -= onConnectionChanged;
+        eventSubscriber.ConnectionProgressed -= onConnectionProgressed;
+        eventSubscriber.ConnectionAborted -= onConnectionAborted;
+        eventSubscriber.ConnectionFailed -= onConnectionFailed;
+        eventSubscriber.ConnectionUnacknowledged -= onConnectionUnacknowledged;
+        eventSubscriber.ConnectionRejected -= onConnectionRejected;
+
+        return result;
+    }
+
+    /// <summary>
+    /// Resolves true once the connection reports DISCONNECTED, false on abort or failure. With
+    /// force set, the call is aborted instead of closed gracefully.
+    /// </summary>
+    public async Task<bool> LeaveAsync(bool force = false)
+    {
+        TaskCompletionSource<bool> promise = new();
+
+        #region events
+
+        EventHandler<ConnectionChangedEventArgs> onConnectionChanged = (args) =>
+        {
+            if (args.State is ConnectionState.DISCONNECTED)
+                promise.TrySetResult(true);
+        };
+
+        EventHandler<ConnectionProgressedEventArgs> onConnectionProgressed = (args) =>
+        {
+            // do nothing
+        };
+
+        EventHandler<ConnectionAbortedEventArgs> onConnectionAborted = (args) =>
+        {
+            promise.TrySetResult(false);
+        };
+
+        EventHandler<ConnectionFailedEventArgs> onConnectionFailed = (args) =>
+        {
+            promise.TrySetResult(false);
+        };
+
+        #endregion
+
+        eventSubscriber.ConnectionChanged += onConnectionChanged;
+        eventSubscriber.ConnectionProgressed += onConnectionProgressed;
+        eventSubscriber.ConnectionAborted += onConnectionAborted;
+        eventSubscriber.ConnectionFailed += onConnectionFailed;
+
+        // Both methods only start the exit; the result arrives through the connection events
+        // subscribed above.
+        Func<ActionResult> exitMethod = force ? connection.InitAbort : connection.InitClose;
+
+        if (exitMethod() == false)
+            promise.TrySetResult(false);
+
+        bool result = await promise.Task.ConfigureAwait(false);
+
+        eventSubscriber.ConnectionChanged -= onConnectionChanged;
+        eventSubscriber.ConnectionProgressed -= onConnectionProgressed;
+        eventSubscriber.ConnectionAborted -= onConnectionAborted;
+        eventSubscriber.ConnectionFailed -= onConnectionFailed;
+
+        return result;
+    }
+
+    /// <summary>
+    /// Opens the sign-on page in the browser, then waits on a native communication channel for the
+    /// token line. Returns null when the URL is not https or no process was started.
+    /// </summary>
+    public async Task<string?> RequestSSOTokenAsync(Uri url, Func<Task<bool>> showNotification, Func<Task> hideNotification)
+    {
+        // Only https URLs are handed to the shell; anything else returns null without starting a
+        // process.
+        if (url.Scheme is not "https")
+            return default;
+
+        bool result = false;
+
+        try
+        {
+            // UseShellExecute lets the OS open the URL in the default browser rather than treating
+            // it as an executable path.
+            Process process = new()
+            {
+                StartInfo = new ProcessStartInfo()
+                {
+                    FileName = url.ToString(),
+                    UseShellExecute = true,
+                    RedirectStandardOutput = false,
+                    CreateNoWindow = false,
+                }
+            };
+            process.Start();
+            result = true;
+        }
+        catch
+        {
+            throw;
+        }
+
+        if (result == false)
+            return default;
+
+        // Blocks until the native channel is open; this runs on the caller's thread before any
+        // await.
+        nint handle = PulseCommunication.Open().Result;
+
+        // Not awaited: the notification runs alongside the blocking read. If it completes with
+        // false, the connection attempt is aborted and the pending read is released.
+        showNotification()
+            .ContinueWith(t =>
+            {
+                if (t.Result == false)
+                {
+                    connection.InitAbort();
+                    PulseCommunication.Abort(handle);
+                }
+            }, TaskScheduler.Current);
+
+        // Blocks until a line arrives or the handle is aborted by the notification callback above;
+        // the token is the first line read, and an aborted read yields whatever Result the failed
+        // ActionResult carries.
+        ActionResult<string> readResult = PulseCommunication.ReadLine(handle);
+        PulseCommunication.Close(handle);
+
+        await hideNotification().ConfigureAwait(false);
+
+        return readResult.Result;
+    }
+
+    // deleegated call execution
+
+    public async Task<bool> ConnectDesktopAsync(DisplayDto display)
+    {
+        try
+        {
+            PulseDesktopVideoType type = display is WindowDto ? PulseDesktopVideoType.WINDOW : PulseDesktopVideoType.SCREEN;
+
+            // The handle is truncated to 32 bits, so values above uint.MaxValue would not reach
+            // the device manager intact.
+            await Task.Run(() => deviceManager.ConnectDesktopVideo((uint)display.Handle, type)).ConfigureAwait(false);
+
+            // Desktop audio is captured only when the display asks for it explicitly; null and
+            // false both skip it.
+            if (display.SoundCaptured is true)
+                await Task.Run(() => deviceManager.ConnectDesktopAudio(null)).ConfigureAwait(false);
+
+            return true;
+        }
+        catch (PulseDesktopSessionException)
+        {
+            return false;
+        }
+    }
+
+    public async Task<bool> DisconnectDesktopAsync()
+    {
+        try
+        {
+            // Video is stopped before audio. If video throws, audio is left connected and false is
+            // returned.
+            await Task.Run(() => deviceManager.DisconnectDesktopVideo()).ConfigureAwait(false);
+            await Task.Run(() => deviceManager.DisconnectDesktopAudio()).ConfigureAwait(false);
+
+            return true;
+        }
+        catch (PulseDesktopSessionException)
+        {
+            return false;
+        }
+    }
+
+    public Task<ConferenceInfo> GetConferenceInfoAsync()
+    {
+        return Task.Run(() => connection.GetInfo());
+    }
+
+    public Task<ParticipantInfo> GetParticipantInfoAsync()
+    {
+        return Task.Run(() => connection.GetParticipantInfo());
+    }
+
+    public Task<ConferenceStatus> GetConferenceStatusAsync()
+    {
+        return Task.Run(() => connection.GetStatus());
+    }
+
+    public Task<bool> GetChatEnabledAsync()
+    {
+        return Task.Run(() => connection.GetChatEnabled());
+    }
+
+    public Task<bool> SetVendorAsync()
+    {
+        return Task.Run(() =>
+        {
+            string vendor = versioningService.GetAppVendor();
+
+            return connection.SetUserAgent(vendor);
+        });
+    }
+
+    public Task SetVideoQualityAsync(uint? bandWidth = default)
+    {
+        return Task.Run(() =>
+        {
+            // An explicit bandwidth wins; otherwise the configured video quality is mapped to a
+            // maximum transmit bit rate.
+            uint value = bandWidth ?? serviceProvider.GetRequiredService<Settings>().VideoQuality.ToMaxTransmissionBitRate(mapper);
+
+            // The value is only set when it differs, avoiding a renegotiation for an unchanged
+            // bandwidth.
+            if (connection.GetBandWidth() != value)
+                connection.SetBandWidth(value);
+        });
+    }
+
+    public Task<MediaStatistics> GetMediaStatisticsAsync()
+    {
+        return Task.Run(() => connection.GetStatistics());
+    }
+
+    public Task<List<LayoutModel>> GetLayoutsAsync()
+    {
+        return Task.Run(() =>
+        {
+            ActionResult<List<ConferenceLayoutSvg>> result = conferenceController.GetLayoutSvgs();
+
+            // A failed query yields an empty list rather than an exception, unlike the setters in
+            // this class.
+            if (result == false)
+                return [];
+
+            return result.Result.ConvertAll(l => new LayoutModel(l));
+        });
+    }
+
+    public Task<bool> SetLayoutAsync(LayoutModel layout)
+    {
+        return Task.Run(() =>
+            {
+                ActionResult result = conferenceController.SetLayout(layout.Name);
+
+                if (result == false)
+                    throw new ConferenceActionFailedException("Set Layout", result);
+
+                return true;
+            });
+    }
+
+    public Task<bool> SetAspectRatioAsync(double width, double height)
+    {
+        return Task.Run(() =>
+        {
+            // Fractions are dropped by the cast, so 1280.9 by 720.5 is sent as 1280 by 720.
+            conferenceController.SetAspectRatio((uint)width, (uint)height);
+
+            return true;
+        });
+    }
+
+    public Task<List<ParticipantModel>> GetParticipantsAsync(bool guestsCanUnmute)
+    {
+        return Task.Run(() =>
+        {
+            ActionResult<List<ConferenceParticipant>> result = conferenceController.GetParticipants();
+
+            if (result == false)
+                return [];
+
+            return result.Result.ConvertAll(p => ToParticipant(p, guestsCanUnmute));
+        });
+    }
+
+    public Task<bool> SortParticipantsAsync()
+    {
+        return Task.Run(() => conferenceController.SortParticipants());
+    }
+
+    public ParticipantModel ToParticipant(ConferenceParticipant participant, bool guestsCanUnmute)
+    {
+        return new ParticipantModel(participant.Uid)
+        {
+            IsCurrent = participant.IsLocal,
+            IsActive = participant.IsActive,
+            Name = participant.ActiveDisplayName,
+            IsHost = participant.IsHost,
+            IsServerAudioMuted = participant.IsServerAudioMuted,
+            IsClientAudioMuted = participant.IsClientAudioMuted,
+            IsVideoMuted = participant.IsVideoMuted,
+            NeedsPresentationInMix = participant.NeedsPresentationInMix,
+            SupportsDirectChat = participant.SupportsDirectChat,
+            IsPresenting = participant.IsPresenting,
+            IsSpeaking = false,
+            HandRaised = participant.BuzzTime is not null,
+            Spotlighted = participant.SpotlightTime is not null,
+            IsWaiting = participant.ConnectionType is ConnectionType.WAITING,
+            CanUnmute = participant.IsHost || !participant.IsServerAudioMuted || guestsCanUnmute,
+        };
+    }
+
+    public Task<bool> ExecuteActionAsync(MeetingAction action)
+    {
+        // The action is resolved before Task.Run, so an unsupported action throws synchronously to
+        // the caller instead of faulting the returned task.
+        Func<ActionResult> actionFunc = action switch
+        {
+            MeetingAction.LOCKMEETING => conferenceController.LockMeeting,
+            MeetingAction.UNLOCKMEETING => conferenceController.UnLockMeeting,
+            MeetingAction.DISCONNECTALL => conferenceController.DisconnectParticipants,
+            MeetingAction.MUTEALL => () => conferenceController.MuteParticipants(true),
+            MeetingAction.UNMUTEALL => () => conferenceController.MuteParticipants(false),
+            MeetingAction.ALLOWUNMUTE => () => conferenceController.AllowParticipantsToUnmute(true),
+            MeetingAction.DISALLOWUNMUTE => () => conferenceController.AllowParticipantsToUnmute(false),
+            MeetingAction.RAISEHAND => conferenceController.RaiseHand,
+            MeetingAction.LOWERHAND => conferenceController.LowerHand,
+            MeetingAction.MIRRORON => () => conferenceController.SetPresentationInMix(true),
+            MeetingAction.MIRROROFF => () => conferenceController.SetPresentationInMix(false),
+            MeetingAction.MAIN0 => () => conferenceController.SetMainRotation(MediaRotation.D0),
+            MeetingAction.MAIN90 => () => conferenceController.SetMainRotation(MediaRotation.D90),
+            MeetingAction.MAIN180 => () => conferenceController.SetMainRotation(MediaRotation.D180),
+            MeetingAction.MAIN270 => () => conferenceController.SetMainRotation(MediaRotation.D270),
+            MeetingAction.PRES0 => () => conferenceController.SetPresentationRotation(MediaRotation.D0),
+            MeetingAction.PRES90 => () => conferenceController.SetPresentationRotation(MediaRotation.D90),
+            MeetingAction.PRES180 => () => conferenceController.SetPresentationRotation(MediaRotation.D180),
+            MeetingAction.PRES270 => () => conferenceController.SetPresentationRotation(MediaRotation.D270),
+            _ => throw new ConferenceActionNotSupportedException(action),
+        };
+
+        return Task.Run(() =>
+            {
+                ActionResult result = actionFunc();
+
+                if (result == false)
+                    throw new ConferenceActionFailedException(action, result);
+
+                return true;
+            });
+    }
+
+    public Task<bool> ExecuteActionAsync(ParticipantAction action, Guid uid)
+    {
+        // As with meeting actions, an unsupported participant action throws before any task is
+        // started.
+        Func<ActionResult> actionFunc = action switch
+        {
+            ParticipantAction.LOWERHAND => () => conferenceController.LowerParticipantHand(uid),
+            ParticipantAction.ADMIT => () => conferenceController.AdmitParticipant(uid),
+            ParticipantAction.DISCONNECT => () => conferenceController.DisconnectParticipant(uid),
+            ParticipantAction.MUTEAUDIO => () => conferenceController.MuteParticipantAudio(uid, true),
+            ParticipantAction.UNMUTEAUDIO => () => conferenceController.MuteParticipantAudio(uid, false),
+            ParticipantAction.MUTEVIDEO => () => conferenceController.MuteParticipantVideo(uid, true),
+            ParticipantAction.UNMUTEVIDEO => () => conferenceController.MuteParticipantVideo(uid, false),
+            ParticipantAction.SPOTLIGHTON => () => conferenceController.SpotlightParticipant(uid, true),
+            ParticipantAction.SPOTLIGHTOFF => () => conferenceController.SpotlightParticipant(uid, false),
+            ParticipantAction.SETHOST => () => conferenceController.ChangeParticipantRole(uid, ConferenceRole.HOST),
+            ParticipantAction.SETGUEST => () => conferenceController.ChangeParticipantRole(uid, ConferenceRole.GUEST),
+            _ => throw new ConferenceActionNotSupportedException(action),
+        };
+
+        return Task.Run(() =>
+            {
+                ActionResult result = actionFunc();
+
+                if (result == false)
+                    throw new ConferenceActionFailedException(action, result);
+
+                return true;
+            });
+    }
+
+    public Task<bool> SendMessageAsync(string message, Guid? uid = default)
+    {
+        return Task.Run(() =>
+            {
+                ActionResult result = conferenceController.SendMessage(message, uid);
+
+                if (result == false)
+                    throw new ConferenceActionFailedException("Send Message", result);
+
+                return true;
+            });
+    }
+
+    public Task<bool> SendDtmfAsync(string sequence, Guid? uid = default)
+    {
+        return Task.Run(() =>
+            {
+                ActionResult result = conferenceController.SendParticipantDtmf(sequence, uid);
+
+                if (result == false)
+                    throw new ConferenceActionFailedException("Send Dtmf", result);
+
+                return true;
+            });
+    }
+
+    public async Task<IList<ConferenceAlias>> SearchAsync(string text)
+    {
+        ActionResult<IList<ConferenceAlias>> result = await Task.Run(() => directory.SearchByAlias(text)).ConfigureAwait(false);
+
+        // Failures are only raised while the network is up; offline, the possibly empty Result is
+        // returned instead.
+        if (result == false && networkService.IsNetworkAvailable())
+        {
+            // These error codes mean directory search is unavailable, not that this query failed,
+            // so they map to a feature-disabled exception.
+            throw result.Error switch
+            {
+                PulseErrorType.streaming_not_permitted => new FeatureDisabledException(nameof(PulseErrorType.streaming_not_permitted)),
+                PulseErrorType.unflattening_json => new FeatureDisabledException(result.ErrorDescription),
+                _ => new ConferenceSearchFailedException(text, result),
+            };
+        }
+
+        return result.Result;
+    }
+
+    public Task<bool> SendVideoFrameAsync(VideoFrame videoFrame)
+    {
+        return Task.Run(() => dataSession.SendVideoFrame(videoFrame));
+    }
+
+    public Task<bool> OpenSessionAsync(DataSessionType sessionType)
+    {
+        return Task.Run(() => dataSession.ConnectTo(sessionType));
+    }
+
+    public Task<bool> CloseSessionAsync(DataSessionType sessionType)
+    {
+        return Task.Run(() => dataSession.DisconnectFrom(sessionType));
+    }
+
+    public Task<bool> AcquireVideoHandleAsync(VideoType videoType)
+    {
+        return Task.Run(() =>
+        {
+            // The ref aliases the tuple field itself, so assigning the handle below stores it in
+            // the orchestrator.
+            ref nint? handle = ref GetVideoHandleRef(videoType);
+
+            // Returns false when a surface already exists for this type, so repeated acquisition
+            // never creates a second handle.
+            if (handle.HasValue) return false;
+
+            // The -1 arguments and the dark grey background are passed as given.
+            handle = dataSession.CreateVideoHandle(videoType.ToDataSessionType(), -1, -1, (ulong)ColorHelper.ToColor("#FF212121").ToInt()).Result;
+
+            return true;
+        });
+    }
+
+    public nint GetVideoHandle(VideoType videoType)
+    {
+        nint? result = GetVideoHandleRef(videoType);
+
+        // A missing handle is reported as zero rather than null.
+        return result ?? nint.Zero;
+    }
+
+    public bool ResizeVideoHandle(VideoType videoType, int width, int height)
+    {
+        ref nint? handle = ref GetVideoHandleRef(videoType);
+
+        if (handle.HasValue == false) return false;
+
+        return dataSession.ResizeVideoHandle(handle.Value, width, height);
+    }
+
+    public Task<bool> ReleaseVideoHandleAsync(VideoType videoType)
+    {
+        return Task.Run(() =>
+        {
+            ref nint? handle = ref GetVideoHandleRef(videoType);
+
+            // The stored handle is cleared only when the release succeeds; on failure it is kept
+            // so release can be retried.
+            if (handle.HasValue && dataSession.ReleaseVideoHandle(videoType.ToDataSessionType(), handle.Value))
+            {
+                handle = default;
+                return true;
+            }
+
+            return false;
+        });
+    }
+
+    // automatic disposable
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+
+    /// <summary>
+    /// Only the managed Pulse objects are released; there is no unmanaged cleanup for a finalizer
+    /// to do.
+    /// </summary>
+    protected virtual void Dispose(bool disposing)
+    {
+        if (disposing == true)
+        {
+            conferenceController.Dispose();
+            connection.Dispose();
+            dataSession.Dispose();
+            deviceManager.Dispose();
+            directory.Dispose();
+            eventInterceptor.Dispose();
+            eventSubscriber.Dispose();
+            // Unsubscription comes after the subscriber is disposed, so it depends on the disposed
+            // subscriber still accepting removal.
+            eventSubscriber.StorageValueGet -= OnStorageValueGetAsync;
+            eventSubscriber.StorageValueSet -= OnStorageValueSetAsync;
+        }
+    }
+
+    // events
+
+    private Task<System.Security.SecureString?> OnStorageValueGetAsync(StorageValueGetEventArgs args)
+    {
+        return credentialStore.RetrieveAsync(args.Key);
+    }
+
+    /// <summary>
+    /// A null value from the SDK means delete the stored credential; otherwise it is saved.
+    /// </summary>
+    private Task<bool> OnStorageValueSetAsync(StorageValueSetEventArgs args)
+    {
+        if (args.Value is null)
+            return credentialStore.RemoveAsync(args.Key);
+
+        // The throw only guards against a null task; a task that completes with false is passed
+        // through.
+        return credentialStore.SaveAsync(args.Key, args.Value) ?? throw new NoDataPersistedException();
+    }
+
+    // utilities
+
+    private ref nint? GetVideoHandleRef(VideoType videoType)
+    {
+        switch (videoType)
+        {
+            case VideoType.LOCALCAM: return ref videoHandles.Item1;
+            case VideoType.LOCALPRES: return ref videoHandles.Item2;
+            case VideoType.REMOTEMAIN: return ref videoHandles.Item3;
+            case VideoType.REMOTEPRES: return ref videoHandles.Item4;
+            default: throw new VideoTypeNotSupportedException(videoType);
+        }
+    }
+}

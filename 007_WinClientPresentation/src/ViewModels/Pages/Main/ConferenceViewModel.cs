@@ -1,0 +1,1156 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
+using Microsoft.UI.Dispatching;
+using Microsoft.UI.Xaml;
+using Quabelix.Logging;
+using Quabelix.PulseSharp.Api;
+using Quabelix.PulseSharp.Api.Domain.Enums;
+using System;
+using System.Threading.Tasks;
+using WinClient.Core.Contracts.Orchestrators;
+using WinClient.Core.Contracts.Repositories;
+using WinClient.Core.Contracts.Services;
+using WinClient.Core.Contracts.Visuals;
+using WinClient.Core.Configuration;
+using WinClient.Core.DTOs;
+using WinClient.Core.Extensions;
+using WinClient.Core.Messages;
+using WinClient.Core.Models;
+using WinClient.Domain.Enums;
+using WinClient.Presentation.Extensions;
+using WinClient.Presentation.ViewModels.Pages.Base;
+using WinClient.Presentation.ViewModels.Widgets;
+using Windows.Graphics;
+
+namespace WinClient.Presentation.ViewModels.Pages.Main;
+
+public partial class ConferenceViewModel : PulseBasePageViewModel,
+    IRecipient<ReceivePresentationClosedMessage>,
+    IRecipient<SendPresentationStoppedMessage>,
+    IRecipient<ConferenceLeavedMessage>,
+    IRecipient<ConferencePreviewSwappedMessage>,
+    IRecipient<ReloadDevicesMessage>,
+    IRecipient<ConferenceSettingsClosedMessage>,
+    IRecipient<ConferenceStatisticsOpenedMessage>,
+    IRecipient<OrientationChangedMessage>,
+    IDisposable
+{
+    private readonly IMainToastService toastService;
+    private readonly IConferenceRepository conferenceRepo;
+    private readonly IPowerService powerService;
+    private readonly IActivationService activationService;
+    private readonly IServiceProvider serviceProvider;
+    private readonly Settings settings;
+
+    private readonly IMeetingOrchestrator meetingOrchestrator;
+    private readonly IDeviceOrchestrator deviceOrchestrator;
+
+    private ConferenceDto conference;
+    private System.Threading.Timer statisticsTimer;
+    private ConnectionType connectionType;
+
+    public ConferenceViewModel(
+        IMainNavigationService navigationService,
+        IConferenceSettingsNavigationService settingsNavigationService,
+        IMainInteractionService interactionService,
+        PulseEventSubscriber eventSubscriber,
+        ILoggerFactory loggerFactory,
+        IMainToastService toastService,
+        IMeetingOrchestrator meetingOrchestrator,
+        IDeviceOrchestrator deviceOrchestrator,
+        IConferenceRepository conferenceRepo,
+        IPowerService powerService,
+        IActivationService activationService,
+        IServiceProvider serviceProvider,
+        Settings settings,
+        SelfViewViewModel selfViewViewModel,
+        ParticipantViewModel participantViewModel,
+        ChatViewModel chatViewModel,
+        CapturePickerViewModel capturePickerViewModel,
+        DialPadViewModel dialPadViewModel,
+        StatisticsViewModel statisticsViewModel)
+        : base(navigationService, interactionService, eventSubscriber, loggerFactory)
+    {
+        this.toastService = toastService;
+        this.meetingOrchestrator = meetingOrchestrator;
+        this.deviceOrchestrator = deviceOrchestrator;
+        this.conferenceRepo = conferenceRepo;
+        this.powerService = powerService;
+        this.activationService = activationService;
+        this.serviceProvider = serviceProvider;
+        this.settings = settings;
+
+        // The state starts at Disconnected, so LeaveCommand cannot run until the connection
+        // reaches one of the states listed in CanLeaveConference.
+        connectionState = ConnectionState.Disconnected;
+        selfViewExpanded = true;
+        // The three video handles are read once here and never refreshed in this class.
+        selfPrimaryHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfPrimary);
+        mainVideoHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.MainVideo);
+        presoVideoHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.PresoVideo);
+
+        SettingsNavigationService = settingsNavigationService;
+
+        SelfViewViewModel = selfViewViewModel;
+
+        ParticipantViewModel = participantViewModel;
+
+        ChatViewModel = chatViewModel;
+
+        CapturePickerViewModel = capturePickerViewModel;
+
+        DialPadViewModel = dialPadViewModel;
+
+        StatisticsViewModel = statisticsViewModel;
+    }
+
+    public IConferenceSettingsNavigationService SettingsNavigationService { get; }
+    
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(CameraDeviceState))]
+    [NotifyPropertyChangedFor(nameof(SelfPrimaryActive))]
+    [NotifyPropertyChangedFor(nameof(SelfPrimaryMinimizedActive))]
+    private DeviceModel? selectedCameraDevice;
+    
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(MicrophoneDeviceState))]
+    private DeviceModel? selectedMicrophoneDevice;
+    
+    [ObservableProperty]
+    private DeviceModel? selectedSpeakerDevice;
+    
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(SelfPrimaryActive))]
+    [NotifyPropertyChangedFor(nameof(SelfPrimaryMinimizedActive))]
+    [NotifyPropertyChangedFor(nameof(MainVideoActive))]
+    [NotifyPropertyChangedFor(nameof(PresoMainActive))]
+    [NotifyPropertyChangedFor(nameof(PresoVideoActive))]
+    [NotifyPropertyChangedFor(nameof(PresoOnlyActive))]
+    private MediaOption selectedMediaOption;
+    
+    [ObservableProperty]
+    [NotifyCanExecuteChangedFor(nameof(LeaveCommand))]
+    private ConnectionState connectionState;
+    
+    [ObservableProperty]
+    private string? layout;
+
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(MainVideoActive))]
+    [NotifyPropertyChangedFor(nameof(PresoMainActive))]
+    [NotifyPropertyChangedFor(nameof(PresoVideoActive))]
+    [NotifyPropertyChangedFor(nameof(PresoOnlyActive))]
+    private bool receivePresentationStarted;
+    
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(PresoMainActive))]
+    [NotifyPropertyChangedFor(nameof(PresoVideoActive))]
+    [NotifyPropertyChangedFor(nameof(MainFloatActive))]
+    [NotifyPropertyChangedFor(nameof(PresoFloatActive))]
+    private bool receivePresentationExpanded;
+    
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(MainFloatActive))]
+    [NotifyPropertyChangedFor(nameof(PresoFloatActive))]
+    private bool receivePresentationSwapped;
+    
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(PresoMainActive))]
+    [NotifyPropertyChangedFor(nameof(PresoVideoActive))]
+    [NotifyPropertyChangedFor(nameof(MainFloatActive))]
+    [NotifyPropertyChangedFor(nameof(PresoFloatActive))]
+    private bool receivePresentationDetached;
+
+    [ObservableProperty]
+    private bool handRaised;
+
+    [ObservableProperty]
+    private bool meetingLocked;
+
+    [ObservableProperty]
+    private bool guestsMuted;
+
+    [ObservableProperty]
+    private bool guestsCanUnmute;
+    
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(FadeOutAnimationSuspended))]
+    [NotifyPropertyChangedFor(nameof(LeftPanelOpened))]
+    private bool participantsExpanded;
+    
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(FadeOutAnimationSuspended))]
+    [NotifyPropertyChangedFor(nameof(LeftPanelOpened))]
+    private bool chatExpanded;
+
+    [ObservableProperty]
+    private bool chatUnread;
+    
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(FadeOutAnimationSuspended))]
+    private bool sendPresentationInitiated;
+    
+    [ObservableProperty]
+    private bool sendPresentationStarted;
+
+    [ObservableProperty]
+    private bool dialPadOpened;
+
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(MainVideoActive))]
+    private bool previewSwapped;
+    
+    [ObservableProperty]
+    private bool settingsOpened;
+
+    [ObservableProperty]
+    private bool statisticsOpened;
+
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(SelfPrimaryActive))]
+    [NotifyPropertyChangedFor(nameof(SelfPrimaryMinimizedActive))]
+    private bool selfViewExpanded;
+
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(CameraDeviceState))]
+    [NotifyPropertyChangedFor(nameof(SelfPrimaryActive))]
+    [NotifyPropertyChangedFor(nameof(SelfPrimaryMinimizedActive))]
+    private bool cameraMuted;
+    
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(MicrophoneDeviceState))]
+    private bool microphoneMuted;
+
+    [ObservableProperty]
+    private nint selfPrimaryHandle;
+    
+    [ObservableProperty]
+    private nint mainVideoHandle;
+    
+    [ObservableProperty]
+    private nint presoVideoHandle;
+
+    /// <summary>
+    /// Muting wins over whatever state the device reports, and with no camera selected the state is
+    /// None.
+    /// </summary>
+    public DeviceState CameraDeviceState => CameraMuted
+        ? DeviceState.Muted
+        : SelectedCameraDevice?.State
+        ?? DeviceState.None;
+
+    public DeviceState MicrophoneDeviceState => MicrophoneMuted
+        ? DeviceState.Muted
+        : SelectedMicrophoneDevice?.State
+        ?? DeviceState.None;
+
+    public SelfViewViewModel SelfViewViewModel { get; }
+    public ParticipantViewModel ParticipantViewModel { get; }
+    public ChatViewModel ChatViewModel { get; }
+    public CapturePickerViewModel CapturePickerViewModel { get; }
+    public DialPadViewModel DialPadViewModel { get; }
+
+    public StatisticsViewModel StatisticsViewModel { get; set; }
+
+    /// <summary>
+    /// ToggleParticipantExpanded and ToggleChatExpanded keep these two panels exclusive, so
+    /// LeftPanelOpened means exactly one of them is open.
+    /// </summary>
+    public bool LeftPanelOpened => ParticipantsExpanded || ChatExpanded;
+
+    /// <summary>
+    /// While any of these overlays is open, the auto-hiding controls must stay visible.
+    /// </summary>
+    public bool FadeOutAnimationSuspended => SendPresentationInitiated || LeftPanelOpened || DialPadOpened || SettingsOpened || StatisticsOpened;
+
+    /// <summary>
+    /// The full-size and minimized self views share the same camera and media conditions and differ
+    /// only in SelfViewExpanded, so at most one of the two is active at a time.
+    /// </summary>
+    public bool SelfPrimaryActive => SelfViewExpanded && CameraDeviceState.Is(DeviceState.Disabled) && SelectedMediaOption.Is(MediaOption.Default);
+
+    public bool SelfPrimaryMinimizedActive => !SelfViewExpanded && CameraDeviceState.Is(DeviceState.Disabled) && SelectedMediaOption.Is(MediaOption.Default);
+
+    /// <summary>
+    /// The main video only shows in the main area when no presentation is being received and the
+    /// preview is not swapped into it.
+    /// </summary>
+    public bool MainVideoActive => !ReceivePresentationStarted && !PreviewSwapped && SelectedMediaOption.Is(MediaOption.Default);
+
+    /// <summary>
+    /// With a presentation under the default option, the presentation fills the main area unless it
+    /// is expanded without a swap. Example: Expanded=true, Swapped=false gives
+    /// PresoMainActive=false and MainFloatActive=true.
+    /// </summary>
+    public bool PresoMainActive => ReceivePresentationStarted && SelectedMediaOption.Is(MediaOption.Default) && (!ReceivePresentationExpanded || ReceivePresentationSwapped);
+
+    /// <summary>
+    /// The presentation's own view hides while detached, and when expanded it shows only if not
+    /// swapped. This mirrors the swap rule in PresoMainActive.
+    /// </summary>
+    public bool PresoVideoActive => ReceivePresentationStarted && !ReceivePresentationDetached && SelectedMediaOption.Is(MediaOption.Default) && (!ReceivePresentationExpanded || !ReceivePresentationSwapped);
+
+    /// <summary>
+    /// MainFloatActive and PresoFloatActive need opposite Swapped values, so at most one floating
+    /// view is active at once.
+    /// </summary>
+    public bool MainFloatActive => ReceivePresentationExpanded && !ReceivePresentationSwapped && !ReceivePresentationDetached;
+
+    public bool PresoFloatActive => ReceivePresentationExpanded && ReceivePresentationSwapped && !ReceivePresentationDetached;
+    
+    public bool PresoOnlyActive => ReceivePresentationStarted && SelectedMediaOption.IsOneOf(MediaOption.PresoOnly, MediaOption.PresoOnlyScaled);
+
+    #region Partial/Magic Methods
+
+    private void OnConferenceChanged(ConferenceDto? conference)
+    {
+        CapturePickerViewModel.OnConferenceChanged(conference);
+        ParticipantViewModel.OnConferenceChanged(conference);
+        ChatViewModel.OnConferenceChanged(conference);
+    }
+
+    /// <summary>
+    /// Sound and vibration are stopped on the dispatcher queue because this handler may run off the
+    /// UI thread.
+    /// </summary>
+    partial void OnConnectionStateChanged(ConnectionState connectionState)
+    {
+        if (connectionState.In(ConnectionState.Failed, ConnectionState.Ended))
+        {
+            MainDispatcherQueue.TryEnqueue(() => StopNotificationSoundAndVibration());
+        }
+        
+        // Only Failed is logged, toasted and followed by an automatic leave; Ended just stops the
+        // sounds.
+        if (connectionState.Is(ConnectionState.Failed))
+        {
+            LoggerName.LogError("Conference unexpectedly ended", [
+                new("Conference.Server", conference.ServerAddress),
+                new("Conference.Number", conference.ConferenceAlias),
+                new("Conference.ParticipantName", conference.ParticipantName),
+                new("Conference.ParticipantUuid", conference.ParticipantUuid),
+                new("Conference.ConferenceBaseUrl", conference.ConferenceBaseUrl)
+            ]);
+            
+            MakeCallEndedUnexpectedlyToast();
+            // The leave is fire-and-forget with a one-second delay, and its task is not observed
+            // here.
+            _ = LeaveConferenceAsync(1.Seconds());
+        }
+    }
+
+    partial void OnCameraMutedChanged(bool cameraMuted)
+    {
+        CapturePickerViewModel.OnCameraMutedChanged(cameraMuted);
+    }
+
+    /// <summary>
+    /// The presentation-only options have nothing to capture from the picker, so an open capture
+    /// picker is closed.
+    /// </summary>
+    partial void OnSelectedMediaOptionChanged(MediaOption selectedMediaOption)
+    {
+        if (selectedMediaOption.In(MediaOption.PresoOnly, MediaOption.PresoOnlyScaled))
+        {
+            if (CapturePickerViewModel.CapturePickerNavigationService.IsCapturePickerVisible)
+            {
+                NavigationService.CloseCapturePicker();
+            }
+        }
+    }
+
+    #endregion
+
+    #region Commands
+
+    /// <summary>
+    /// Resize requests that arrive while a resize is still running are dropped, not queued, so at
+    /// most one ResizeSelfPrimary call runs at a time. The continuation clears the field once the
+    /// task ends, whether it succeeded or faulted, so the next size change is accepted again.
+    /// </summary>
+    private Task? resizeSelfPrimaryTask;
+    [RelayCommand]
+    private void ResizeSelfPrimary(SizeInt32 size)
+    {
+        if (resizeSelfPrimaryTask is not null)
+        {
+            return;
+        }
+
+        resizeSelfPrimaryTask = Task.Run(() =>
+        {
+            ActiveMeeting.AudioAndVideoService.ResizeSelfPrimary(size.Width, size.Height);
+        });
+
+        resizeSelfPrimaryTask.ContinueWith(_ =>
+        {
+            resizeSelfPrimaryTask = null;
+        });
+    }
+
+    /// <summary>
+    /// Same drop-while-busy rule as the self view: only one ResizeMainVideo call is in flight, and
+    /// later sizes are ignored until it finishes.
+    /// </summary>
+    private Task? resizeMainVideoTask;
+    [RelayCommand]
+    private void ResizeMainVideo(SizeInt32 size)
+    {
+        if (resizeMainVideoTask is not null)
+        {
+            return;
+        }
+
+        resizeMainVideoTask = Task.Run(() =>
+        {
+            ActiveMeeting.AudioAndVideoService.ResizeMainVideo(size.Width, size.Height);
+        });
+
+        resizeMainVideoTask.ContinueWith(_ =>
+        {
+            resizeMainVideoTask = null;
+        });
+    }
+
+    /// <summary>
+    /// Same drop-while-busy rule for the presentation view; the field is cleared by the
+    /// continuation whatever the outcome.
+    /// </summary>
+    private Task? resizePresoVideoTask;
+    [RelayCommand]
+    private void ResizePreso(SizeInt32 size)
+    {
+        if (resizePresoVideoTask is not null)
+        {
+            return;
+        }
+
+        resizePresoVideoTask = Task.Run(() =>
+        {
+            ActiveMeeting.AudioAndVideoService.ResizePresoVideo(size.Width, size.Height);
+        });
+
+        resizePresoVideoTask.ContinueWith(_ =>
+        {
+            resizePresoVideoTask = null;
+        });
+    }
+
+    /// <summary>
+    /// Unlike the three commands above, overlapping calls here share the running task through ??=
+    /// rather than returning early. Every caller awaits the same resize, and the first one to
+    /// resume clears the field.
+    /// </summary>
+    private Task? resizeTask;
+    [RelayCommand]
+    private async Task ResizeAsync(SizeChangedEventArgs e)
+    {
+        resizeTask ??= Task.Run(() =>
+        {
+            // The window's double-precision size is truncated to int, so 800.7 x 600.2 becomes 800
+            // x 600; all three views get the same size.
+            ActiveMeeting.AudioAndVideoService.ResizeSelfPrimary((int)e.NewSize.Width, (int)e.NewSize.Height);
+            ActiveMeeting.AudioAndVideoService.ResizeMainVideo((int)e.NewSize.Width, (int)e.NewSize.Height);
+            ActiveMeeting.AudioAndVideoService.ResizePresoVideo((int)e.NewSize.Width, (int)e.NewSize.Height);
+        });
+
+        await resizeTask;
+
+        resizeTask = null;
+
+        // The textures are read after the await, so these logs show the sizes after the resize.
+        // Texture may be null, which logs as an empty value.
+        LoggerName.LogDebug($"ResizeSelfPrimary | Height: {ActiveMeeting.AudioAndVideoService.SelfPrimaryGpuTexture.Texture?.Height}, Width: {ActiveMeeting.AudioAndVideoService.SelfPrimaryGpuTexture.Texture?.Width}");
+        LoggerName.LogDebug($"ResizeMainVideo | Height: {ActiveMeeting.AudioAndVideoService.MainVideoGpuTexture.Texture?.Height}, Width: {ActiveMeeting.AudioAndVideoService.MainVideoGpuTexture.Texture?.Width}");
+        LoggerName.LogDebug($"ResizePreso | Height: {ActiveMeeting.AudioAndVideoService.PresoVideoGpuTexture.Texture?.Height}, Width: {ActiveMeeting.AudioAndVideoService.PresoVideoGpuTexture.Texture?.Width}");
+    }
+
+    /// <summary>
+    /// The title bar state is read before it is flipped, so visible means "about to enter full
+    /// screen". Panels, the dial pad and presentation sending are only kept when leaving full
+    /// screen, and entering it always closes them.
+    /// </summary>
+    [RelayCommand]
+    private void ToggleFullScreen()
+    {
+        var visible = MainViewModel.TitleBarVisible;
+
+        MainViewModel.TitleBarVisible = !visible;
+
+        SelfViewViewModel.PagePresenterVisible = visible;
+        ParticipantViewModel.PagePresenterVisible = visible;
+        ChatViewModel.PagePresenterVisible = visible;
+
+        ParticipantsExpanded = visible && ParticipantsExpanded;
+        ChatExpanded = visible && ChatExpanded;
+        DialPadOpened = visible && DialPadOpened;
+        SendPresentationInitiated = visible && SendPresentationInitiated;
+        SendPresentationStarted = visible && SendPresentationStarted;
+    }
+    
+    /// <summary>
+    /// Leave is only possible while connecting or connected; after Failed or Ended the command is
+    /// disabled.
+    /// </summary>
+    private bool CanLeaveConference() => connectionState.IsOneOf(ConnectionState.InProgress, ConnectionState.Synchronized, ConnectionState.Synchronizing);
+
+    [RelayCommand(CanExecute = nameof(CanLeaveConference))]
+    private async Task LeaveAsync(bool requestedByUser)
+    {
+        // Only user-initiated leaves are logged here; failures are logged in
+        // OnConnectionStateChanged.
+        if (requestedByUser)
+        {
+            LoggerName.LogInformation("Conference leaved by User", [
+                new("Conference.Server", conference.ServerAddress),
+                new("Conference.Number", conference.ConferenceAlias),
+                new("Conference.ParticipantName", conference.ParticipantName),
+                new("Conference.ParticipantUuid", conference.ParticipantUuid),
+                new("Conference.ConferenceBaseUrl", conference.ConferenceBaseUrl)
+            ]);
+        }
+
+        await LeaveConferenceAsync();
+        
+        // The page closes only after LeaveConferenceAsync completes. If it throws, the page stays
+        // open.
+        NavigationService.CloseConference();
+    }
+
+    [RelayCommand]
+    private void MuteUnmuteAudio()
+    {
+        MicrophoneMuted = !MicrophoneMuted;
+
+        powerService.Allow();
+
+        LoggerName.LogDebug($"Microphone has been {(MicrophoneMuted ? "muted" : "unmuted")} by User");
+    }
+
+    /// <summary>
+    /// This acts only when the microphone reports Disabled. It unmutes the device and allows power,
+    /// and failures are logged, not rethrown.
+    /// </summary>
+    [RelayCommand]
+    private async Task TemporarilyMuteAudioAsync()
+    {
+        if (MicrophoneDeviceState.Is(DeviceState.Disabled))
+        {
+            try
+            {
+                await deviceOrchestrator.SetAudioDeviceMutedAsync(false);
+
+                powerService.Allow();
+
+                LoggerName.LogDebug("Microphone has been temporarily unmuted");
+            }
+            catch (Exception ex)
+            {
+                LoggerName.LogError(ex, "Microphone cannot be temporarily unmuted");
+            }
+        }
+    }
+
+    [RelayCommand]
+    private async Task TemporarilyUnmuteAudioAsync()
+    {
+        // This acts only when the device is muted but the user has not muted it themselves, so a
+        // mute chosen by the user is never overridden here.
+        if (MicrophoneDeviceState.Is(DeviceState.Muted) && !MicrophoneMuted)
+        {
+            try
+            {
+                await deviceOrchestrator.SetAudioDeviceMutedAsync(true);
+
+                powerService.Restore();
+
+                LoggerName.LogDebug("Microphone has been temporarily muted");
+            }
+            catch (Exception ex)
+            {
+                LoggerName.LogError(ex, "Microphone cannot be temporarily muted");
+            }
+        }
+    }
+
+    [RelayCommand]
+    private void MuteUnmuteVideo()
+    {
+        // The property flips first, so the UI updates before the device call. That call is not
+        // awaited.
+        CameraMuted = !CameraMuted;
+
+        deviceOrchestrator.SetVideoDeviceMutedAsync(CameraMuted);
+
+        LoggerName.LogDebug($"Video has been {(CameraMuted ? "muted" : "unmuted")} by User");
+    }
+
+    [RelayCommand]
+    private void ToggleReceivePresentationExpanded()
+    {
+        ReceivePresentationExpanded = !ReceivePresentationExpanded;
+    }
+
+    /// <summary>
+    /// Each swap starts a new one-shot timer that sets Swapped back to false after userInterval
+    /// whole seconds; for example, 5 reverts it after 5 s. Swapping back by hand does not stop a
+    /// timer that is already running.
+    /// </summary>
+    [RelayCommand]
+    private void ToggleReceivePresentationSwapped(int userInterval)
+    {
+        ReceivePresentationSwapped = !ReceivePresentationSwapped;
+
+        if (ReceivePresentationSwapped)
+        {
+            var dispatcherQueueTimer = MainDispatcherQueue.CreateTimer();
+
+            dispatcherQueueTimer.Interval = new TimeSpan(0, 0, userInterval);
+            dispatcherQueueTimer.IsRepeating = false;
+            dispatcherQueueTimer.Tick += (s, e) => ReceivePresentationSwapped = false;
+            dispatcherQueueTimer.Start();
+        }
+    }
+
+    [RelayCommand]
+    private void ToggleReceivePresentationDetached()
+    {
+        ReceivePresentationDetached = !ReceivePresentationDetached;
+    }
+
+    [RelayCommand]
+    private void ToggleParticipantExpanded()
+    {
+        ParticipantsExpanded = !ParticipantsExpanded;
+
+        if (ParticipantsExpanded && ChatExpanded)
+        {
+            ChatExpanded = false;
+        }
+    }
+
+    [RelayCommand]
+    private void ToggleChatExpanded()
+    {
+        ChatExpanded = !ChatExpanded;
+
+        if (ChatExpanded && ParticipantsExpanded)
+        {
+            ParticipantsExpanded = false;
+        }
+    }
+
+    [RelayCommand]
+    private async Task ToggleSendPresentationInitiatedAsync()
+    {
+        SendPresentationInitiated = !SendPresentationInitiated;
+
+        // The UDP channel opens as soon as sharing is initiated. It is closed on cancel only if
+        // sending never started, because otherwise StopSharingAsync owns closing it.
+        if (SendPresentationInitiated)
+        {
+            await ActiveMeeting.PulseControllerSubscriber.PresentationImpl.OpenPresentUdpAsync();
+        }
+        else if (!SendPresentationStarted)
+        {
+            await ActiveMeeting.PulseControllerSubscriber.PresentationImpl.CloseUdpAsync();
+        }
+    }
+
+    [RelayCommand]
+    private async Task StartSharingAsync(DisplayDto display)
+    {
+        // Capture starts before sending, and sending uses the display's video size.
+        await ActiveMeeting.AudioAndVideoService.StartCaptureAsync(display.Adapter, display.Output);
+
+        await ActiveMeeting.PulseControllerSubscriber.PresentationImpl.StartSendingAsync(display.VideoWidth, display.VideoHeight);
+
+        NavigationService.CloseCapturePicker();
+    }
+
+    [RelayCommand]
+    private async Task StopSharingAsync()
+    {
+        await ActiveMeeting.PulseControllerSubscriber.PresentationImpl.StopSendingAsync();
+
+        // While a presentation is being received, capture and the UDP channel stay open and the
+        // media option is reset to Default instead.
+        if (!ReceivePresentationStarted)
+        {
+            await ActiveMeeting.AudioAndVideoService.StopCaptureAsync();
+
+            await ActiveMeeting.PulseControllerSubscriber.PresentationImpl.CloseUdpAsync();
+        }
+        else
+        {
+            SelectedMediaOption = MediaOption.Default;
+        }
+
+        // This is cleared even on the receiving path, and only after the stop calls succeed.
+        SendPresentationStarted = false;
+    }
+
+    [RelayCommand]
+    private void ToggleDialPadOpened()
+    {
+        DialPadOpened = !DialPadOpened;
+    }
+
+    [RelayCommand]
+    private async Task SendDtmfToneAsync(DtmfDigit[] digits)
+    {
+        try
+        {
+            await ActiveMeeting.PulseControllerSubscriber.PublicImpl.SendDtmfAsync(digits);
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Telephone keys tones cannot be sent", [new("Digits", digits)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task ToggleHandRaisedAsync()
+    {
+        await ActiveMeeting.PulseControllerSubscriber.RequestImpl.ToggleHandAsync(!HandRaised);
+    }
+
+    [RelayCommand]
+    private async Task ToggleMeetingLockedAsync()
+    {
+        try
+        {
+            await ActiveMeeting.PulseControllerSubscriber.ConfigurationImpl.SetMeetingLockedAsync(!MeetingLocked);
+        }
+        catch (LockingNotSupportedException)
+        {
+            LoggerName.LogDebug("Locking meeting by Host is not supported by the Conferencing Node");
+            SafeMakeOperationNotPermittedToast();
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Locking meeting by Host cannot be performed", [
+                new("MeetingLocked", !MeetingLocked)
+            ]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task AdmitAllParticipantsAsync()
+    {
+        try
+        {
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.AdmitAllParticipantsAsync();
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Admitting all participants cannot be performed");
+        }
+    }
+
+    [RelayCommand]
+    private async Task LowerHandAllParticipantsAsync()
+    {
+        try
+        {
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.LowerHandAllParticipantsAsync();
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Lowering hand for all participants cannot be performed");
+        }
+    }
+
+    [RelayCommand]
+    private async Task DisconnectAllParticipantsAsync()
+    {
+        try
+        {
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.DisconnectAllParticipantsAsync();
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Disconnecting of all participants cannot be performed");
+        }
+    }
+
+    [RelayCommand]
+    private async Task MuteUnmuteAudioAllParticipantsAsync()
+    {
+        try
+        {
+            // The flag flips optimistically, so the UI responds at once, and is flipped back if
+            // the call fails.
+            GuestsMuted = !GuestsMuted;
+            
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.MuteUnmuteAudioAllGuestParticipantsAsync(GuestsMuted);
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Muting audio for all participants cannot be performed");
+
+            GuestsMuted = !GuestsMuted;
+        }
+    }
+
+    [RelayCommand]
+    private async Task AllowDisallowToUnmuteAllParticipantsAsync()
+    {
+        try
+        {
+            GuestsCanUnmute = !GuestsCanUnmute;
+
+            // The API takes the opposite value: when guests can unmute, false is sent.
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.SetCanMuteAudioAllGuestParticipantsAsync(!GuestsCanUnmute);
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Allowing/Dissallowing all participants to unmute their audio cannot be performed");
+
+            // This rollback restores the value that was shown before the toggle.
+            GuestsCanUnmute = !GuestsCanUnmute;
+        }
+    }
+
+    [RelayCommand]
+    private async Task AdmitParticipantAsync(ParticipantModel? participant)
+    {
+        // A null participant looks up a null id; if no matching participant is found, the command
+        // does nothing.
+        var p = ActiveMeeting.PulseControllerSubscriber.Participants.GetParticipant(participant?.ParticipantId);
+
+        if (p is null)
+        {
+            return;
+        }
+
+        try
+        {
+            await p.AdmitParticipantAsync();
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Admitting a paricipant cannot be performed", [new(nameof(participant), participant)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task DisconnectParticipantAsync(ParticipantModel? participant)
+    {
+        try
+        {
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.DisconnectParticipantAsync(participant);
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Disconnecting of a paricipant cannot be performed", [new(nameof(participant), participant)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task MuteUnmuteParticipantVideoAsync(ParticipantModel? participant)
+    {
+        if (participant is null)
+        {
+            return;
+        }
+
+        try
+        {
+            // The local flag changes only after the server call succeeds, so a failure leaves the
+            // shown state unchanged.
+            var muteVideo = !participant.VideoMuted;
+
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.MuteUnmuteParticipanVideoAsync(participant, muteVideo);
+
+            participant.VideoMuted = muteVideo;
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Muting/Unmuting video of a paricipant cannot be performed", [new(nameof(participant), participant)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task MuteUnmuteParticipantAudioAsync(ParticipantModel? participant)
+    {
+        if (participant is null)
+        {
+            return;
+        }
+
+        try
+        {
+            // Like video, the audio flag is written back only on success.
+            var muteAudio = !participant.AudioMuted;
+
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.MuteUnmuteParticipantAudioAsync(participant, muteAudio);
+
+            participant.AudioMuted = muteAudio;
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Muting/Unmuting audio of a paricipant cannot be performed", [new(nameof(participant), participant)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task LowerHandParticipantAsync(ParticipantModel? participant)
+    {
+        try
+        {
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.LowerHandParticipantAsync(participant);
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Lowering hand for a paricipant cannot be performed", [new(nameof(participant), participant)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task SpotlightParticipantAsync(ParticipantModel? participant)
+    {
+        try
+        {
+            // With a null participant the dereference throws inside the try, so it is only logged.
+            var spotlight = !participant!.Spotlight;
+
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.SpotlightParticipantAsync(participant!, spotlight);
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Sporlighting a paricipant cannot be performed", [new(nameof(participant), participant)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task MakeParticipantHostAsync(ParticipantModel? participant)
+    {
+        try
+        {
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.MakeParticipantHostAsync(participant);
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Making a paricipant Host cannot be performed", [new(nameof(participant), participant)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task MakeParticipantGuestAsync(ParticipantModel? participant)
+    {
+        try
+        {
+            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.MakeParticipantGuestAsync(participant);
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Making a paricipant Guest cannot be performed", [new(nameof(participant), participant)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task SendMessageAllParticipantsAsync(string? messageText)
+    {
+        try
+        {
+            var message = await ActiveMeeting.PulseControllerSubscriber.PublicImpl.SendUnicodeMessageAsync(messageText);
+
+            // Only a message returned by the send is added to the local chat history.
+            if (message is not null)
+            {
+                ActiveMeeting.TextMessagingService.NewTextMessage(message);
+            }
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Sending text message to all participants cannot be performed", [new(nameof(messageText), messageText)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task SendMessageParticipantAsync((Guid ParticipantId, string? MessageText) item)
+    {
+        try
+        {
+            var participant = ActiveMeeting.PulseControllerSubscriber.Participants.GetParticipant(item.ParticipantId);
+
+            // If the participant is not found, Source is passed as null.
+            var message = await ActiveMeeting.PulseControllerSubscriber.PublicImpl.SendUnicodeMessageAsync(item.MessageText, participant?.Source);
+
+            if (message is not null)
+            {
+                ActiveMeeting.TextMessagingService.NewTextMessage(message);
+            }
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Sending text message to a single participant cannot be performed", [new(nameof(item), item)]);
+        }
+    }
+
+    [RelayCommand]
+    private async Task OpenMessageLinkAsync(Uri? uri)
+    {
+        try
+        {
+            // Links whose absolute URI matches the product name or the UriType.None text are
+            // treated as None. A null uri falls through to GetUriType.
+            var uriType = uri?.AbsoluteUri switch
+            {
+                var value when settings.AppConfiguration.ProductName.Value.In(UriType.None.ToDescriptiveText(), value) => UriType.None,
+                _ => UriExtensions.GetUriType(uri)
+            };
+
+            // Links classified as None are ignored without an error.
+            if (uriType.In(UriType.None))
+            {
+                return;
+            }
+
+            await MainDispatcherQueue.EnqueueAsync(() => activationService.ProcessActivationUri());
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, "Opening message link cannot be performed", [new(nameof(uri), uri)]);
+        }
+    }
+
+    [RelayCommand]
+    private void ToggleStatisticsOpened()
+    {
+        StatisticsOpened = !StatisticsOpened;
+    }
+
+    [RelayCommand]
+    private void ToggleSelfViewExpanded()
+    {
+        SelfViewExpanded = !SelfViewExpanded;
+    }
+
+    [RelayCommand]
+    private void ToggleSettingsOpened()
+    {
+        SettingsOpened = !SettingsOpened;
+    }
+
+    [RelayCommand]
+    private async Task ConnectDevicesAsync()
+    {
+        // The audio device is muted before capture starts, so a user-muted microphone is never
+        // live while devices come up.
+        if (MicrophoneMuted)
+        {
+            await deviceOrchestrator.SetAudioDeviceMutedAsync(true);
+        }
+        
+        await ActiveMeeting.AudioAndVideoService.StartCaptureIfNotRunningAsync();
+
+        // The camera is set before its mute state is applied, so the mute applies to the newly
+        // selected device.
+        await deviceOrchestrator.SetVideoDeviceAsync(SelectedCameraDevice?.Id);
+        await deviceOrchestrator.SetVideoDeviceMutedAsync(CameraMuted);
+        await deviceOrchestrator.SetAudioDeviceAsync(SelectedMicrophoneDevice?.Id);
+        
+        // This speaker call is synchronous and not awaited, unlike the other device calls.
+        deviceOrchestrator.SetSpeakerDevice(SelectedSpeakerDevice?.Id);
+
+        LoggerName.LogDebug("Devices have been connected");
+
+        // The preview refreshes only after every device has been applied.
+        SelfViewViewModel.UpdatePreview();
+    }
+
+    [RelayCommand]
+    private async Task DisconnectDevicesAsync()
+    {
+        // The camera is cleared and then muted, and the microphone is cleared. The speaker is left
+        // as it is.
+        await deviceOrchestrator.SetVideoDeviceAsync(null);
+        await deviceOrchestrator.SetVideoDeviceMutedAsync(true);
+        await deviceOrchestrator.SetAudioDeviceAsync(null);
+
+        LoggerName.LogDebug("Devices have been disconnected");
+    }
+
+    [RelayCommand]
+    private async Task ReleaseVideosAsync()
+    {
+        await deviceOrchestrator.SetVideoDeviceAsync(null);
+        await deviceOrchestrator.SetVideoDeviceMutedAsync(true);
+
+        // Turn off suppression when closed
+        await deviceOrchestrator.SetNoiseSuppressionAsync(false);
+
+        // Capture stops after the devices are released and noise suppression is turned off.
+        await ActiveMeeting.AudioAndVideoService.StopCaptureAsync();
+
+        LoggerName.LogDebug("Video has been released");
+    }
+
+    [RelayCommand]
+    private async Task PickCameraDeviceAsync()
+    {
+        // The current CameraMuted value is reapplied after a switch, so the new camera keeps the
+        // user's mute state.
+        await deviceOrchestrator.SetVideoDeviceAsync(SelectedCameraDevice?.Id);
+        await deviceOrchestrator.SetVideoDeviceMutedAsync(CameraMuted);
+
+        LoggerName.LogDebug($"Camera device has been picked by User ({SelectedCameraDevice?.Id})");
+    }
+
+    [RelayCommand]
+    private async Task PickMicrophoneDeviceAsync()
+    {
+        try
+        {
+            // Errors here are logged and swallowed, so the previous microphone selection stays
+            // shown even if the switch failed.
+            await deviceOrchestrator.SetAudioDeviceAsync(SelectedMicrophoneDevice?.Id);
+
+            LoggerName.LogDebug($"Microphone has been picked by User ({SelectedMicrophoneDevice?.Id})");
+        }
+        catch (Exception ex)
+        {
+            LoggerName.LogError(ex, $"Microphone picking cannot be performed ({SelectedMicrophoneDevice?.Id})");
+        }
+    }
+
+    [RelayCommand]
+    private async Task PickSpeakerDeviceAsync()
+    {
+        // SetSpeakerDevice is synchronous, so it runs on the thread pool to keep the UI thread
+        // free.
+        await Task.Run(() =>
+        {
+            deviceOrchestrator.SetSpeakerDevice(SelectedSpeakerDevice?.Id);
+        });
+
+        LoggerName.LogDebug($"Speaker has been picked by User ({SelectedSpeakerDevice?.Id})");
+    }
+
+    [RelayCommand]
+    private async Task OpenDevicePrivacySettingsAsync(object? additionalUri)
+    {
+        Uri defaultApplicationUri;
+        
+        // Only a Uri argument adds a suffix: a Uri "webcam" opens ms-settings:privacy-webcam. Any
+        // other value opens the general privacy page.
+        if (additionalUri is Uri uri)
+        {
+            defaultApplicationUri = new Uri($"ms-settings:privacy-{uri}");
+            
+            LoggerName.LogInformation($"{nameof(defaultApplicationUri)} is [{uri}]");
+        }
+        else
+        {
+            defaultApplicationUri = new Uri($"ms-settings:privacy");
+        }
+
+        // The activation runs on the main dispatcher queue.
+        await MainDispatcherQueue.EnqueueAsync(() => activationService.ProcessActivationUri(defaultApplicationUri));
+    }
+
+    #endregion
+}

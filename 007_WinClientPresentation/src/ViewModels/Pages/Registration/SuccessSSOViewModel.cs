@@ -1,0 +1,31 @@
+using CommunityToolkit.Mvvm.Input;
+
+using WinClient.Core.Contracts.Visuals;
+using WinClient.Core.Messages;
+using WinClient.Presentation.Utilities.Middleware;
+using WinClient.Presentation.ViewModels.Pages.Base;
+using WinClient.Presentation.ViewModels.Pages.Main;
+
+namespace WinClient.Presentation.ViewModels.Pages.Registration;
+
+public partial class SuccessSSOViewModel : BasePageViewModel
+{
+    public SuccessSSOViewModel(
+        IMainNavigationService navigationService,
+        IMainInteractionService interactionService,
+        Quabelix.Logging.ILoggerFactory loggerFactory) : base(navigationService, interactionService, loggerFactory) { }
+
+    #region Commands
+    [RelayCommand]
+    [InterceptCommand]
+    private Task DoneAsync()
+    {
+        // Not awaited, so navigation can start before the onboarded message has been handled; the
+        // flow matches the non-SSO screen.
+        SendMessageAsync(new UserOnboardedMessage(true));
+
+        // After setup completes the user lands on the recent list.
+        return NavigateToAsync<RecentViewModel>();
+    }
+    #endregion
+}

@@ -1,0 +1,28 @@
+namespace WinClient.Presentation.Views.Pages.Main
+{
+    /// <summary>
+    /// CalendarPage.
+    /// </summary>
+    public sealed partial class CalendarPage : global::WinClient.Presentation.Views.Pages.Base.BasePage
+    {
+        /// <summary>
+        /// Both the Connect button and the tapped icon bind ConnectCommand here, so they share one
+        /// behaviour.
+        /// </summary>
+        private readonly WinClient.Presentation.ViewModels.Pages.Main.CalendarViewModel __vm;
+
+        /// <summary>
+        /// CalendarPage
+        /// </summary>
+        public CalendarPage()
+        {
+                // Builds the XAML tree, including the Tapped trigger behaviour.
+                this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// The view-model.
+        /// </summary>
+        public override WinClient.Presentation.ViewModels.Pages.Main.CalendarViewModel ViewModel => __vm;
+    }
+}

@@ -1,0 +1,23 @@
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using WinClient.Presentation.Helpers;
+using WinClient.Presentation.ViewModels.Pages.Registration;
+using WinClient.Presentation.Views.Pages.Base;
+
+namespace WinClient.Presentation.Views.Pages.Registration;
+
+public sealed partial class RegistrationEndpointPage : BasePage
+{
+    private readonly RegistrationEndpointViewModel _viewModel;
+
+    /// <summary>
+    /// InitializeComponent builds the visual tree and the x:Bind links to ViewModel, so it must run
+    /// before the page is shown.
+    /// </summary>
+    public RegistrationEndpointPage()
+    {
+        InitializeComponent();
+    }
+
+    public override RegistrationEndpointViewModel ViewModel => _viewModel;
+}

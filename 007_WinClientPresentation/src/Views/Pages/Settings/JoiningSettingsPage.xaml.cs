@@ -1,0 +1,21 @@
+using WinClient.Presentation.ViewModels.Pages.Settings;
+using WinClient.Presentation.Views.Pages.Base;
+
+namespace WinClient.Presentation.Views.Pages.Settings;
+
+public sealed partial class JoiningSettingsPage : BasePage
+{
+    private readonly JoiningSettingsViewModel viewModel;
+
+    /// <summary>
+    /// Covariant override gives x:Bind the concrete type, so MediaOptions, EnableDualScreen and
+    /// similar paths compile.
+    /// </summary>
+    public override JoiningSettingsViewModel ViewModel => viewModel;
+
+    public JoiningSettingsPage()
+    {
+        // Builds the named toggle switches that the label tap actions target.
+        InitializeComponent();
+    }
+}

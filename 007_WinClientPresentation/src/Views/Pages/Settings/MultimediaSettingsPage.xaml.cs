@@ -1,0 +1,18 @@
+using WinClient.Presentation.ViewModels.Pages.Settings;
+
+namespace WinClient.Presentation.Views.Pages.Settings;
+
+public sealed partial class MultimediaSettingsPage
+{
+    public MultimediaSettingsPage()
+    {
+        // Must run first: it builds the x:Bind bindings that read ViewModel.
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Resolved once from the service container at construction, before any x:Bind in the page
+    /// evaluates it.
+    /// </summary>
+    public override MultimediaSettingsViewModel ViewModel { get; } = BackendHelper.Resolve<MultimediaSettingsViewModel>();
+}

@@ -1,0 +1,14 @@
+using Microsoft.UI.Xaml;
+
+namespace WinClient.Presentation.Windows;
+
+public sealed partial class ReceivePresentationWindow
+{
+    public ReceivePresentationWindow()
+    {
+        InitializeComponent();
+        // Clears any content set by InitializeComponent, so the window starts empty until content
+        // is assigned.
+        Content = null;
+    }
+}
