@@ -20,10 +20,10 @@ namespace Quabelix.PulseSharp.Api
         {
             // The pipe name here must match the one used by WriteLine, or written lines never
             // reach this reader; 16384 is passed as the buffer size.
-            var nativeHandle = Pulse.NativeMethods.PulseIPC.pulse_ipc_new("PulseWinClientSSOPipe", 16384u);
+            var nativeHandle = PulseSharp.NativeMethods.PulseIPC.pulse_ipc_new("PulseWinClientSSOPipe", 16384u);
             // The native call returns no error code, so success is always reported; a zero handle
             // is not detected here.
-            return new ActionResult<nint>(Pulse.NativeEnums.PulseErrorType.eSuccess, nativeHandle);
+            return new ActionResult<nint>(PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS, nativeHandle);
         }
         /// <summary>
         /// Close Inter-process communication channel, after it has been opened with Open().
@@ -33,7 +33,7 @@ namespace Quabelix.PulseSharp.Api
         public static ActionResult Abort(nint handle)
         {
             // Only cancels a pending read; the handle stays allocated until Close is called.
-            var nativeCode = Pulse.NativeMethods.PulseIPC.pulse_ipc_cancel_read(handle);
+            var nativeCode = PulseSharp.NativeMethods.PulseIPC.pulse_ipc_cancel_read(handle);
             return new ActionResult(nativeCode);
         }
 
@@ -43,7 +43,7 @@ namespace Quabelix.PulseSharp.Api
         /// <param name="handle">A handle created with Open</param>
         public static void Close(nint handle)
         {
-            Pulse.NativeMethods.PulseIPC.pulse_ipc_free(handle);
+            PulseSharp.NativeMethods.PulseIPC.pulse_ipc_free(handle);
         }
 
         /// <summary>
@@ -60,14 +60,14 @@ namespace Quabelix.PulseSharp.Api
 
             // Blocks the calling thread; the two numeric arguments are passed to the native call
             // as its timing limits in milliseconds.
-            var code = Pulse.NativeMethods.PulseIPC.pulse_ipc_read_line(
+            var code = PulseSharp.NativeMethods.PulseIPC.pulse_ipc_read_line(
                 handle,
                 out nint nativeLine,
                 nint.Zero,
                 1000u,
                 60000u);
 
-            if (code == Pulse.NativeEnums.PulseErrorType.eSuccess)
+            if (code == PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS)
             {
                 // Decoded as ASCII, so any non-ASCII bytes in the line do not round-trip.
                 line = nativeLine.ToString(Encoding.ASCII);
@@ -84,7 +84,7 @@ namespace Quabelix.PulseSharp.Api
         public static ActionResult WriteLine(string line)
         {
             // Writes by pipe name rather than handle, so it needs no Open call in this process.
-            var code = Pulse.NativeMethods.PulseIPC.pulse_ipc_write_line("PulseWinClientSSOPipe", line);
+            var code = PulseSharp.NativeMethods.PulseIPC.pulse_ipc_write_line("PulseWinClientSSOPipe", line);
             return new ActionResult(code);
         }
     }

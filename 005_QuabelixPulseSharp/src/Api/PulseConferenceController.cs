@@ -98,7 +98,7 @@ namespace Quabelix.PulseSharp.Api
         /// </summary>
         /// <returns>An <see cref="ActionResult"/> describing result of the operation.</returns>
         public ActionResult SortParticipants() =>
-            new ActionResult(client.SortParticipants(default(Pulse.NativeStructs.PulseParticipantListSortingConfig)));
+            new ActionResult(client.SortParticipants(default(PulseSharp.NativeStructs.PulseParticipantListSortingConfig)));
 
         /// <summary>
         /// Admits a participant that is in the mixer's lobby.
@@ -234,7 +234,7 @@ namespace Quabelix.PulseSharp.Api
         public ActionResult SetLayout(string layout)
         {
             // Only the layout name is set; the other request fields keep their defaults.
-            var request = new Pulse.NativeStructs.PulseConferenceControlTransformLayoutRequest { layout = layout };
+            var request = new PulseSharp.NativeStructs.PulseConferenceControlTransformLayoutRequest { layout = layout };
             return new ActionResult(client.TransformLayout(request));
         }
 

@@ -4,7 +4,7 @@ using Quabelix.PulseSharp.Api.Domain;
 using Quabelix.PulseSharp.Internal;
 using Quabelix.PulseSharp.Internal.Extensions;
 
-using NativeStructs = Quabelix.Pulse.NativeStructs;
+using NativeStructs = Quabelix.PulseSharp.NativeStructs;
 
 namespace Quabelix.PulseSharp.Api
 {
@@ -146,13 +146,13 @@ namespace Quabelix.PulseSharp.Api
             var nativeSessionInfo = new NativeStructs.PulseSessionInfo();
             var code = client.GetConferenceInfo(ref nativeSessionInfo);
 
-            if (code == Pulse.NativeEnums.PulseErrorType.eSuccess)
+            if (code == PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS)
             {
                 // The service type is only queried once the session info has been read
                 // successfully.
-                var serviceType = default(Pulse.NativeEnums.PulseConferenceServiceType);
+                var serviceType = default(PulseSharp.NativeEnums.PulseConferenceServiceType);
                 var serviceCode = client.GetServiceType(ref serviceType);
-                if (serviceCode != Pulse.NativeEnums.PulseErrorType.eSuccess)
+                if (serviceCode != PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS)
                 {
                     // Failing to get the service type makes the whole result null, so callers
                     // never see partial info.
@@ -178,7 +178,7 @@ namespace Quabelix.PulseSharp.Api
         {
             bool chatEnabled = false;
             // Evaluation stops at the first false, so a failed query reads as chat disabled.
-            return client.GetChatEnabled(ref chatEnabled) == Pulse.NativeEnums.PulseErrorType.eSuccess && chatEnabled;
+            return client.GetChatEnabled(ref chatEnabled) == PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS && chatEnabled;
         }
 
         /// <summary>
@@ -191,7 +191,7 @@ namespace Quabelix.PulseSharp.Api
             var nativeConferenceStatus = new NativeStructs.PulseConferenceControlConferenceStatus();
             var code = client.GetConferenceStatus(ref nativeConferenceStatus);
 
-            if (code == Pulse.NativeEnums.PulseErrorType.eSuccess)
+            if (code == PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS)
                 return new ConferenceStatus(nativeConferenceStatus);
             // Null means the status query failed.
             return null;
@@ -220,7 +220,7 @@ namespace Quabelix.PulseSharp.Api
             var uidCode = client.GetConferenceParticipant(out var conferenceParticipant);
             // Both the participant and the role query must succeed; the role query is skipped if
             // the first one fails.
-            if (uidCode == Pulse.NativeEnums.PulseErrorType.eSuccess && client.GetConferenceRole(out var conferenceRole) == Pulse.NativeEnums.PulseErrorType.eSuccess)
+            if (uidCode == PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS && client.GetConferenceRole(out var conferenceRole) == PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS)
                 return new ParticipantInfo(conferenceParticipant, conferenceRole.ToConferenceRole());
 
             return null;

@@ -84,7 +84,7 @@ namespace Quabelix.PulseSharp.Api
         {
             // Only the code of the last native call is kept, so an earlier failure can be hidden
             // by a later success.
-            var code = Pulse.NativeEnums.PulseErrorType.eSuccess;
+            var code = PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS;
                         
             // Types already open are removed first so the same native session is never created
             // twice.
@@ -92,15 +92,15 @@ namespace Quabelix.PulseSharp.Api
             if (sessionType.HasFlag(DataSessionType.Self))
             {
                 // Frames are requested as raw BGRA video.
-                code = client.CreateDataSession(Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentSelf, Pulse.NativeEnums.PulseMediaDirection.ePulseMediaIn, "video/x-raw, format=BGRA");
+                code = client.CreateDataSession(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_SELFVIEW, PulseSharp.NativeEnums.PulseMediaDirection.PULSE_MEDIA_INPUT, "video/x-raw, format=BGRA");
             }
             if (sessionType.HasFlag(DataSessionType.Main))
             {
-                code = client.CreateDataSession(Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentMain, Pulse.NativeEnums.PulseMediaDirection.ePulseMediaIn, "video/x-raw, format=BGRA");
+                code = client.CreateDataSession(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_MAIN, PulseSharp.NativeEnums.PulseMediaDirection.PULSE_MEDIA_INPUT, "video/x-raw, format=BGRA");
             }
             if (sessionType.HasFlag(DataSessionType.Presentation))
             {
-                code = client.CreateDataSession(Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentPresentation, Pulse.NativeEnums.PulseMediaDirection.ePulseMediaIn, "video/x-raw, format=BGRA");
+                code = client.CreateDataSession(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_PRESENTATION, PulseSharp.NativeEnums.PulseMediaDirection.PULSE_MEDIA_INPUT, "video/x-raw, format=BGRA");
             }
             if (sessionType.HasFlag(DataSessionType.Sharing))
             {
@@ -119,7 +119,7 @@ namespace Quabelix.PulseSharp.Api
         public ActionResult DisconnectFrom(DataSessionType sessionType)
         {
             // As in ConnectTo, only the code of the last native call is returned.
-            var code = Pulse.NativeEnums.PulseErrorType.eSuccess;
+            var code = PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS;
 
             // Only types that are actually open are torn down; the rest are ignored.
             sessionType = sessionType.RetainFlag(sessionTypes);
@@ -128,15 +128,15 @@ namespace Quabelix.PulseSharp.Api
             sessionTypes = sessionTypes.RemoveFlag(sessionType);
             if (sessionType.HasFlag(DataSessionType.Self))
             {
-                code = client.DestroyDataSession(Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentSelf, Pulse.NativeEnums.PulseMediaDirection.ePulseMediaIn);
+                code = client.DestroyDataSession(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_SELFVIEW, PulseSharp.NativeEnums.PulseMediaDirection.PULSE_MEDIA_INPUT);
             }
             if (sessionType.HasFlag(DataSessionType.Main))
             {
-                code = client.DestroyDataSession(Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentMain, Pulse.NativeEnums.PulseMediaDirection.ePulseMediaIn);
+                code = client.DestroyDataSession(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_MAIN, PulseSharp.NativeEnums.PulseMediaDirection.PULSE_MEDIA_INPUT);
             }
             if (sessionType.HasFlag(DataSessionType.Presentation))
             {
-                code = client.DestroyDataSession(Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentPresentation, Pulse.NativeEnums.PulseMediaDirection.ePulseMediaIn);
+                code = client.DestroyDataSession(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_PRESENTATION, PulseSharp.NativeEnums.PulseMediaDirection.PULSE_MEDIA_INPUT);
             }
             if (sessionType.HasFlag(DataSessionType.Sharing))
             {
@@ -181,7 +181,7 @@ namespace Quabelix.PulseSharp.Api
         public ActionResult SendVideoFrame(VideoFrame videoFrame)
         {
             // Frames are always sent as presentation content, whatever sessions are open.
-            var code = client.WriteFrame(videoFrame, Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentPresentation);
+            var code = client.WriteFrame(videoFrame, PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_PRESENTATION);
             return new ActionResult(code);
         }
 
@@ -200,15 +200,15 @@ namespace Quabelix.PulseSharp.Api
             // Only the three single media flags are accepted; combined flags or Sharing throw.
             var content = sessionType switch
             {
-                DataSessionType.Self => Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentSelf,
-                DataSessionType.Main => Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentMain,
-                DataSessionType.Presentation => Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentPresentation,
+                DataSessionType.Self => PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_SELFVIEW,
+                DataSessionType.Main => PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_MAIN,
+                DataSessionType.Presentation => PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_PRESENTATION,
                 _ => throw new DataSessionTypeNotSupportedException(sessionType),
             };
 
             var handle = client.CreateVideoHandle(content, width, height, color);
             // Success is always reported; the handle itself is not checked for zero.
-            return new ActionResult<nint>(Pulse.NativeEnums.PulseErrorType.eSuccess, handle);
+            return new ActionResult<nint>(PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS, handle);
         }
 
         /// <summary>
@@ -234,9 +234,9 @@ namespace Quabelix.PulseSharp.Api
             // content it was created for.
             var content = sessionType switch
             {
-                DataSessionType.Self => Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentSelf,
-                DataSessionType.Main => Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentMain,
-                DataSessionType.Presentation => Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentPresentation,
+                DataSessionType.Self => PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_SELFVIEW,
+                DataSessionType.Main => PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_MAIN,
+                DataSessionType.Presentation => PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_PRESENTATION,
                 _ => throw new DataSessionTypeNotSupportedException(sessionType),
             };
 
@@ -276,7 +276,7 @@ namespace Quabelix.PulseSharp.Api
                 // effect while the loop runs.
                 if (this.sessionTypes.HasFlag(DataSessionType.Self))
                 {
-                    var frame = this.client.ReadFrame(Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentSelf);
+                    var frame = this.client.ReadFrame(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_SELFVIEW);
                     // A null frame means nothing was read this pass, so no event is raised.
                     if (frame != null)
                         this.SelfVideoFrameArrived?.Invoke(new Internal.VideoFrameArrivedEventArgs(frame)).Wait();
@@ -284,7 +284,7 @@ namespace Quabelix.PulseSharp.Api
 
                 if (this.sessionTypes.HasFlag(DataSessionType.Main))
                 {
-                    var frame = this.client.ReadFrame(Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentMain);
+                    var frame = this.client.ReadFrame(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_MAIN);
                     if (frame != null)
                         this.MainVideoFrameArrived?.Invoke(new Internal.VideoFrameArrivedEventArgs(frame)).Wait();
                 }
@@ -293,7 +293,7 @@ namespace Quabelix.PulseSharp.Api
                 // the other streams and StopAsync.
                 if (this.sessionTypes.HasFlag(DataSessionType.Presentation))
                 {
-                    var frame = this.client.ReadFrame(Pulse.NativeEnums.PulseMediaContent.ePulseMediaContentPresentation);
+                    var frame = this.client.ReadFrame(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_PRESENTATION);
                     if (frame != null)
                         this.PresoVideoFrameArrived?.Invoke(new Internal.VideoFrameArrivedEventArgs(frame)).Wait();
                 }

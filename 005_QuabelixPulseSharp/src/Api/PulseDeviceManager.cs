@@ -1,4 +1,4 @@
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.NativeEnums;
 using Quabelix.PulseSharp.Api.Domain;
 using Quabelix.PulseSharp.Internal;
 using Quabelix.PulseSharp.Internal.Exceptions;
@@ -40,9 +40,9 @@ public class PulseDeviceManager : IDisposable
     public IList<MediaDevice> Cameras =>
         client.MediaDevices
             .Where(d =>
-                d.PulseDevice is { media_type: PulseMediaType.PULSE_MEDIA_CAMERA, media_direction: PulseMediaDirection.PULSE_MEDIA_INPUT })
+                d.PulseDevice is { media_type: PulseMediaType.PULSE_MEDIA_VIDEO, media_direction: PulseMediaDirection.PULSE_MEDIA_INPUT })
             .Select(d =>
-                new MediaDevice(d.PulseDevice.id, d.PulseDevice.name, d.PulseDevice.is_default != 0, d.IsConnected))
+                new MediaDevice(d.PulseDevice.id, d.PulseDevice.name, d.PulseDevice.is_default, d.IsConnected))
             .ToList();
 
     /// <summary>
@@ -53,7 +53,7 @@ public class PulseDeviceManager : IDisposable
             .Where(d =>
                 d.PulseDevice is { media_type: PulseMediaType.PULSE_MEDIA_AUDIO, media_direction: PulseMediaDirection.PULSE_MEDIA_OUTPUT })
             .Select(d =>
-                new MediaDevice(d.PulseDevice.id, d.PulseDevice.name, d.PulseDevice.is_default != 0, d.IsConnected))
+                new MediaDevice(d.PulseDevice.id, d.PulseDevice.name, d.PulseDevice.is_default, d.IsConnected))
             .ToList();
 
     /// <summary>
@@ -64,7 +64,7 @@ public class PulseDeviceManager : IDisposable
             .Where(d =>
                 d.PulseDevice is { media_type: PulseMediaType.PULSE_MEDIA_AUDIO, media_direction: PulseMediaDirection.PULSE_MEDIA_INPUT })
             .Select(d =>
-                new MediaDevice(d.PulseDevice.id, d.PulseDevice.name, d.PulseDevice.is_default != 0, d.IsConnected))
+                new MediaDevice(d.PulseDevice.id, d.PulseDevice.name, d.PulseDevice.is_default, d.IsConnected))
             .ToList();
 
     /// <inheritdoc />

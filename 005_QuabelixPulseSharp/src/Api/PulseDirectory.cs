@@ -1,5 +1,5 @@
-using Quabelix.Pulse.NativeEnums;
-using Quabelix.Pulse.NativeStructs;
+using Quabelix.PulseSharp.NativeEnums;
+using Quabelix.PulseSharp.NativeStructs;
 using Quabelix.PulseSharp.Api.Domain;
 using Quabelix.PulseSharp.Internal;
 

@@ -80,21 +80,21 @@ namespace Quabelix.PulseSharp.Internal
     /// <summary>
     /// Keeps the native error type so handlers can branch on it, alongside the readable message.
     /// </summary>
-    public class ConnectionFailedEventArgs(Quabelix.Pulse.NativeEnums.PulseErrorType errorType, string errorMessage) : EventArgs
+    public class ConnectionFailedEventArgs(Quabelix.PulseSharp.NativeEnums.PulseErrorType errorType, string errorMessage) : EventArgs
     {
-        public Quabelix.Pulse.NativeEnums.PulseErrorType ErrorType { get; } = errorType;
+        public Quabelix.PulseSharp.NativeEnums.PulseErrorType ErrorType { get; } = errorType;
         public string ErrorMessage { get; } = errorMessage;
     }
 
-    public class RegistrationFailedEventArgs(Quabelix.Pulse.NativeEnums.PulseErrorType errorType, string errorMessage) : EventArgs
+    public class RegistrationFailedEventArgs(Quabelix.PulseSharp.NativeEnums.PulseErrorType errorType, string errorMessage) : EventArgs
     {
-        public Quabelix.Pulse.NativeEnums.PulseErrorType ErrorType { get; } = errorType;
+        public Quabelix.PulseSharp.NativeEnums.PulseErrorType ErrorType { get; } = errorType;
         public string ErrorMessage { get; } = errorMessage;
     }
 
-    public class OperationFailedEventArgs(Quabelix.Pulse.NativeEnums.PulseErrorType errorType, string errorMessage) : EventArgs
+    public class OperationFailedEventArgs(Quabelix.PulseSharp.NativeEnums.PulseErrorType errorType, string errorMessage) : EventArgs
     {
-        public Quabelix.Pulse.NativeEnums.PulseErrorType ErrorType { get; } = errorType;
+        public Quabelix.PulseSharp.NativeEnums.PulseErrorType ErrorType { get; } = errorType;
         public string ErrorMessage { get; } = errorMessage;
     }
 
@@ -247,10 +247,10 @@ namespace Quabelix.PulseSharp.Internal
     /// <summary>
     /// DeviceUid is the native numeric device id, not a Guid like participant ids.
     /// </summary>
-    public class DeviceErrorEventArgs(uint deviceUid, Quabelix.Pulse.NativeEnums.PulseErrorType error) : EventArgs
+    public class DeviceErrorEventArgs(uint deviceUid, Quabelix.PulseSharp.NativeEnums.PulseErrorType error) : EventArgs
     {
         public uint DeviceUid { get; } = deviceUid;
-        public Quabelix.Pulse.NativeEnums.PulseErrorType Error { get; } = error;
+        public Quabelix.PulseSharp.NativeEnums.PulseErrorType Error { get; } = error;
     }
 
     public class DevicesUpdatedEventArgs() : EventArgs

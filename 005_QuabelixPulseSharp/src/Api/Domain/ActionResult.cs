@@ -1,11 +1,11 @@
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.NativeEnums;
 using Quabelix.PulseSharp.Internal.Extensions;
 
 namespace Quabelix.PulseSharp.Api.Domain;
 
 /// <summary>
 /// Wraps a native error code. Success means no error message was produced, which happens only for
-/// PULSE_ERROR_NONE.
+/// PULSE_SUCCESS.
 /// </summary>
 public class ActionResult
 {
@@ -71,7 +71,7 @@ public class ActionResult
     /// <returns></returns>
     private string? ExtractMessage(PulseErrorType errorType)
     {
-        if (errorType != PulseErrorType.PULSE_ERROR_NONE)
+        if (errorType != PulseErrorType.PULSE_SUCCESS)
         {
             return errorType.ToErrorString();
         }

@@ -1,4 +1,4 @@
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.NativeEnums;
 
 namespace Quabelix.PulseSharp.Api.Domain;
 

@@ -1,4 +1,4 @@
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.NativeEnums;
 using Quabelix.PulseSharp.Api.Domain.Enums;
 using Quabelix.PulseSharp.Internal.Extensions;
 

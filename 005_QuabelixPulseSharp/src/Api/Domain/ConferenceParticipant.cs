@@ -1,5 +1,5 @@
-using Quabelix.Pulse.NativeEnums;
-using Quabelix.Pulse.NativeStructs;
+using Quabelix.PulseSharp.NativeEnums;
+using Quabelix.PulseSharp.NativeStructs;
 using Quabelix.PulseSharp.Api.Domain.Enums;
 using Quabelix.PulseSharp.Internal.Extensions;
 
@@ -30,7 +30,7 @@ public class ConferenceParticipant
         BuzzTime = participant.buzz_time > 0 ? participant.buzz_time.ExtractTimestamp() : null;
         SpotlightTime = participant.spotlight > 0 ? participant.spotlight.ExtractTimestamp() : null;
         // Any role other than Host, including guest or unrecognised values, yields false.
-        IsHost = participant.role == PulseConferenceRole.Pulse_Conference_Control_Participant_Role_Host;
+        IsHost = participant.role == PulseConferenceRole.PULSE_CONFERENCE_ROLE_HOST;
         ConnectionType = participant.service_type.ToConnectionType();
     }
     

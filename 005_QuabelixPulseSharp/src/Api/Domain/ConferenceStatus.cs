@@ -1,4 +1,4 @@
-using Quabelix.Pulse.NativeStructs;
+using Quabelix.PulseSharp.NativeStructs;
 using Quabelix.PulseSharp.Internal.Extensions;
 
 namespace Quabelix.PulseSharp.Api.Domain;

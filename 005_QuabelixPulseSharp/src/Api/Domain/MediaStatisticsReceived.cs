@@ -1,4 +1,4 @@
-using Quabelix.Pulse.NativeStructs;
+using Quabelix.PulseSharp.NativeStructs;
 
 namespace Quabelix.PulseSharp.Api.Domain
 {

@@ -1,4 +1,4 @@
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.NativeEnums;
 using System;
 
 namespace Quabelix.PulseSharp.Internal.Exceptions

@@ -1,5 +1,5 @@
 using System;
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.NativeEnums;
 
 namespace Quabelix.PulseSharp.Internal.Exceptions
 {

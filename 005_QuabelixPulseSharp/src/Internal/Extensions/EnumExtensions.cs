@@ -1,4 +1,4 @@
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.NativeEnums;
 using Quabelix.PulseSharp.Api.Domain.Enums;
 using System;
 
@@ -12,34 +12,32 @@ namespace Quabelix.PulseSharp.Internal.Extensions
             // mapping silently.
             return status switch
             {
-                PulseConnectionStatus.PULSE_CONNECTION_IDLE => ConnectionState.Disconnected,
-                PulseConnectionStatus.PULSE_CONNECTION_CONNECTING => ConnectionState.Connecting,
-                PulseConnectionStatus.PULSE_CONNECTION_RECONNECTING => ConnectionState.Reconnecting,
-                PulseConnectionStatus.PULSE_CONNECTION_CONNECTED => ConnectionState.Connected,
-                PulseConnectionStatus.PULSE_CONNECTION_DISCONNECTING => ConnectionState.Disconnecting,
+                PulseConnectionStatus.PULSE_CONNECTION_STATUS_DISCONNECTED => ConnectionState.Disconnected,
+                PulseConnectionStatus.PULSE_CONNECTION_STATUS_CONNECTING => ConnectionState.Connecting,
+                PulseConnectionStatus.PULSE_CONNECTION_STATUS_RECONNECTING => ConnectionState.Reconnecting,
+                PulseConnectionStatus.PULSE_CONNECTION_STATUS_CONNECTED => ConnectionState.Connected,
+                PulseConnectionStatus.PULSE_CONNECTION_STATUS_DISCONNECTING => ConnectionState.Disconnecting,
                 _ => throw new NotImplementedException(status.ToString()),
             };
         }
 
         internal static ConnectionType ToConnectionType(this PulseConferenceServiceType type)
         {
-            // Both IDLE and CONNECTED map to domain values that the native names don't suggest:
-            // IDLE is reported as Connecting and CONNECTED as Conference.
+            // -1 is the native "unknown" service type, which the enum does not name.
             return type switch
             {
                 // -1
-                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_UNKNOWN => ConnectionType.Unknown,
+                (PulseConferenceServiceType)(-1) => ConnectionType.Unknown,
 
                 // 0
-                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_IDLE => ConnectionType.Connecting,
-                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_WAITING_ROOM => ConnectionType.WaitingRoom,
-                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_IVR => ConnectionType.Ivr,
-                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_CONFERENCE => ConnectionType.Conference,
-                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_LECTURE => ConnectionType.Lecture,
-                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_GATEWAY => ConnectionType.Gateway,
-                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_TEST_CALL => ConnectionType.TestCall,
+                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_TYPE_CONNECTING => ConnectionType.Connecting,
+                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_TYPE_WAITING_ROOM => ConnectionType.WaitingRoom,
+                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_TYPE_IVR => ConnectionType.Ivr,
+                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_TYPE_CONFERENCE => ConnectionType.Conference,
+                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_TYPE_LECTURE => ConnectionType.Lecture,
+                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_TYPE_GATEWAY => ConnectionType.Gateway,
+                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_TYPE_TEST_CALL => ConnectionType.TestCall,
 
-                PulseConferenceServiceType.PULSE_CONFERENCE_SERVICE_CONNECTED => ConnectionType.Conference,
                 _ => throw new NotImplementedException(type.ToString()),
             };
         }

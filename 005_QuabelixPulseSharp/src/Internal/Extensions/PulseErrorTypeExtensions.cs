@@ -1,5 +1,5 @@
-using Quabelix.Pulse.NativeEnums;
-using Quabelix.Pulse.NativeMethods;
+using Quabelix.PulseSharp.NativeEnums;
+using Quabelix.PulseSharp.NativeMethods;
 using Quabelix.PulseSharp.Api.Domain.Enums;
 using System.Text;
 
