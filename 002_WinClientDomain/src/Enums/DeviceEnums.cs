@@ -14,6 +14,11 @@ public enum DeviceState
     Busy,
 
     Error,
+
+    /// <summary>
+    /// No usable state, e.g. after toggling the mute of a device that is neither active nor muted.
+    /// </summary>
+    None,
 }
 
 public enum DeviceType

@@ -67,7 +67,7 @@ public class ConferenceDto :
             Type = info.ConnectionType.ToConferenceType();
 
             // Only calls take their name from info, so meeting names set earlier are kept.
-            if (Type is ConferenceType.Call)
+            if (Type is ConferenceType.PointToPoint)
             {
                 Name = info.Name;
             }

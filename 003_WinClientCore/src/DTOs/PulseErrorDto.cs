@@ -1,4 +1,4 @@
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.NativeEnums;
 
 namespace WinClient.Core.DTOs;
 

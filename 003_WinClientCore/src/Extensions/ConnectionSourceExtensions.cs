@@ -6,14 +6,14 @@ namespace WinClient.Core.Extensions;
 public static class ConnectionSourceExtensions
 {
     /// <summary>
-    /// Any source other than Presentation or Participant throws instead of falling back to a
-    /// default type.
+    /// A call to this device is point-to-point, a call from a conference multipoint; any other
+    /// source throws instead of falling back to a default type.
     /// </summary>
     public static ConferenceType ToConferenceType(this ConnectionSource source)
         => source switch
         {
-            ConnectionSource.Presentation => ConferenceType.Audio,
-            ConnectionSource.Participant => ConferenceType.Video,
+            ConnectionSource.Device => ConferenceType.PointToPoint,
+            ConnectionSource.Conference => ConferenceType.MultiPoint,
             _ => throw new ConnectionSourceNotImplementedException(source)
         };
 }

@@ -6,15 +6,16 @@ namespace WinClient.Core.Extensions;
 public static class ConnectionTypeExtensions
 {
     /// <summary>
-    /// Receive-only and send-only variants, and PresentationAudioSend, count as video; any value
-    /// not listed throws, so new enum members must be added here.
+    /// Gateway and test calls are point-to-point calls; conference, lecture, virtual reception
+    /// (Ivr) and waiting-room services are meeting rooms. Unknown and Connecting are no service yet
+    /// and throw, so new enum members must be added here.
     /// </summary>
     public static ConferenceType ToConferenceType(this ConnectionType type)
         => type switch
         {
-            ConnectionType.Audio or ConnectionType.AudioOnly => ConferenceType.Audio,
-            ConnectionType.Video or ConnectionType.VideoOnly or ConnectionType.VideoOnlyReceiveOnly or
-            ConnectionType.VideoReceiveOnly or ConnectionType.VideoSendOnly or ConnectionType.PresentationAudioSend => ConferenceType.Video,
+            ConnectionType.Gateway or ConnectionType.TestCall => ConferenceType.PointToPoint,
+            ConnectionType.Conference or ConnectionType.Lecture or ConnectionType.Ivr or
+            ConnectionType.WaitingRoom => ConferenceType.MultiPoint,
             _ => throw new ConnectionTypeNotImplementedException(type)
         };
 }

@@ -7,7 +7,7 @@ namespace WinClient.Core.Extensions
     {
         public static bool IsActive(this DeviceModel deviceModel)
         {
-            return deviceModel.State == DeviceState.Activated;
+            return deviceModel.State == DeviceState.Active;
         }
 
         public static bool IsMuted(this DeviceModel deviceModel)
@@ -16,16 +16,16 @@ namespace WinClient.Core.Extensions
         }
 
         /// <summary>
-        /// Only Activated and Muted toggle; every other state, including NoDevice itself, yields
-        /// NoDevice.
+        /// Only Active and Muted toggle; every other state, including None itself, yields
+        /// None.
         /// </summary>
         public static DeviceState GetToggledState(this DeviceModel deviceModel)
         {
             return deviceModel.State switch
             {
-                DeviceState.Activated => DeviceState.Muted,
-                DeviceState.Muted => DeviceState.Activated,
-                _ => DeviceState.NoDevice
+                DeviceState.Active => DeviceState.Muted,
+                DeviceState.Muted => DeviceState.Active,
+                _ => DeviceState.None
             };
         }
     }

@@ -5,6 +5,7 @@ using DiffPlex;
 using DiffPlex.Model;
 using Newtonsoft.Json;
 using WinClient.Core.DTOs;
+using WinClient.Core.Mappings;
 
 namespace WinClient.Core.Extensions;
 
@@ -51,7 +52,7 @@ public static class StringExtensions
         return value.Split(" ", StringSplitOptions.RemoveEmptyEntries)
             .Take(count)
             .Select(n => n[0])
-            .JoinWith()
+            .JoinWith(string.Empty)
             .ToUpperInvariant();
     }
 
@@ -114,7 +115,7 @@ public static class StringExtensions
     {
         return mapper.Map<ProvisionLinkDto>(value, new Action<IMappingOperationOptions<object, ProvisionLinkDto>>(options =>
         {
-            options.Items[nameof(ProvisionLinkDto.UserProvisioned)] = false;
+            options.Items[ConvertOptions.UserProvisioned] = false;
         }));
     }
 
@@ -122,7 +123,7 @@ public static class StringExtensions
     {
         return mapper.Map<ProvisionLinkDto>(value, new Action<IMappingOperationOptions<object, ProvisionLinkDto>>(options =>
         {
-            options.Items[nameof(ProvisionLinkDto.UserProvisioned)] = true;
+            options.Items[ConvertOptions.UserProvisioned] = true;
         }));
     }
     

@@ -1,4 +1,4 @@
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.NativeEnums;
 using Quabelix.PulseSharp.Api.Domain;
 using WinClient.Domain.Entities;
 using WinClient.Domain.Entities.Base;
@@ -15,12 +15,12 @@ public class CloudSearchedMeetingModel(ConferenceAlias conferenceAlias, string c
 {
     private static Conference ToConference(ConferenceAlias conferenceAlias, string conferenceHost)
     {
-        // Only P2P and VMR aliases map to a conference; any other alias type throws.
+        // Only device (P2P) and conference (VMR) aliases map to a conference; any other alias type throws.
         return conferenceAlias.Type switch
         {
-            PulseRegistrationAliasType.P2pAlias =>
+            PulseRegistrationAliasType.PULSE_REGISTRATION_ALIAS_DEVICE =>
                 ToPointToPointConference(conferenceAlias, conferenceHost),
-            PulseRegistrationAliasType.VmrAlias =>
+            PulseRegistrationAliasType.PULSE_REGISTRATION_ALIAS_CONFERENCE =>
                 ToMultiPointConference(conferenceAlias, conferenceHost),
             _ => throw new InvalidOperationException()
         };

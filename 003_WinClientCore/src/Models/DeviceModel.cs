@@ -47,20 +47,20 @@ public class DeviceModel(Device device) : ObservableObject
     public MediaDevice ToDevice(IMapper mapper) => mapper.Map<MediaDevice>(this);
 
     /// <summary>
-    /// Only the On state counts as active; Muted and any other state do not.
+    /// Only the Active state counts as active; Muted and any other state do not.
     /// </summary>
-    public bool IsActive() => State == DeviceState.On;
+    public bool IsActive() => State == DeviceState.Active;
 
     public bool IsMuted() => State == DeviceState.Muted;
 
     /// <summary>
-    /// Flips only between On and Muted; any other state yields None rather than a toggled value.
+    /// Flips only between Active and Muted; any other state yields None rather than a toggled value.
     /// </summary>
     public DeviceState GetToggledState() =>
         State switch
         {
-            DeviceState.On => DeviceState.Muted,
-            DeviceState.Muted => DeviceState.On,
+            DeviceState.Active => DeviceState.Muted,
+            DeviceState.Muted => DeviceState.Active,
             _ => DeviceState.None
         };
 

@@ -18,7 +18,7 @@ public class EmptySearchedMeetingModel(string addressQuery)
         new()
         {
             Name = string.Empty,
-            Address = addressQuery,
+            Address = (VideoAddress)addressQuery,
             Description = string.Empty
         };
 }

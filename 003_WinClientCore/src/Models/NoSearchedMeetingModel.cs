@@ -13,7 +13,7 @@ public class NoSearchedMeetingModel(string addressQuery) : SearchedMeetingModel(
         new()
         {
             Name = string.Empty,
-            Address = addressQuery,
+            Address = (VideoAddress)addressQuery,
             Description = string.Empty
         };
 }

@@ -19,9 +19,9 @@ namespace WinClient.Core.Mappings.Converters
         {
             if (destination == null)
             {
-                // Only Virtual_Meeting_Room produces a multipoint conference; every other type,
+                // Only MultiPoint produces a multipoint conference; every other type,
                 // including unknown ones, becomes point-to-point.
-                destination = source.Type != DomainConferenceType.Virtual_Meeting_Room 
+                destination = source.Type != DomainConferenceType.MultiPoint 
                     ? new PointToPointConference()
                     : new MultiPointConference();
             }

@@ -8,8 +8,8 @@ using DomainConferenceAlias = Quabelix.PulseSharp.Api.Domain.ConferenceAlias;
 namespace WinClient.Core.Mappings.Converters
 {
     /// <summary>
-    /// Converts a conference to an engine alias; multipoint conferences register as VMR, everything
-    /// else as StaticURI.
+    /// Converts a conference to an engine alias; multipoint conferences register as a conference
+    /// (VMR) alias, everything else as a device alias.
     /// </summary>
     class ConferenceToConferenceAliasConverter : ITypeConverter<Conference, DomainConferenceAlias>
     {
@@ -19,8 +19,8 @@ namespace WinClient.Core.Mappings.Converters
             {
                 // The full address string is the alias, so server and alias both come through.
                 var alias = source.Address.ToString();
-                var type = source is MultiPointConference ? Quabelix.Pulse.NativeEnums.PulseRegistrationAliasType.VMR :
-                    Quabelix.Pulse.NativeEnums.PulseRegistrationAliasType.StaticURI;
+                var type = source is MultiPointConference ? Quabelix.PulseSharp.NativeEnums.PulseRegistrationAliasType.PULSE_REGISTRATION_ALIAS_CONFERENCE :
+                    Quabelix.PulseSharp.NativeEnums.PulseRegistrationAliasType.PULSE_REGISTRATION_ALIAS_DEVICE;
 
                 var description = source.Description;
 

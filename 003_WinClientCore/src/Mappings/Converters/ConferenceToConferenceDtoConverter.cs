@@ -53,11 +53,11 @@ namespace WinClient.Core.Mappings.Converters
                 destination.Pin = pin ?? string.Empty;
                 destination.Description = source.Description;
                 destination.Starred = source.Starred;
-                // Mirrors the DTO-to-conference rule: multipoint means Virtual_Meeting_Room,
+                // Mirrors the DTO-to-conference rule: multipoint means MultiPoint,
                 // otherwise point-to-point.
                 destination.Type = source is MultiPointConference
-                    ? Domain.Enums.ConferenceType.Virtual_Meeting_Room
-                    : Domain.Enums.ConferenceType.Point_to_Point;
+                    ? Domain.Enums.ConferenceType.MultiPoint
+                    : Domain.Enums.ConferenceType.PointToPoint;
                 destination.CameraMuted = cameraMuted ?? this.settings.CameraMuted;
                 destination.MicrophoneMuted = microphoneMuted ?? this.settings.MicrophoneMuted;
                 destination.MediaOption = mediaOption ?? this.settings.MediaOption;

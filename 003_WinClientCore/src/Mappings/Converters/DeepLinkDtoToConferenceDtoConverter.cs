@@ -44,12 +44,12 @@ namespace WinClient.Core.Mappings.Converters
                 destination.Pin = source.Pin;
                 destination.Description = string.Empty;
                 destination.Starred = false;
-                destination.Type = ConferenceType.VideoConference;
+                destination.Type = ConferenceType.PointToPoint;
                 // bool.Parse throws on text that validation would reject, so running Validate
                 // first avoids the exception path.
                 destination.CameraMuted = source.CameraMuted.IsNullOrEmptyOrWhiteSpace() ? settings.CameraMuted : bool.Parse(source.CameraMuted!);
                 destination.MicrophoneMuted = source.MicrophoneMuted.IsNullOrEmptyOrWhiteSpace() ? settings.MicrophoneMuted : bool.Parse(source.MicrophoneMuted!);
-                destination.MediaOption = MediaOption.AudioAndVideo;
+                destination.MediaOption = MediaOption.Video;
                 // With no bandwidth given, the saved video quality is turned into a bit rate
                 // through the mapper.
                 destination.Bandwidth = source.Bandwidth.IsNullOrEmptyOrWhiteSpace() ? settings.VideoQuality.ToMaxTransmissionBitRate(mapper) : uint.Parse(source.Bandwidth!, CultureInfo.InvariantCulture);

@@ -49,8 +49,8 @@ namespace WinClient.Core.Mappings.Converters
                 destination.Type = source.Source.ToConferenceType();
                 destination.CameraMuted = this.settings.CameraMuted;
                 destination.MicrophoneMuted = this.settings.MicrophoneMuted;
-                // Always AVMCU here, ignoring the media option in settings.
-                destination.MediaOption = MediaOption.AVMCU;
+                // Always audio and video here, ignoring the media option in settings.
+                destination.MediaOption = MediaOption.Video;
                 destination.Bandwidth = this.settings.VideoQuality.ToMaxTransmissionBitRate(this.mapper);
             }
             catch (Exception e)

@@ -46,7 +46,7 @@ namespace WinClient.Core.Mappings.Converters
                 destination.Pin = source.Pin;
                 destination.Description = string.Empty;
                 destination.Starred = false;
-                destination.Type = ConferenceType.Point_to_Point;
+                destination.Type = ConferenceType.PointToPoint;
                 // Blank values fall back to settings; anything else must be "true" or "false" for
                 // bool.Parse, or the link is rejected.
                 destination.CameraMuted = source.CameraMuted.IsNullOrEmptyOrWhiteSpace() 
@@ -55,8 +55,8 @@ namespace WinClient.Core.Mappings.Converters
                 destination.MicrophoneMuted = source.MicrophoneMuted.IsNullOrEmptyOrWhiteSpace()
                     ? this.settings.MicrophoneMuted
                     : bool.Parse(source.MicrophoneMuted);
-                // Links always use AVMCU regardless of settings.
-                destination.MediaOption = MediaOption.AVMCU;
+                // Links always join with audio and video regardless of settings.
+                destination.MediaOption = MediaOption.Video;
                 // Bandwidth parses with the invariant culture, so "1024" reads the same on every
                 // locale; negatives or non-digits throw.
                 destination.Bandwidth = source.Bandwidth.IsNullOrEmptyOrWhiteSpace() 

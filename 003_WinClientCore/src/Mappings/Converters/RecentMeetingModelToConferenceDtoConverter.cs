@@ -43,8 +43,8 @@ namespace WinClient.Core.Mappings.Converters
                 destination.Description = source.Description;
                 destination.Starred = source.Starred;
                 // IsVmr selects the meeting type; false means point-to-point.
-                destination.Type = source.IsVmr ? ConferenceType.Virtual_Meeting_Room
-                    : ConferenceType.Point_to_Point;
+                destination.Type = source.IsVmr ? ConferenceType.MultiPoint
+                    : ConferenceType.PointToPoint;
                 destination.CameraMuted = this.settings.CameraMuted;
                 destination.MicrophoneMuted = this.settings.MicrophoneMuted;
                 destination.MediaOption = this.settings.MediaOption;

@@ -28,7 +28,7 @@ internal class StringToProvisionLinkDtoConverter : ITypeConverter<string, Provis
             // A user-provisioned link keeps its settings in the "data" parameter as Base64 UTF-8
             // query text rather than in its own query. Otherwise the top-level query is read
             // directly.
-            if (context.GetItemOrDefault<bool>(nameof(ProvisionLinkDto.UserProvisioned)) == true)
+            if (context.GetItemOrDefault<bool>(ConvertOptions.UserProvisioned) == true)
             {
                 var dataParamValue = ToParamValue("data", protocolUri.Query);
                 if (dataParamValue is null)

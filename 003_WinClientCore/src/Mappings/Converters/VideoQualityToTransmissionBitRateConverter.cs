@@ -15,10 +15,10 @@ internal class VideoQualityToTransmissionBitRateConverter : ITypeConverter<Video
     {
         return source switch
         {
-            VideoQuality.HD1080p30 => 576,
-            VideoQuality.HD720p30 => 1264,
-            VideoQuality.SD480p30 => 2464,
-            VideoQuality.HD720p60 => 6144,
+            VideoQuality.Low => 576,
+            VideoQuality.Medium => 1264,
+            VideoQuality.High => 2464,
+            VideoQuality.VeryHigh => 6144,
             _ => throw new VideoQualityNotSupportedException(source)
         };
     }
