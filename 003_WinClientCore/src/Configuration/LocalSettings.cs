@@ -1,8 +1,8 @@
 namespace WinClient.Core.Configuration;
 
 /// <summary>
-/// The "LocalSettings" configuration section: file and folder names under the application data
-/// folder, whose location depends on packaging (PackagedSettings, UnPackagedSettings).
+/// The "LocalSettings" configuration section: file and folder names relative to the application
+/// data folder, whose location depends on packaging (PackagedSettings, UnPackagedSettings).
 /// </summary>
 public abstract class LocalSettings
 {
@@ -13,8 +13,6 @@ public abstract class LocalSettings
 
     public string LocalSettingsFile { get; set; }
 
-    public string LogsFolder { get; set; }
-
     public string AppLogFile { get; set; }
 
     public string PulseLogFile { get; set; }
@@ -23,9 +21,9 @@ public abstract class LocalSettings
 
     public abstract string ApplicationDataFolderPath { get; }
 
-    public string AppLogFilePath => Path.Combine(ApplicationDataFolderPath, LogsFolder, AppLogFile);
+    public string AppLogFilePath => Path.Combine(ApplicationDataFolderPath, AppLogFile);
 
-    public string PulseLogFilePath => Path.Combine(ApplicationDataFolderPath, LogsFolder, PulseLogFile);
+    public string PulseLogFilePath => Path.Combine(ApplicationDataFolderPath, PulseLogFile);
 
     public string IncidentsFolderPath => Path.Combine(ApplicationDataFolderPath, IncidentsFolder);
 }
