@@ -1,5 +1,5 @@
 using WinClient.Core.DTOs;
-using WinClient.Presentation.Utilities.Hooks;
+using WinClient.Core.Hooks;
 
 namespace WinClient.Presentation;
 

@@ -3,7 +3,7 @@ using Microsoft.UI.Xaml;
 using WinClient.Core.DTOs;
 using WinClient.Core.Entities;
 using WinClient.Presentation.Utilities.Extensions;
-using WinClient.Presentation.Utilities.Hooks;
+using WinClient.Core.Hooks;
 
 namespace WinClient.Presentation;
 

@@ -44,7 +44,7 @@ public class Startup
                 // unpackaged runs fall back to a fixed subfolder under the user's
                 // LocalApplicationData.
                 var databasePath = RuntimeHelper.IsMSIX
-                    ? Windows.Storage.ApplicationData.Current.LocalFolder.Path
+                    ? global::Windows.Storage.ApplicationData.Current.LocalFolder.Path
                     : Path.Combine(
                         Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
                         "Contoso.WinClient\\ApplicationData");

@@ -1,5 +1,5 @@
 using WinClient.Core.Contracts.Services;
-using WinClient.Presentation.Services.Contracts;
+using WinClient.Core.Contracts.Visuals;
 using WinClient.Presentation.ViewModels.Pages.Main;
 using Windows.ApplicationModel.Activation;
 using Microsoft.Extensions.DependencyInjection;

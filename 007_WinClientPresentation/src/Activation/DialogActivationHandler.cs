@@ -1,5 +1,5 @@
 using Quabelix.Logging;
-using Quabelix.Logging.Extensions;
+using Quabelix.PulseSharp.Internal.Extensions;
 using WinClient.Domain.Enums;
 using WinClient.Core.DTOs;
 using WinClient.Presentation.Views.Pages.Dialog;

@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using Quabelix.Logging;
-using Quabelix.Logging.Extensions;
 using Quabelix.PulseSharp.Internal.Extensions;
 using WinClient.Domain.Enums;
 using WinClient.Core.Extensions;

@@ -2,7 +2,7 @@ using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.WinUI;
 using Microsoft.UI.Dispatching;
 using Quabelix.Logging;
-using Quabelix.Logging.Extensions;
+using Quabelix.PulseSharp.Internal.Extensions;
 using Quabelix.PulseSharp.Api;
 using Quabelix.PulseSharp.Internal;
 using WinClient.Core.Messages;

@@ -70,11 +70,11 @@ public sealed partial class ChatInput
 
 	private void TextBox_PreviewKeyDown(object sender, Microsoft.UI.Xaml.Input.KeyRoutedEventArgs e)
 	{
-		Windows.UI.Core.CoreVirtualKeyStates shiftKeyState =
+		global::Windows.UI.Core.CoreVirtualKeyStates shiftKeyState =
 				InputKeyboardSource.GetKeyStateForCurrentThread(VirtualKey.Shift);
 		// Locked counts as held too, so Shift+Enter in either state falls through to the TextBox,
 		// which accepts returns and inserts a newline.
-		bool isShiftHeld = shiftKeyState is Windows.UI.Core.CoreVirtualKeyStates.Down or Windows.UI.Core.CoreVirtualKeyStates.Locked;
+		bool isShiftHeld = shiftKeyState is global::Windows.UI.Core.CoreVirtualKeyStates.Down or global::Windows.UI.Core.CoreVirtualKeyStates.Locked;
 
 		if (e.Key == VirtualKey.Enter && !isShiftHeld)
 		{

@@ -121,7 +121,7 @@ public class FloatingContent : ContentControl
         // adjust position
         var left = Canvas.GetLeft(border!) + e.Delta.Translation.X;
         var top = Canvas.GetTop(border!) + e.Delta.Translation.Y;
-        var newRect = new Windows.Foundation.Rect(left, top, border!.ActualWidth, border.ActualHeight);
+        var newRect = new global::Windows.Foundation.Rect(left, top, border!.ActualWidth, border.ActualHeight);
 
         var _ = AdjustCanvasPosition(newRect);
     }
@@ -137,14 +137,14 @@ public class FloatingContent : ContentControl
         Canvas.SetLeft(border!, position.X);
         Canvas.SetTop(border!, position.Y);
 
-        return position == new Windows.Foundation.Point(rect.Left, rect.Top);
+        return position == new global::Windows.Foundation.Point(rect.Left, rect.Top);
     }
 
     /// <summary>
     /// A rect wider than the parent ends with a negative left, the right-edge rule being checked
     /// after the left one.
     /// </summary>
-    private Windows.Foundation.Point AdjustedPosition(Rect rect, Rect parentRect)
+    private global::Windows.Foundation.Point AdjustedPosition(Rect rect, Rect parentRect)
     {
         var newLeft = rect.Left;
         var newTop = rect.Top;
@@ -167,7 +167,7 @@ public class FloatingContent : ContentControl
             newTop = parentRect.Height - rect.Height;
         }
 
-        return new Windows.Foundation.Point(newLeft, newTop);
+        return new global::Windows.Foundation.Point(newLeft, newTop);
     }
 
     /// <summary>

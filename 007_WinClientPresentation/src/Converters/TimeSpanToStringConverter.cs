@@ -14,7 +14,7 @@ namespace WinClient.Presentation.Converters
         {
             if (value is TimeSpan timeSpan)
             {
-                var ci = RuntimeHelper.IsMSIX ? new System.Globalization.CultureInfo(Windows.Globalization.ApplicationLanguages.PrimaryLanguageOverride) : System.Globalization.CultureInfo.InvariantCulture;
+                var ci = RuntimeHelper.IsMSIX ? new System.Globalization.CultureInfo(global::Windows.Globalization.ApplicationLanguages.PrimaryLanguageOverride) : System.Globalization.CultureInfo.InvariantCulture;
                 // Only the Hours component is checked, so a full day shows as "0 min, ..." and the
                 // days are dropped.
                 if (timeSpan.Hours <= 0)

@@ -1,5 +1,5 @@
 using AutoMapper;
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.PulseSharp.NativeEnums;
 using Quabelix.PulseSharp.Api;
 using Quabelix.PulseSharp.Api.Domain;
 using Quabelix.PulseSharp.Internal;

@@ -4,8 +4,8 @@ using AutoMapper;
 
 using Microsoft.Extensions.DependencyInjection;
 
-using Quabelix.Logging.Abstractions;
-using Quabelix.Pulse.NativeEnums;
+using Quabelix.Logging;
+using Quabelix.PulseSharp.NativeEnums;
 using Quabelix.PulseSharp.Api;
 using Quabelix.PulseSharp.Api.Domain;
 using Quabelix.PulseSharp.Api.Domain.Enums;

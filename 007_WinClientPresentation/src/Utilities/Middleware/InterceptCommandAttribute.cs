@@ -4,7 +4,6 @@ using System.Reflection;
 using MethodDecorator.Fody.Interfaces;
 using System.Threading.Tasks;
 using Quabelix.Logging;
-using Quabelix.Logging.Extensions;
 using Quabelix.PulseSharp.Internal.Extensions;
 
 namespace WinClient.Presentation.Utilities.Middleware;

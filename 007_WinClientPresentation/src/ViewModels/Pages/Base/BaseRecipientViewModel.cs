@@ -1,7 +1,7 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using WinClient.Presentation.ViewModels.Pages.Base;
 using Quabelix.Logging;
-using Quabelix.Logging.Extensions;
+using Quabelix.PulseSharp.Internal.Extensions;
 
 namespace WinClient.Presentation.ViewModels.Pages.Base;
 

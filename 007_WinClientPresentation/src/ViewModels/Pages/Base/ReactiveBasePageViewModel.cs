@@ -1,6 +1,7 @@
 using Quabelix.Logging;
 using Quabelix.PulseSharp.Api;
-using WinClient.Presentation.Services.Contracts;
+using WinClient.Core.Contracts.Services;
+using WinClient.Core.Contracts.Visuals;
 
 namespace WinClient.Presentation.ViewModels.Pages.Base;
 

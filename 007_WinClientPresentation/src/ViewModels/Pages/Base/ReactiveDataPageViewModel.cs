@@ -1,7 +1,8 @@
 using Quabelix.Logging;
 using Quabelix.PulseSharp.Api;
 using WinClient.Core.Contracts.Repositories;
-using WinClient.Presentation.Services.Contracts;
+using WinClient.Core.Contracts.Services;
+using WinClient.Core.Contracts.Visuals;
 
 namespace WinClient.Presentation.ViewModels.Pages.Base;
 

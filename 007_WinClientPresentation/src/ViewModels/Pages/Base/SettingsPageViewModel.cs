@@ -2,7 +2,8 @@ using Quabelix.Logging;
 using WinClient.Core.Contracts.Repositories;
 using WinClient.Core.DTOs;
 using WinClient.Domain.Enums;
-using WinClient.Presentation.Services.Contracts;
+using WinClient.Core.Contracts.Services;
+using WinClient.Core.Contracts.Visuals;
 using WinClient.Presentation.Utilities.Extensions;
 
 namespace WinClient.Presentation.ViewModels.Pages.Base;

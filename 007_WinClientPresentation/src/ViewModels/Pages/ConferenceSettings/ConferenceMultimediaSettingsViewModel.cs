@@ -346,7 +346,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
     /// Keeps the native self-preview surface the same size as its control, in pixels.
     /// </summary>
     [RelayCommand]
-    private void ResizeSelfPreview(Windows.Graphics.SizeInt32 size)
+    private void ResizeSelfPreview(global::Windows.Graphics.SizeInt32 size)
     {
         this.meetingOrchestrator.ResizeVideoHandle(VideoType.Self, size.Width, size.Height);
     }

@@ -2,7 +2,8 @@ using CommunityToolkit.Mvvm.Input;
 
 using Quabelix.Logging;
 
-using WinClient.Presentation.Services.Contracts;
+using WinClient.Core.Contracts.Services;
+using WinClient.Core.Contracts.Visuals;
 using WinClient.Presentation.Utilities.Middleware;
 using WinClient.Presentation.ViewModels.Pages.Base;
 

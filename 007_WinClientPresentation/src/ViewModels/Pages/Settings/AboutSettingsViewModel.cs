@@ -41,7 +41,7 @@ public partial class AboutSettingsViewModel : BasePageViewModel
         // A packaged app must resolve the install folder itself; an unpackaged one uses a path
         // relative to the working directory.
         var directory = RuntimeHelper.IsMSIX
-            ? Path.Combine(Windows.ApplicationModel.Package.Current.InstalledLocation.Path,
+            ? Path.Combine(global::Windows.ApplicationModel.Package.Current.InstalledLocation.Path,
                 "WinClient.Presentation", "Assets")
             : Path.Combine("WinClient.Presentation", "Assets");
 

@@ -64,8 +64,8 @@ public partial class EulaViewModel : BaseRecipientViewModel
         // A packaged (MSIX) app reads the licence through an ms-appx URI; otherwise it reads a
         // path relative to the working directory.
         var content = RuntimeHelper.IsMSIX
-            ? await Windows.Storage.FileIO.ReadTextAsync(
-                await Windows.Storage.StorageFile.GetFileFromApplicationUriAsync(
+            ? await global::Windows.Storage.FileIO.ReadTextAsync(
+                await global::Windows.Storage.StorageFile.GetFileFromApplicationUriAsync(
                     new Uri("ms-appx:///WinClient.Presentation/Assets/License.lic")))
             : await File.ReadAllTextAsync("WinClient.Presentation/Assets/License.lic")
                 .ConfigureAwait(true);

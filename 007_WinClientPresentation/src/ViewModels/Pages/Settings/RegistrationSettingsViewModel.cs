@@ -2,7 +2,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Quabelix.Logging;
-using Quabelix.Logging.Extensions;
+using Quabelix.PulseSharp.Internal.Extensions;
 using Quabelix.PulseSharp.Api;
 using Quabelix.PulseSharp.Internal;
 using WinClient.Core.Configuration;

@@ -6,7 +6,7 @@ namespace WinClient.Core.Extensions
         {
             // Uses the projected .NET type name, so the check depends on it matching the WinRT
             // metadata name.
-            return Windows.Foundation.Metadata.ApiInformation.IsPropertyPresent(winRTObject.GetType().FullName, propertyName);
+            return global::Windows.Foundation.Metadata.ApiInformation.IsPropertyPresent(winRTObject.GetType().FullName, propertyName);
         }
     }
 }
