@@ -1,3 +1,4 @@
+using Microsoft.UI.Xaml;
 using System.Runtime.InteropServices;
 using Quabelix.Logging;
 using Quabelix.PulseSharp.Internal.Extensions;

@@ -1,3 +1,4 @@
+using Microsoft.UI.Xaml;
 using Quabelix.Logging;
 using WinClient.Core.Contracts.Orchestrators;
 using WinClient.Core.Contracts.Services;

@@ -1,3 +1,4 @@
+using Microsoft.UI.Xaml;
 using CommunityToolkit.WinUI;
 using Microsoft.UI.Dispatching;
 using Quabelix.Logging;

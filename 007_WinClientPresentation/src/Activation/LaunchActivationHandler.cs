@@ -1,3 +1,4 @@
+using Microsoft.UI.Xaml;
 using CommunityToolkit.WinUI;
 using Quabelix.Logging;
 using WinClient.Core.Contracts.Visuals;

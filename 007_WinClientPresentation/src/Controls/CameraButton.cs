@@ -7,7 +7,6 @@ using System;
 using System.Windows.Input;
 using WinClient.Domain.Enums;
 using WinClient.Presentation.Components.Enums;
-using WinClient.Presentation.Controls.Automation;
 using CommunityToolkit.WinUI;
 
 namespace WinClient.Presentation.Controls

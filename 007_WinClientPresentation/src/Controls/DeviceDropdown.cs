@@ -11,7 +11,6 @@ using WinClient.Core.Exceptions;
 using WinClient.Core.Models;
 using WinClient.Domain.Enums;
 using WinClient.Presentation.Components.Enums;
-using WinClient.Presentation.Controls.Icons;
 
 namespace WinClient.Presentation.Controls;
 

@@ -11,7 +11,6 @@ using Microsoft.UI.Xaml.Media;
 using CommunityToolkit.WinUI.Helpers;
 using CommunityToolkit.WinUI;
 using WinClient.Presentation.Components.Enums;
-using WinClient.Presentation.Controls.Automation;
 using WinClient.Domain.Enums;
 
 /// <summary>

@@ -3,7 +3,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using WinClient.Core.Configuration;
 using WinClient.Core.Extensions;
-using WinClient.Core.Utilities;
 using WinClient.Presentation.Utilities.Middleware;
 using WinClient.Presentation.ViewModels.Pages.Base;
 using ILoggerFactory = Quabelix.Logging.ILoggerFactory;

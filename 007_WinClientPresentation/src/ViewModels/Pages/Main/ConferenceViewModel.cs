@@ -25,6 +25,8 @@ using Windows.Graphics;
 
 namespace WinClient.Presentation.ViewModels.Pages.Main;
 
+using Settings = global::WinClient.Core.Configuration.Settings;
+
 public partial class ConferenceViewModel : PulseBasePageViewModel,
     IRecipient<ReceivePresentationClosedMessage>,
     IRecipient<SendPresentationStoppedMessage>,

@@ -14,7 +14,6 @@ using WinClient.Core.Extensions;
 using WinClient.Core.Messages;
 using WinClient.Core.Models;
 using WinClient.Presentation.ViewModels.Pages.Base;
-using WinClient.Presentation.ViewModels.Pages.Launcher;
 using WinClient.Presentation.Utilities.Middleware;
 
 

@@ -19,6 +19,8 @@ using WinClient.Presentation.ViewModels.Pages.Registration;
 
 namespace WinClient.Presentation.ViewModels.Pages.Main;
 
+using Settings = global::WinClient.Core.Configuration.Settings;
+
 public partial class HelloViewModel : PulseBasePageViewModel {
     private readonly IServiceProvider serviceProvider;
     private readonly IMainLoadingService loadingService;

@@ -31,6 +31,8 @@ using WinClient.Presentation.Windows;
 
 namespace WinClient.Presentation.ViewModels.Pages.Main;
 
+using Settings = global::WinClient.Core.Configuration.Settings;
+
 public partial class JoinMainViewModel : PulseDataPageViewModel, IRecipient<ReloadSettingsMessage>, IRecipient<ReloadDevicesMessage>
 {
 private readonly ISettingsNavigationService settingsNavigationService;

@@ -12,6 +12,8 @@ using WinClient.Presentation.ViewModels.Pages.Base;
 
 namespace WinClient.Presentation.ViewModels.Pages.Main;
 
+using Settings = global::WinClient.Core.Configuration.Settings;
+
 public partial class NameViewModel : SettingsBasePageViewModel
 {
     [ObservableProperty]

@@ -1,3 +1,4 @@
+using Quabelix.Logging;
 using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Extensions.Options;

@@ -14,11 +14,8 @@ using Quabelix.Logging;
 using Quabelix.PulseSharp.Api;
 using Quabelix.PulseSharp.Api.Domain;
 using Quabelix.PulseSharp.Api.Domain.Enums;
-using Quabelix.PulseSharp.Api.Domain.Events;
-using Quabelix.PulseSharp.Api.Domain.Requests;
 using Quabelix.PulseSharp.Internal;
 using Quabelix.PulseSharp.Internal.Extensions;
-using Quabelix.PulseSharp.Internal.Models;
 using WinClient.Core.Configuration;
 using WinClient.Core.Contracts;
 using WinClient.Core.Contracts.Identity;
@@ -43,9 +40,6 @@ using WinClient.Presentation.Views.Pages.Main;
 using WinClient.Presentation.Windows;
 
 using DispatcherQueue = Microsoft.UI.Dispatching.DispatcherQueue;
-using Page = WinClient.Presentation.Views.Pages.Page;
-using static WinClient.Core.Constants.AppConstants;
-using static WinClient.Core.Constants.Constants;
 
 
 #pragma warning disable IDE0130

@@ -4,7 +4,6 @@ using Quabelix.Logging;
 using Quabelix.PulseSharp.Api;
 using Quabelix.PulseSharp.Internal;
 using WinClient.Core.Configuration;
-using WinClient.Core.Constants;
 using WinClient.Core.Contracts.Identity;
 using WinClient.Core.Contracts.Visuals;
 using WinClient.Core.DTOs;
@@ -17,6 +16,8 @@ using WinClient.Presentation.ViewModels.Pages.Main;
 using WinClient.Presentation.ViewModels.Widgets;
 
 namespace WinClient.Presentation.ViewModels.Pages.Registration;
+
+using Settings = global::WinClient.Core.Configuration.Settings;
 
 /// <summary>
 /// ViewModel for the _registration credentials page_, responsible for capturing user input for registration,

@@ -21,6 +21,8 @@ using WinClient.Presentation.ViewModels.Widgets;
 
 namespace WinClient.Presentation.ViewModels.Pages.Registration;
 
+using Settings = global::WinClient.Core.Configuration.Settings;
+
 public partial class RegistrationFailureViewModel : PulseBasePageViewModel
 {
     private readonly IIdentityService identityService;

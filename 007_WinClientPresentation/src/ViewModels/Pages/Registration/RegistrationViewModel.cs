@@ -2,7 +2,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Quabelix.Logging;
 using WinClient.Core.Contracts.Visuals;
-using WinClient.Core.Events;
 using WinClient.Core.Models;
 using WinClient.Presentation.Utilities.Middleware;
 using WinClient.Presentation.ViewModels.Pages.Base;

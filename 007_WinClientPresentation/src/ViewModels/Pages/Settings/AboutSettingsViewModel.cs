@@ -1,3 +1,4 @@
+using Quabelix.Logging;
 using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Mvvm.ComponentModel;
 using WinClient.Core.Configuration;

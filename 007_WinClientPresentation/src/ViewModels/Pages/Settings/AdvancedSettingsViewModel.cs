@@ -4,7 +4,6 @@ using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Quabelix.Logging;
 using WinClient.Core.Configuration;
-using WinClient.Core.Constants;
 using WinClient.Core.Contracts;
 using WinClient.Core.Contracts.Repositories;
 using WinClient.Core.Contracts.Services;
@@ -22,6 +21,8 @@ using WinClient.Presentation.ViewModels.Pages.Base;
 using WinClient.Presentation.Windows;
 
 namespace WinClient.Presentation.ViewModels.Pages.Settings;
+
+using Settings = global::WinClient.Core.Configuration.Settings;
 
 public partial class AdvancedSettingsViewModel : SettingsBasePageViewModel, IRecipient<DialogResponseMessage>
 {

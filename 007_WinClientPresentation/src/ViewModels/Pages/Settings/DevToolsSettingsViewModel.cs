@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.UI.Xaml.Media;
-using Quabelix.PulseSharp.Api.Contracts.DTOs.Calling.Core;
 using Quabelix.PulseSharp.Api.Domain;
 using WinClient.Core.Configuration;
 using WinClient.Core.Contracts.Orchestrators;
@@ -16,6 +15,8 @@ using System.Diagnostics;
 using Quabelix.Logging;
 
 namespace WinClient.Presentation.ViewModels.Pages.Settings;
+
+using Settings = global::WinClient.Core.Configuration.Settings;
 
 /// <summary>
 /// View model for the developer tools settings page.

@@ -1,3 +1,4 @@
+using Quabelix.Logging;
 using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Mvvm.Input;
 using H.NotifyIcon;

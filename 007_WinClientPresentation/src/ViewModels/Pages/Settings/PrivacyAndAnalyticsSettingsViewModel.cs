@@ -12,6 +12,8 @@ using Quabelix.Logging;
 
 namespace WinClient.Presentation.ViewModels.Pages.Settings
 {
+    using Settings = global::WinClient.Core.Configuration.Settings;
+
     public partial class PrivacyAndAnalyticsSettingsViewModel : SettingsBasePageViewModel
     {
         private readonly IProcessRunner processRunner;

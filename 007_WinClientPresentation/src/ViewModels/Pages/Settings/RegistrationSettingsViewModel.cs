@@ -11,7 +11,6 @@ using WinClient.Core.Contracts.Repositories;
 using WinClient.Core.Contracts.Services;
 using WinClient.Core.Contracts.Visuals;
 using WinClient.Core.DTOs;
-using WinClient.Core.Enums;
 using WinClient.Core.Extensions;
 using WinClient.Core.Messages;
 using WinClient.Core.Validation;

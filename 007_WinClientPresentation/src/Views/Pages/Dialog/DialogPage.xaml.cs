@@ -9,6 +9,8 @@ using WinUIEx;
 
 namespace WinClient.Presentation.Views.Pages.Dialog;
 
+using Settings = global::WinClient.Core.Configuration.Settings;
+
 public sealed partial class DialogPage : Page
 {
     private readonly IAppResolver appResolver;

@@ -3,19 +3,17 @@ using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using WinClient.Core.Configuration;
-using WinClient.Domain.Interfaces.Services;
-using WinClient.Presentation.Views.Widgets.Dialogs;
 using WinClient.Presentation.ViewModels.Pages.Settings;
 using WinClient.Presentation.Components;
-using WinClient.Presentation.Components.Abstractions;
 using WinClient.Core.Extensions;
-using WinClient.Presentation.Models.Message.Window;
 using WinClient.Presentation.Utilities.Helpers;
 using WinUIEx;
 using WinClient.Presentation.Windows;
 using WinClient.Presentation.Utilities.Extensions;
 
 namespace WinClient.Presentation.Views.Pages.Eula;
+
+using Settings = global::WinClient.Core.Configuration.Settings;
 
 public sealed partial class EulaPage
 {

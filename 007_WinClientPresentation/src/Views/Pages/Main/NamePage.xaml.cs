@@ -1,8 +1,6 @@
 using Application = Microsoft.UI.Xaml.Application;
 using Window = Microsoft.UI.Xaml.Window;
 
-using WinClient.Core.Pages.Main;
-using WinClient.Presentation.Routing;
 using WinClient.Presentation.ViewModels.Pages.Main;
 using WinClient.Presentation.Views.Pages.Base;
 using Microsoft.UI.Xaml;

@@ -7,8 +7,6 @@ using Microsoft.UI.Xaml.Media.Animation;
 using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 using WinClient.Presentation.Components;
-using WinClient.Presentation.Convertors;
-using WinClient.Presentation.Extensions;
 using WinClient.Presentation.ViewModels.Pages.Main;
 using WinClient.Presentation.Views.Pages.Base;
 

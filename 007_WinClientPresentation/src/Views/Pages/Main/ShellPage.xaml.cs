@@ -6,7 +6,6 @@ using Microsoft.UI.Xaml.Input;
 using WinClient.Core.DTOs;
 using WinClient.Core.Extensions;
 using WinClient.Core.Messages;
-using WinClient.Presentation.Contracts;
 using WinClient.Presentation.Utilities.Extensions;
 using WinClient.Presentation.Utilities.Helpers;
 using WinClient.Presentation.ViewModels.Pages.Main;

@@ -1,6 +1,5 @@
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using WinClient.Presentation.Helpers;
 using WinClient.Presentation.ViewModels.Pages.Registration;
 using WinClient.Presentation.Views.Pages.Base;
 

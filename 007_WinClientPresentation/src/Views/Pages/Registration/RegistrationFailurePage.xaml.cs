@@ -4,7 +4,6 @@ using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media.Imaging;
 using Windows.ApplicationModel.DataTransfer;
-using WinClient.Presentation.Helpers;
 using WinClient.Presentation.ViewModels.Pages.Registration;
 using WinClient.Presentation.Views.Pages.Base;
 

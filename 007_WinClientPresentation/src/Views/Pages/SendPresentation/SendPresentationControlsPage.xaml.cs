@@ -16,6 +16,8 @@ using WindowExtensions = WinUIEx.WindowExtensions;
 
 namespace WinClient.Presentation.Views.Pages.SendPresentation
 {
+    using Settings = global::WinClient.Core.Configuration.Settings;
+
     public sealed partial class SendPresentationControlsPage : Page
     {
         private readonly INativeWindowTracker nativeWindowTracker;

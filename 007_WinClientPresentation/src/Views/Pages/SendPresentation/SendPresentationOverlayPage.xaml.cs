@@ -13,6 +13,8 @@ using WinUIEx;
 
 namespace WinClient.Presentation.Views.Pages.SendPresentation;
 
+using Settings = global::WinClient.Core.Configuration.Settings;
+
 public sealed partial class SendPresentationOverlayPage : Page
 {
     private readonly IAppResolver appResolver;

@@ -12,10 +12,8 @@ using WinClient.Presentation.Views.Pages.Main;
 using WinClient.Presentation.ViewModels.Pages.Settings;
 using WinClient.Domain.Enums;
 using CommunityToolkit.WinUI;
-using WinClient.Presentation.Extensions;
 
 [WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IUIElementOverrides")]
-[WinRT.WinRTExposedType(typeof(WinRT.WinClient_PresentationVtableClasses.WinClient_Presentation_Views_Pages_Main_SSOSettingsPageWinRTTypeDetails))]
 public sealed partial class PrivacyAndAnalyticsSettingsPage: BasePage
 {
     #region ViewModel
