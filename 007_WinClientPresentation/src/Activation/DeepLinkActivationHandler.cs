@@ -41,7 +41,7 @@ public class DeepLinkActivationHandler : ActivationHandler<LaunchActivatedEventA
         return AppInstance.GetCurrent().KindOf(ExtendedActivationKind.Protocol) && HasProtocol("quabelix");
     }
     
-    protected override async Task HandleInternalAsync(LaunchActivatedEventArgs args)
+    protected override async Task<bool> HandleInternalAsync(LaunchActivatedEventArgs args)
     {               
         // This cast holds only because CanHandleInternal has already confirmed a protocol
         // activation whose arguments are IProtocolActivatedEventArgs.
@@ -53,6 +53,7 @@ public class DeepLinkActivationHandler : ActivationHandler<LaunchActivatedEventA
         // the main screen showing.
         await splashService.HideAsync().ConfigureAwait(false);
         await viewModel.LinkConferenceCommand.ExecuteAsync(deepLink).ConfigureAwait(false);
+        return true;
     }
     
     private bool HasProtocol(string protocolName)

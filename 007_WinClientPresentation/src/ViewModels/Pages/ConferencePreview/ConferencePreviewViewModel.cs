@@ -24,6 +24,7 @@ using WinClient.Presentation.Windows;
 using Windows.Graphics;
 using Windows.System;
 using WinUIEx;
+using DispatcherQueue = Microsoft.UI.Dispatching.DispatcherQueue;
 
 namespace WinClient.Presentation.ViewModels.Pages.ConferencePreview;
 

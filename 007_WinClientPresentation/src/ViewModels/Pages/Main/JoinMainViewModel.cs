@@ -709,7 +709,7 @@ private Task OpenDevicePrivacySettingsAsync(object param)
 }
 
 [InterceptProperty]
-private async void OnSelectedMediaOptionChanged(MediaOption value)
+async partial void OnSelectedMediaOptionChanged(MediaOption value)
 {
     // CanJoin reads ChangeMediaOptionCommand.IsRunning, so Join is re-evaluated once the change
     // has finished.
@@ -719,7 +719,7 @@ private async void OnSelectedMediaOptionChanged(MediaOption value)
 }
 
 [InterceptProperty]
-private void OnCameraMutedChanged(bool value)
+partial void OnCameraMutedChanged(bool value)
 {
     if (SelectedCameraDevice is not null)
     {
@@ -734,7 +734,7 @@ private void OnCameraMutedChanged(bool value)
 }
 
 [InterceptProperty]
-private void OnMicrophoneMutedChanged(bool value)
+partial void OnMicrophoneMutedChanged(bool value)
 {
     if (SelectedMicrophoneDevice is not null)
     {

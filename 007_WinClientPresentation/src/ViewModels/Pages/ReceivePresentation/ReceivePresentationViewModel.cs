@@ -68,7 +68,7 @@ public partial class ReceivePresentationViewModel : BaseRecipientViewModel
 
     #region Property changed implementation
     [InterceptProperty]
-    private void OnTargetMonitorChanged(MonitorDto monitor)
+    partial void OnTargetMonitorChanged(MonitorDto monitor)
     {
         // Runs each time TargetMonitor is assigned, recentering the window on the new monitor.
         window.CenterOnScreen(monitor);

@@ -60,7 +60,7 @@ public partial class SendPresentationControlsViewModel : BaseRecipientViewModel
 
     #region Property changed implementation
     [InterceptProperty]
-    private void OnSharedDisplayChanged(DisplayDto value)
+    partial void OnSharedDisplayChanged(DisplayDto value)
     {
         if (SharedDisplay is MonitorDto monitor)
         {
@@ -73,7 +73,7 @@ public partial class SendPresentationControlsViewModel : BaseRecipientViewModel
     }
 
     [InterceptProperty]
-    private void OnPinnedChanged(bool value)
+    partial void OnPinnedChanged(bool value)
     {
        // Pinned keeps the bar in place, so window tracking is only needed while unpinned.
        if (Pinned)

@@ -45,7 +45,7 @@ public partial class SendPresentationOverlayViewModel : BaseRecipientViewModel
 
     #region Property changed implementation
     [InterceptProperty]
-    private void OnSharedDisplayChanged(DisplayDto value)
+    partial void OnSharedDisplayChanged(DisplayDto value)
     {
         if (SharedDisplay is MonitorDto monitor)
         {

@@ -66,7 +66,7 @@ public partial class AppearanceSettingsViewModel : BasePageViewModel
     }
 
     [InterceptProperty]
-    private async void OnSelectedLanguageChanged(SelectOptionDto value)
+    async partial void OnSelectedLanguageChanged(SelectOptionDto value)
     {
         var confirmed = await this.InteractionService.DisplayConfirmDialogAsync(ResourceExtensions.GetLocalized("DevTools_RestartModalTitle"), ResourceExtensions.GetLocalized("Appearance_ConfirmationDialog"), DialogButton.Stay).ConfigureAwait(false);
 
