@@ -58,16 +58,16 @@ namespace WinClient.Presentation.Controls
 
             // In the silenced states the foreground is left as it is, so hover only swaps the
             // background to ExtendedRed90 there.
-            Brush foregroundBrush = State is DeviceState.Unmuted or DeviceState.Muted ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")) : Foreground;
+            Brush foregroundBrush = State is DeviceState.Active or DeviceState.Muted ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")) : Foreground;
             this.Foreground = foregroundBrush;
 
             // The hover colours depend on State and PreFlight but not on IsEnabled, unlike
             // UpdateState.
             var backgroundBrush = State switch
             {
-                DeviceState.Unmuted => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades100")) : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades80")),
+                DeviceState.Active => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades100")) : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades80")),
                 DeviceState.Muted => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades90")) : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades80")),
-                DeviceState.SilencedByMe or DeviceState.SilencedByHost or DeviceState.SilencedHostAndAudio => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("ExtendedRed90")),
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("ExtendedRed90")),
                 _ => throw new ArgumentOutOfRangeException("Device State cannot be null", nameof(State))
             };
 
@@ -121,17 +121,17 @@ namespace WinClient.Presentation.Controls
             // to VideoOffYes.
             IconType = IsEnabled ? State switch
             {
-                DeviceState.Unmuted => IconType.VideoOffNo,
+                DeviceState.Active => IconType.VideoOffNo,
                 DeviceState.Muted => IconType.VideoOffYes,
-                DeviceState.SilencedByMe or DeviceState.SilencedByHost or DeviceState.SilencedHostAndAudio => IconType.VideoOffYes,
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => IconType.VideoOffYes,
                 _ => throw new ArgumentOutOfRangeException("Device State cannot be null", nameof(State))
             } : IconType.VideoOffYes;
 
             var foregroundBrush = IsEnabled ? State switch
             {
                 DeviceState.Muted => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades90")),
-                DeviceState.Unmuted => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")),
-                DeviceState.SilencedByMe or DeviceState.SilencedByHost or DeviceState.SilencedHostAndAudio => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")),
+                DeviceState.Active => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")),
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")),
                 _ => throw new ArgumentOutOfRangeException("Device State cannot be null", nameof(State))
             } : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00"));
 
@@ -142,8 +142,8 @@ namespace WinClient.Presentation.Controls
             var backgroundBrush = IsEnabled ? State switch
             {
                 DeviceState.Muted => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")),
-                DeviceState.Unmuted => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("TransparentBlack")) : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades100")),
-                DeviceState.SilencedByMe or DeviceState.SilencedByHost or DeviceState.SilencedHostAndAudio => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("ExtendedRed70")),
+                DeviceState.Active => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("TransparentBlack")) : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades100")),
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("ExtendedRed70")),
                 _ => throw new ArgumentOutOfRangeException("Device State cannot be null", nameof(State))
             } : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades90")) { Opacity = 0.5 };
 
@@ -156,7 +156,7 @@ namespace WinClient.Presentation.Controls
         /// or is released.
         /// </summary>
         public static readonly DependencyProperty StateProperty = DependencyProperty.Register(nameof(State), typeof(DeviceState),
-            typeof(CameraButton), new PropertyMetadata(DeviceState.Unmuted, OnStateChanged));
+            typeof(CameraButton), new PropertyMetadata(DeviceState.Active, OnStateChanged));
 
         /// <summary>
         /// Home is the initial icon only until UpdateState first runs; after that IconType is

@@ -22,7 +22,7 @@ public class MicrophoneButton : Button
     /// Backs the <see cref="State"/> dependency property
     /// </summary>
     public static readonly DependencyProperty StateProperty =
-        DependencyProperty.Register(nameof(State), typeof(DeviceState), typeof(MicrophoneButton), new PropertyMetadata(DeviceState.Unmuted, OnStateChanged));
+        DependencyProperty.Register(nameof(State), typeof(DeviceState), typeof(MicrophoneButton), new PropertyMetadata(DeviceState.Active, OnStateChanged));
 
     /// <summary>
     /// Backs the <see cref="IconType"/> dependency property
@@ -139,16 +139,16 @@ public class MicrophoneButton : Button
         base.OnPointerEntered(e);
         // Hover only changes Foreground for Unmuted and Muted. Other states keep whatever
         // UpdateState set.
-        this.Foreground = this.State is DeviceState.Unmuted or DeviceState.Muted
+        this.Foreground = this.State is DeviceState.Active or DeviceState.Muted
             ? new SolidColorBrush((Color)this.FindResource("Shades00"))
             : this.Foreground;
 
         // A state outside the listed values throws rather than falling back to a brush.
         this.Background = this.State switch
         {
-            DeviceState.Unmuted => new SolidColorBrush(this.PreFlight ? (Color)this.FindResource("Shades100") : (Color)this.FindResource("Shades80")),
+            DeviceState.Active => new SolidColorBrush(this.PreFlight ? (Color)this.FindResource("Shades100") : (Color)this.FindResource("Shades80")),
             DeviceState.Muted => new SolidColorBrush(this.PreFlight ? (Color)this.FindResource("Shades90") : (Color)this.FindResource("Shades80")),
-            DeviceState.Unavailable or DeviceState.Inactive or DeviceState.Unknown => new SolidColorBrush((Color)this.FindResource("ExtendedRed90")),
+            DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((Color)this.FindResource("ExtendedRed90")),
             _ => throw new ArgumentOutOfRangeException($"Device State cannot be null", $"{nameof(State)}"),
         };
 
@@ -215,9 +215,9 @@ public class MicrophoneButton : Button
         this.IconType = this.IsEnabled
             ? this.State switch
             {
-                DeviceState.Unmuted => IconType.MicrophoneOffNo,
+                DeviceState.Active => IconType.MicrophoneOffNo,
                 DeviceState.Muted => IconType.MicrophoneOffYes,
-                DeviceState.Unavailable or DeviceState.Inactive or DeviceState.Unknown => IconType.MicrophoneOffYes,
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => IconType.MicrophoneOffYes,
                 _ => throw new ArgumentOutOfRangeException($"Device State cannot be null", $"{nameof(State)}"),
             }
             : IconType.MicrophoneOffYes;
@@ -225,9 +225,9 @@ public class MicrophoneButton : Button
         this.Foreground = this.IsEnabled
             ? this.State switch
             {
-                DeviceState.Unmuted => new SolidColorBrush((Color)this.FindResource("Shades00")),
+                DeviceState.Active => new SolidColorBrush((Color)this.FindResource("Shades00")),
                 DeviceState.Muted => new SolidColorBrush((Color)this.FindResource("Shades90")),
-                DeviceState.Unavailable or DeviceState.Inactive or DeviceState.Unknown => new SolidColorBrush((Color)this.FindResource("Shades00")),
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((Color)this.FindResource("Shades00")),
                 _ => throw new ArgumentOutOfRangeException($"Device State cannot be null", $"{nameof(State)}"),
             }
             : new SolidColorBrush((Color)this.FindResource("Shades00"));
@@ -235,9 +235,9 @@ public class MicrophoneButton : Button
         this.Background = this.IsEnabled
             ? this.State switch
             {
-                DeviceState.Unmuted => new SolidColorBrush(this.PreFlight ? (Color)this.FindResource("TransparentBlack") : (Color)this.FindResource("Shades100")),
+                DeviceState.Active => new SolidColorBrush(this.PreFlight ? (Color)this.FindResource("TransparentBlack") : (Color)this.FindResource("Shades100")),
                 DeviceState.Muted => new SolidColorBrush((Color)this.FindResource("Shades00")),
-                DeviceState.Unavailable or DeviceState.Inactive or DeviceState.Unknown => new SolidColorBrush((Color)this.FindResource("ExtendedRed70")),
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((Color)this.FindResource("ExtendedRed70")),
                 _ => throw new ArgumentOutOfRangeException($"Device State cannot be null", $"{nameof(State)}"),
             }
             : new SolidColorBrush((Color)this.FindResource("Shades90")) { Opacity = 0.5 };

@@ -10,10 +10,10 @@ namespace WinClient.Presentation.Converters;
 public partial class DeviceStateToTruthConverter : DependencyObject, IValueConverter
 {
     /// <summary>
-    /// The default is DeviceState.Unknown, so an unset converter is true only for Unknown.
+    /// The default is DeviceState.None, so an unset converter is true only for Unknown.
     /// </summary>
     public static readonly DependencyProperty TruthValueProperty =
-        DependencyProperty.Register("TruthValue", typeof(DeviceState), typeof(DeviceStateToTruthConverter), new PropertyMetadata(DeviceState.Unknown));
+        DependencyProperty.Register("TruthValue", typeof(DeviceState), typeof(DeviceStateToTruthConverter), new PropertyMetadata(DeviceState.None));
     public DeviceState TruthValue
     {
         get => (DeviceState)GetValue(TruthValueProperty);

@@ -22,16 +22,16 @@ namespace WinClient.Presentation.Converters
                 // here.
                 return dialogButton switch
                 {
-                    DialogButton.Empty => isSecondary ? string.Empty : "OK".GetLocalized(),
-                    DialogButton.OK => isSecondary ? "Cancel".GetLocalized() : "OK".GetLocalized(),
-                    DialogButton.OKorChange => isSecondary ? "Cancel".GetLocalized() : "Change".GetLocalized(),
-                    DialogButton.Yes => isSecondary ? "Cancel".GetLocalized() : "Yes".GetLocalized(),
-                    DialogButton.YesOrNo => isSecondary ? "No".GetLocalized() : "Yes".GetLocalized(),
-                    DialogButton.YesOrDeny => isSecondary ? "Deny".GetLocalized() : "Accept".GetLocalized(),
-                    DialogButton.AcceptOrDecline => isSecondary ? "Decline".GetLocalized() : "Answer".GetLocalized(),
-                    DialogButton.UnmuteOrClose => isSecondary ? "Unmute".GetLocalized() : "Mute".GetLocalized(),
-                    DialogButton.IKnow => isSecondary ? "Cancel".GetLocalized() : "TakeOver".GetLocalized(),
-                    DialogButton.Relogin => isSecondary ? "Cancel".GetLocalized() : "Sure".GetLocalized(),
+                    DialogButton.OK => isSecondary ? string.Empty : "OK".GetLocalized(),
+                    DialogButton.OKCancel => isSecondary ? "Cancel".GetLocalized() : "OK".GetLocalized(),
+                    DialogButton.ChangeCancel => isSecondary ? "Cancel".GetLocalized() : "Change".GetLocalized(),
+                    DialogButton.YesNoCancel => isSecondary ? "Cancel".GetLocalized() : "Yes".GetLocalized(),
+                    DialogButton.YesNo => isSecondary ? "No".GetLocalized() : "Yes".GetLocalized(),
+                    DialogButton.AcceptDeny => isSecondary ? "Deny".GetLocalized() : "Accept".GetLocalized(),
+                    DialogButton.AnswerDecline => isSecondary ? "Decline".GetLocalized() : "Answer".GetLocalized(),
+                    DialogButton.MuteUnmute => isSecondary ? "Unmute".GetLocalized() : "Mute".GetLocalized(),
+                    DialogButton.TakeOverCancel => isSecondary ? "Cancel".GetLocalized() : "TakeOver".GetLocalized(),
+                    DialogButton.SureCancel => isSecondary ? "Cancel".GetLocalized() : "Sure".GetLocalized(),
                     _ => throw new NotSupportedException($"DialogButton '{dialogButton}' is not supported.")
                 };
             }

@@ -47,12 +47,12 @@ public class IncomingCallNotification(IAppResolver appResolver, IServiceProvider
             .AddText(callDto.CallerAlias)
             .AddText(localizedBody)
             .AddButton(new AppNotificationButton(localizedDismissButtonText)
-                .AddArgument("Action", $"{CallAction.Dismiss}")
+                .AddArgument("Action", $"{CallAction.Decline}")
                 .AddArgument("ScenarioId", $"{ScenarioId}")
                 .AddArgument("CallInfo", stringifiedCallDto)
                 .SetButtonStyle(AppNotificationButtonStyle.Default))
             .AddButton(new AppNotificationButton(localizedRespondButtonText)
-                .AddArgument("Action", $"{CallAction.Respond}")
+                .AddArgument("Action", $"{CallAction.Accept}")
                 .AddArgument("ScenarioId", $"{ScenarioId}")
                 .AddArgument("CallInfo", stringifiedCallDto)
                 .SetButtonStyle(AppNotificationButtonStyle.Success))
@@ -77,7 +77,7 @@ public class IncomingCallNotification(IAppResolver appResolver, IServiceProvider
         var toastClicked = argAction == "ToastClick";
         // Short-circuiting keeps "ToastClick" out of ParseEnum, because it is not a CallAction
         // name.
-        var answered = !toastClicked && argAction.ParseEnum<CallAction>() == CallAction.Respond;
+        var answered = !toastClicked && argAction.ParseEnum<CallAction>() == CallAction.Accept;
 
         var callDto = argCallInfo.Deserialize<CallNotificationDto>();
         // The caller details are the name and the alias on separate lines, matching the first two

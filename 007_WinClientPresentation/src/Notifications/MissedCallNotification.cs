@@ -48,7 +48,7 @@ public class MissedCallNotification(IAppResolver appResolver, IServiceProvider s
                 .AddArgument("CallInfo", stringifiedCallDto)
                 .SetButtonStyle(AppNotificationButtonStyle.Default))
             .AddButton(new AppNotificationButton("Dial back")
-                .AddArgument("Action", $"{CallAction.DialBack}")
+                .AddArgument("Action", $"{CallAction.Dial}")
                 .AddArgument("ScenarioId", $"{ScenarioId}")
                 .AddArgument("CallInfo", stringifiedCallDto)
                 .SetButtonStyle(AppNotificationButtonStyle.Success))
@@ -72,7 +72,7 @@ public class MissedCallNotification(IAppResolver appResolver, IServiceProvider s
         var toastClicked = argAction == "ToastClick";
         // Both flags test the raw action, so any other parsed action leaves both false and nothing
         // is navigated.
-        var initiateCall = !toastClicked && argAction.ParseEnum<CallAction>() == CallAction.DialBack;
+        var initiateCall = !toastClicked && argAction.ParseEnum<CallAction>() == CallAction.Dial;
         // A click on the toast body counts as View and opens the recent list.
         var viewCallInfo = toastClicked || argAction.ParseEnum<CallAction>() == CallAction.View;
 

@@ -235,9 +235,9 @@ public class DeviceOrchestrator : IDeviceOrchestrator
             var spkDisconnected = currentSpkDevice is null && selectedSpeaker.connected;
 
             // When camera or microphone were disconnected but appear among current devices, they must have been reconnected
-            var camReconnected = currentCamDevice?.State == DeviceState.Disconnected && !selectedCamera.connected;
-            var micReconnected = currentMicDevice?.State == DeviceState.Disconnected && !selectedMicrophone.connected;
-            var spkReconnected = currentSpkDevice?.State == DeviceState.Disconnected && !selectedSpeaker.connected;
+            var camReconnected = currentCamDevice?.State == DeviceState.None && !selectedCamera.connected;
+            var micReconnected = currentMicDevice?.State == DeviceState.None && !selectedMicrophone.connected;
+            var spkReconnected = currentSpkDevice?.State == DeviceState.None && !selectedSpeaker.connected;
 
             // Try to update internal camera device
             if (camDisconnected)
@@ -308,10 +308,10 @@ public class DeviceOrchestrator : IDeviceOrchestrator
                 // Denied access takes precedence over the error code. Only when access is granted
                 // does DeviceInUse map to Busy, and every other error maps to Faulted.
                 device.State = !privacyService.IsDeviceAccessGranted(device.Type)
-                    ? DeviceState.AccessDenied
-                    : error == PulseErrorType.DeviceInUse
+                    ? DeviceState.Revoked
+                    : error == PulseErrorType.PULSE_ERROR_DEVICE_BUSY
                         ? DeviceState.Busy
-                        : DeviceState.Faulted;
+                        : DeviceState.Error;
 
                 await deviceRepo.SaveChangesAsync();
                 await ReportDeviceFailureAsync(device);
@@ -337,7 +337,7 @@ public class DeviceOrchestrator : IDeviceOrchestrator
 
         device.Selected = true;
 
-        var connected = device.State == DeviceState.Connected || device.State == DeviceState.Muted;
+        var connected = device.State == DeviceState.Active || device.State == DeviceState.Muted;
         UpdateInternalDevice(device.Type, device.Uid, connected);
 
         return connected;
@@ -347,7 +347,7 @@ public class DeviceOrchestrator : IDeviceOrchestrator
     {
         device.State = await DisconnectDeviceAsync(device);
 
-        var disconnected = device.State == DeviceState.Disconnected;
+        var disconnected = device.State == DeviceState.None;
         // The tracked uid becomes 0 even when the disconnect fails. In that case the connected
         // flag stays true, and WaitWhileOrchestratingAsync keeps waiting.
         UpdateInternalDevice(device.Type, 0, !disconnected);
@@ -364,7 +364,7 @@ public class DeviceOrchestrator : IDeviceOrchestrator
         // True means muted and false means unmuted. Null means any other state, and the caller
         // then reports it as a failure using device.State.
         return device.State == DeviceState.Muted ? true
-            : device.State == DeviceState.Connected ? false
+            : device.State == DeviceState.Active ? false
             : null;
     }
 
@@ -404,15 +404,15 @@ public class DeviceOrchestrator : IDeviceOrchestrator
         {
             device = deviceModel.ToDevice(mapper);
             await Task.Run(() => deviceManager.ConnectDevice(device)).ConfigureAwait(false);
-            return DeviceState.Connected;
+            return DeviceState.Active;
         }
         catch (PulseDeviceSessionException e)
         {
             // As in the other connect and disconnect paths, a failure maps to AccessDenied first,
             // then Busy or Faulted. ReportDeviceFailureAsync accepts exactly these three states.
             return privacyService.IsDeviceAccessGranted(deviceModel.Type)
-                ? e.Error == PulseErrorType.DeviceInUse ? DeviceState.Busy : DeviceState.Faulted
-                : DeviceState.AccessDenied;
+                ? e.Error == PulseErrorType.PULSE_ERROR_DEVICE_BUSY ? DeviceState.Busy : DeviceState.Error
+                : DeviceState.Revoked;
         }
     }
 
@@ -430,13 +430,13 @@ public class DeviceOrchestrator : IDeviceOrchestrator
                 deviceManager.MuteDevice(device, muted);
             }).ConfigureAwait(false);
 
-            return muted ? DeviceState.Muted : DeviceState.Connected;
+            return muted ? DeviceState.Muted : DeviceState.Active;
         }
         catch (PulseDeviceSessionException e)
         {
             return privacyService.IsDeviceAccessGranted(deviceModel.Type)
-                ? e.Error == PulseErrorType.DeviceInUse ? DeviceState.Busy : DeviceState.Faulted
-                : DeviceState.AccessDenied;
+                ? e.Error == PulseErrorType.PULSE_ERROR_DEVICE_BUSY ? DeviceState.Busy : DeviceState.Error
+                : DeviceState.Revoked;
         }
     }
 
@@ -447,13 +447,13 @@ public class DeviceOrchestrator : IDeviceOrchestrator
         {
             device = deviceModel.ToDevice(mapper);
             await Task.Run(() => deviceManager.DisconnectDevice(device)).ConfigureAwait(false);
-            return DeviceState.Disconnected;
+            return DeviceState.None;
         }
         catch (PulseDeviceSessionException e)
         {
             return privacyService.IsDeviceAccessGranted(deviceModel.Type)
-                ? e.Error == PulseErrorType.DeviceInUse ? DeviceState.Busy : DeviceState.Faulted
-                : DeviceState.AccessDenied;
+                ? e.Error == PulseErrorType.PULSE_ERROR_DEVICE_BUSY ? DeviceState.Busy : DeviceState.Error
+                : DeviceState.Revoked;
         }
     }
 
@@ -472,7 +472,7 @@ public class DeviceOrchestrator : IDeviceOrchestrator
         else
         {
             await Task.Run(() => deviceManager.MuteDevice(device, false)).ConfigureAwait(false);
-            return DeviceState.Connected;
+            return DeviceState.Active;
         }
     }
 
@@ -487,12 +487,12 @@ public class DeviceOrchestrator : IDeviceOrchestrator
         else if (deviceModel.IsMuted())
         {
             await Task.Run(() => deviceManager.MuteDevice(device, false)).ConfigureAwait(false);
-            return DeviceState.Connected;
+            return DeviceState.Active;
         }
 
         // A device that is neither active nor muted cannot be toggled, so it is marked Faulted and
         // reported as a fault.
-        return DeviceState.Faulted;
+        return DeviceState.Error;
     }
 
     private async Task ReportOrchestratingAsync()
@@ -535,9 +535,9 @@ public class DeviceOrchestrator : IDeviceOrchestrator
     private Task ReportDeviceFailureAsync(DeviceModel device)
         => device.State switch
         {
-            DeviceState.AccessDenied => ReportDeviceRevokedAsync(device.Type, device.Uid),
+            DeviceState.Revoked => ReportDeviceRevokedAsync(device.Type, device.Uid),
             DeviceState.Busy => ReportDeviceBusyAsync(device.Type, device.Uid),
-            DeviceState.Faulted => ReportDeviceFaultedAsync(device.Type, device.Uid),
+            DeviceState.Error => ReportDeviceFaultedAsync(device.Type, device.Uid),
             _ => throw new DeviceStateNotSupportedException(device.State)
         };
 

@@ -84,8 +84,8 @@ public class MeetingOrchestrator : IMeetingOrchestrator
     {
         connection.Setup(infinity, media);
 
-        await AcquireVideoHandleAsync(VideoType.LOCALCAM).ConfigureAwait(false);
-        await AcquireVideoHandleAsync(VideoType.REMOTEMAIN).ConfigureAwait(false);
+        await AcquireVideoHandleAsync(VideoType.SelfPrimary).ConfigureAwait(false);
+        await AcquireVideoHandleAsync(VideoType.Main).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -103,7 +103,7 @@ public class MeetingOrchestrator : IMeetingOrchestrator
         // Only CONNECTED completes the join; intermediate state changes leave the promise pending.
         EventHandler<ConnectionChangedEventArgs> onConnectionChanged = (args) =>
         {
-            if (args.State is ConnectionState.CONNECTED)
+            if (args.State is ConnectionState.Connected)
                 promise.TrySetResult(true);
         };
 
@@ -174,7 +174,7 @@ public class MeetingOrchestrator : IMeetingOrchestrator
 
         EventHandler<ConnectionChangedEventArgs> onConnectionChanged = (args) =>
         {
-            if (args.State is ConnectionState.DISCONNECTED)
+            if (args.State is ConnectionState.Disconnected)
                 promise.TrySetResult(true);
         };
 
@@ -288,7 +288,7 @@ public class MeetingOrchestrator : IMeetingOrchestrator
     {
         try
         {
-            PulseDesktopVideoType type = display is WindowDto ? PulseDesktopVideoType.WINDOW : PulseDesktopVideoType.SCREEN;
+            PulseDesktopVideoType type = display is WindowDto ? PulseDesktopVideoType.PULSE_WINDOW : PulseDesktopVideoType.PULSE_DISPLAY;
 
             // The handle is truncated to 32 bits, so values above uint.MaxValue would not reach
             // the device manager intact.
@@ -448,7 +448,7 @@ public class MeetingOrchestrator : IMeetingOrchestrator
             IsSpeaking = false,
             HandRaised = participant.BuzzTime is not null,
             Spotlighted = participant.SpotlightTime is not null,
-            IsWaiting = participant.ConnectionType is ConnectionType.WAITING,
+            IsWaiting = participant.ConnectionType is ConnectionType.WaitingRoom,
             CanUnmute = participant.IsHost || !participant.IsServerAudioMuted || guestsCanUnmute,
         };
     }
@@ -470,14 +470,14 @@ public class MeetingOrchestrator : IMeetingOrchestrator
             MeetingAction.LOWERHAND => conferenceController.LowerHand,
             MeetingAction.MIRRORON => () => conferenceController.SetPresentationInMix(true),
             MeetingAction.MIRROROFF => () => conferenceController.SetPresentationInMix(false),
-            MeetingAction.MAIN0 => () => conferenceController.SetMainRotation(MediaRotation.D0),
-            MeetingAction.MAIN90 => () => conferenceController.SetMainRotation(MediaRotation.D90),
-            MeetingAction.MAIN180 => () => conferenceController.SetMainRotation(MediaRotation.D180),
-            MeetingAction.MAIN270 => () => conferenceController.SetMainRotation(MediaRotation.D270),
-            MeetingAction.PRES0 => () => conferenceController.SetPresentationRotation(MediaRotation.D0),
-            MeetingAction.PRES90 => () => conferenceController.SetPresentationRotation(MediaRotation.D90),
-            MeetingAction.PRES180 => () => conferenceController.SetPresentationRotation(MediaRotation.D180),
-            MeetingAction.PRES270 => () => conferenceController.SetPresentationRotation(MediaRotation.D270),
+            MeetingAction.MAIN0 => () => conferenceController.SetMainRotation(MediaRotation.Rotation0),
+            MeetingAction.MAIN90 => () => conferenceController.SetMainRotation(MediaRotation.Rotation90),
+            MeetingAction.MAIN180 => () => conferenceController.SetMainRotation(MediaRotation.Rotation180),
+            MeetingAction.MAIN270 => () => conferenceController.SetMainRotation(MediaRotation.Rotation270),
+            MeetingAction.PRES0 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation0),
+            MeetingAction.PRES90 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation90),
+            MeetingAction.PRES180 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation180),
+            MeetingAction.PRES270 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation270),
             _ => throw new ConferenceActionNotSupportedException(action),
         };
 
@@ -507,8 +507,8 @@ public class MeetingOrchestrator : IMeetingOrchestrator
             ParticipantAction.UNMUTEVIDEO => () => conferenceController.MuteParticipantVideo(uid, false),
             ParticipantAction.SPOTLIGHTON => () => conferenceController.SpotlightParticipant(uid, true),
             ParticipantAction.SPOTLIGHTOFF => () => conferenceController.SpotlightParticipant(uid, false),
-            ParticipantAction.SETHOST => () => conferenceController.ChangeParticipantRole(uid, ConferenceRole.HOST),
-            ParticipantAction.SETGUEST => () => conferenceController.ChangeParticipantRole(uid, ConferenceRole.GUEST),
+            ParticipantAction.SETHOST => () => conferenceController.ChangeParticipantRole(uid, ConferenceRole.Host),
+            ParticipantAction.SETGUEST => () => conferenceController.ChangeParticipantRole(uid, ConferenceRole.Guest),
             _ => throw new ConferenceActionNotSupportedException(action),
         };
 
@@ -561,8 +561,8 @@ public class MeetingOrchestrator : IMeetingOrchestrator
             // so they map to a feature-disabled exception.
             throw result.Error switch
             {
-                PulseErrorType.streaming_not_permitted => new FeatureDisabledException(nameof(PulseErrorType.streaming_not_permitted)),
-                PulseErrorType.unflattening_json => new FeatureDisabledException(result.ErrorDescription),
+                PulseErrorType.PULSE_ERROR_FEATURE_DISABLED => new FeatureDisabledException(nameof(PulseErrorType.PULSE_ERROR_FEATURE_DISABLED)),
+                PulseErrorType.PULSE_ERROR_FAILED_TO_DECODE_JSON => new FeatureDisabledException(result.ErrorMessage),
                 _ => new ConferenceSearchFailedException(text, result),
             };
         }
@@ -695,10 +695,10 @@ public class MeetingOrchestrator : IMeetingOrchestrator
     {
         switch (videoType)
         {
-            case VideoType.LOCALCAM: return ref videoHandles.Item1;
-            case VideoType.LOCALPRES: return ref videoHandles.Item2;
-            case VideoType.REMOTEMAIN: return ref videoHandles.Item3;
-            case VideoType.REMOTEPRES: return ref videoHandles.Item4;
+            case VideoType.SelfPrimary: return ref videoHandles.Item1;
+            case VideoType.SelfPreview: return ref videoHandles.Item2;
+            case VideoType.Main: return ref videoHandles.Item3;
+            case VideoType.Preso: return ref videoHandles.Item4;
             default: throw new VideoTypeNotSupportedException(videoType);
         }
     }

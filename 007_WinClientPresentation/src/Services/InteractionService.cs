@@ -171,14 +171,14 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
   public async Task DisplayInformationDialogAsync(string title, string description)
   {
     await dispatcherQueue.EnqueueAsync(() =>
-      DisplayDialogAsync(title, description, DialogButton.Ok, false),
+      DisplayDialogAsync(title, description, DialogButton.OK, false),
       DispatcherQueuePriority.Normal);
   }
 
   public async Task DisplayErrorDialogAsync(string title, string description)
   {
     await dispatcherQueue.EnqueueAsync(() =>
-      DisplayDialogAsync(title, description, DialogButton.Ok, false),
+      DisplayDialogAsync(title, description, DialogButton.OK, false),
       DispatcherQueuePriority.Normal);
   }
 
@@ -834,10 +834,10 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
 
     switch (buttons)
     {
-      case DialogButton.Ok:
+      case DialogButton.OK:
         primaryCommand = new UICommand("OK".GetLocalized());
         break;
-      case DialogButton.OkCancel:
+      case DialogButton.OKCancel:
         primaryCommand = new UICommand("OK".GetLocalized());
         secondaryCommand = new UICommand("Cancel".GetLocalized());
         break;
@@ -862,7 +862,7 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
         primaryCommand = new UICommand("Answer".GetLocalized());
         secondaryCommand = new UICommand("Decline".GetLocalized());
         break;
-      case DialogButton.UnmuteMute:
+      case DialogButton.MuteUnmute:
         primaryCommand = new UICommand("Unmute".GetLocalized());
         secondaryCommand = new UICommand("Mute".GetLocalized());
         break;

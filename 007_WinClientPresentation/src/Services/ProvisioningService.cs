@@ -85,7 +85,7 @@ namespace WinClient.Presentation.Services
                 {
                     "VIDEO" => MediaOption.Video.ToString(),
                     "AUDIO" => MediaOption.Audio.ToString(),
-                    "PRESENTATION" => MediaOption.Presentation.ToString(),
+                    "PRESENTATION" => MediaOption.Preso.ToString(),
                     _ => this.settings.MediaOption.ToString()
                 },
                 CameraMuted = provisionLink.MuteCameraOnJoin ?? this.settings.CameraMuted.ToString(),

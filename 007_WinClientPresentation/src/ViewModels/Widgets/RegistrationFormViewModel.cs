@@ -22,11 +22,11 @@ public partial class RegistrationFormViewModel : BaseValidatorViewModel,
     /// Errors of these types are attached to the host field by ValidateHost; every other server
     /// error goes to alias, user name and password through ValidateField.
     /// </summary>
-    private readonly PulseErrorType[] hostErrors = [PulseErrorType.COULD_NOT_RESOLVE_HOST, PulseErrorType.COULD_NOT_CONNECT_TO_DUMP_NODE];
+    private readonly PulseErrorType[] hostErrors = [PulseErrorType.PULSE_ERROR_NET_COULDNT_RESOLVE_HOST, PulseErrorType.PULSE_ERROR_NET_COULDNT_CONNECT];
     /// <summary>
     /// PARSE_SUCCESS means no server error, so the custom validators pass.
     /// </summary>
-    private PulseErrorDto pulseError = new(PulseErrorType.PARSE_SUCCESS, "");
+    private PulseErrorDto pulseError = new(PulseErrorType.PULSE_SUCCESS, "");
 
     [ObservableProperty]
     [NotifyPropertyChangedFor(nameof(GenericError))]
@@ -89,7 +89,7 @@ public partial class RegistrationFormViewModel : BaseValidatorViewModel,
     public static ServerValidationResult? ValidateHost(string? host, ValidationContext context)
     {
         var vm = (RegistrationFormViewModel)context.ObjectInstance;
-        if (vm.pulseError.Type != PulseErrorType.PARSE_SUCCESS)
+        if (vm.pulseError.Type != PulseErrorType.PULSE_SUCCESS)
         {
             // The flag passed on tells whether the error belongs to the host; any server error
             // still marks the host invalid.
@@ -104,7 +104,7 @@ public partial class RegistrationFormViewModel : BaseValidatorViewModel,
     public static ServerValidationResult? ValidateField(string? field, ValidationContext context)
     {
         var vm = (RegistrationFormViewModel)context.ObjectInstance;
-        if (vm.pulseError.Type != PulseErrorType.PARSE_SUCCESS && !vm.hostErrors.Contains(vm.pulseError.Type))
+        if (vm.pulseError.Type != PulseErrorType.PULSE_SUCCESS && !vm.hostErrors.Contains(vm.pulseError.Type))
         {
             return new ServerValidationResult(vm.pulseError, false);
         }
@@ -141,7 +141,7 @@ public partial class RegistrationFormViewModel : BaseValidatorViewModel,
     private void Submit()
     {
         // A stale server error is cleared first, or it would fail validation again on every retry.
-        pulseError = new PulseErrorDto(PulseErrorType.PARSE_SUCCESS, "");
+        pulseError = new PulseErrorDto(PulseErrorType.PULSE_SUCCESS, "");
         ValidateAllProperties();
 
         if (!HasErrors)

@@ -31,7 +31,7 @@ public abstract class DataPageViewModel(
         if (await base.RequestCloseViewAsync(exit).ConfigureAwait(false) && repository.HasChanges())
         {
             var description = "Warning_CloseWindowModalDescription".GetLocalized();
-            var confirm = await InteractionService.DisplayDismissibleConfirmDialogAsync("Warning_CloseWindowModalTitle".GetLocalized(), description, DialogButton.Close).ConfigureAwait(false);
+            var confirm = await InteractionService.DisplayDismissibleConfirmDialogAsync("Warning_CloseWindowModalTitle".GetLocalized(), description, DialogButton.YesNoCancel).ConfigureAwait(false);
 
             // Compared to true because the dialog result is nullable; null (dismissed) counts as
             // not confirmed.

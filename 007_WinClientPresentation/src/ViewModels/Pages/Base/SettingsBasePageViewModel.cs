@@ -27,7 +27,7 @@ public abstract class SettingsBasePageViewModel(
         if (settingsRepository.HasChanges())
         {
             var description = "Warning_CloseWindowModalDescription".GetLocalized();
-            var confirm = await InteractionService.DisplayDismissibleConfirmDialogAsync("Warning_CloseWindowModalTitle".GetLocalized(), description, DialogButton.Close).ConfigureAwait(false);
+            var confirm = await InteractionService.DisplayDismissibleConfirmDialogAsync("Warning_CloseWindowModalTitle".GetLocalized(), description, DialogButton.YesNoCancel).ConfigureAwait(false);
 
             if (confirm == true)
             {

@@ -28,7 +28,7 @@ public abstract class SettingsPageViewModel : BasePageViewModel
     /// </summary>
     public override async Task<bool> RequestCloseViewAsync(bool exit)
     {
-        if (this.settingsRepository.HasChanges() && await this.InteractionService.DisplayDismissibleConfirmDialogAsync(ResourceExtensions.GetLocalized("Warning_CloseWindowModalTitle"), ResourceExtensions.GetLocalized("Warning_CloseWindowModalDescription"), DialogButton.Stay).ConfigureAwait(false) == true)
+        if (this.settingsRepository.HasChanges() && await this.InteractionService.DisplayDismissibleConfirmDialogAsync(ResourceExtensions.GetLocalized("Warning_CloseWindowModalTitle"), ResourceExtensions.GetLocalized("Warning_CloseWindowModalDescription"), DialogButton.YesNoCancel).ConfigureAwait(false) == true)
         {
             await this.SaveChangesAsync().ConfigureAwait(false);
             return false;

@@ -54,7 +54,7 @@ public partial class ConferencePreviewViewModel : BaseRecipientViewModel
         // UI thread.
         dispatcherQueue = appResolver.ConferencePreviewWindow.DispatcherQueue;
         // The main video handle is read once, and ResizeMainVideo later resizes that same handle.
-        MainVideoHandle = meetingOrchestrator.GetVideoHandle(VideoType.MainVideo);
+        MainVideoHandle = meetingOrchestrator.GetVideoHandle(VideoType.Main);
         // Event handlers stay attached until RequestCloseAsync runs.
         RegisterEvents();
     }
@@ -165,8 +165,8 @@ public partial class ConferencePreviewViewModel : BaseRecipientViewModel
     /// </value>
     public DeviceState CameraDeviceState =>
         CameraMuted
-        ? DeviceState.OFF
-        : SelectedCameraDevice?.State ?? DeviceState.UNKNOWN;
+        ? DeviceState.Muted
+        : SelectedCameraDevice?.State ?? DeviceState.None;
 
     /// <summary>
     /// The microphone device state.
@@ -176,8 +176,8 @@ public partial class ConferencePreviewViewModel : BaseRecipientViewModel
     /// </value>
     public DeviceState MicrophoneDeviceState =>
         MicrophoneMuted
-        ? DeviceState.OFF
-        : SelectedMicrophoneDevice?.State ?? DeviceState.UNKNOWN;
+        ? DeviceState.Muted
+        : SelectedMicrophoneDevice?.State ?? DeviceState.None;
 
     /// <summary>
     /// A value indicating whether this <see cref="ConferencePreviewViewModel"/> is can unmute.
@@ -195,7 +195,7 @@ public partial class ConferencePreviewViewModel : BaseRecipientViewModel
     ///   <c>true</c> if [main video active]; otherwise, <c>false</c>.
     /// </value>
     public bool MainVideoActive =>
-        SelectedMediaOption.Is(MediaOption.ACTIVE);
+        SelectedMediaOption.Is(MediaOption.Video);
 
     /// <inheritdoc/>
     public Task<bool> RequestCloseAsync()
@@ -269,7 +269,7 @@ public partial class ConferencePreviewViewModel : BaseRecipientViewModel
     [RelayCommand]
     private void ResizeMainVideo(SizeInt32 size)
     {
-        meetingOrchestrator.ResizeVideoHandle(VideoType.MainVideo, size.Width, size.Height);
+        meetingOrchestrator.ResizeVideoHandle(VideoType.Main, size.Width, size.Height);
     }
 
     [RelayCommand, InterceptCommand]
@@ -325,8 +325,8 @@ public partial class ConferencePreviewViewModel : BaseRecipientViewModel
         var deviceType = param.ParseEnum<DeviceType>();
         var uri = deviceType switch
         {
-            DeviceType.CAMERA => new Uri("ms-settings:privacy-webcam"),
-            DeviceType.MICROPHONE => new Uri("ms-settings:privacy-microphone"),
+            DeviceType.Camera => new Uri("ms-settings:privacy-webcam"),
+            DeviceType.Microphone => new Uri("ms-settings:privacy-microphone"),
             _ => throw new DeviceTypeNotSupportedException(deviceType),
         };
         return Launcher.LaunchUriAsync(uri).AsTask();

@@ -57,13 +57,13 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
     /// Mute takes precedence over the device's own state. With no camera selected, the state reads
     /// as Faulted.
     /// </summary>
-    public DeviceState CameraDeviceState => CameraMuted ? DeviceState.Muted : SelectedCameraDevice?.State ?? DeviceState.Faulted;
-    public DeviceState MicrophoneDeviceState => MicrophoneMuted ? DeviceState.Muted : SelectedMicrophoneDevice?.State ?? DeviceState.Faulted;
+    public DeviceState CameraDeviceState => CameraMuted ? DeviceState.Muted : SelectedCameraDevice?.State ?? DeviceState.Error;
+    public DeviceState MicrophoneDeviceState => MicrophoneMuted ? DeviceState.Muted : SelectedMicrophoneDevice?.State ?? DeviceState.Error;
     /// <summary>
     /// The preview runs only when the camera is unmuted, in the Normal state, and the media option
     /// includes video.
     /// </summary>
-    public bool SelfPreviewActive => CameraDeviceState.Is(DeviceState.Normal) && SelectedMediaOption.Is(MediaOption.VideoAndAudio);
+    public bool SelfPreviewActive => CameraDeviceState.Is(DeviceState.Active) && SelectedMediaOption.Is(MediaOption.Video);
 
     public ConferenceMultimediaSettingsViewModel(IDeviceRepository deviceRepo, IConferenceSettingsNavigationService navigationService, IMainInteractionService interactionService, PulseEventSubscriber eventSubscriber,
         ILoggerFactory loggerFactory, IMeetingOrchestrator meetingOrchestrator, IDeviceOrchestrator deviceOrchestrator) : base(deviceRepo, navigationService, interactionService, eventSubscriber, loggerFactory)
@@ -73,7 +73,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
         this.deviceOrchestrator = deviceOrchestrator;
         // The self-view handle is fetched once, when the view model is constructed, and bound for
         // the whole life of the page.
-        this.SelfPreviewHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.Self);
+        this.SelfPreviewHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfPreview);
     }
 
     public override void OnNavigatedTo(object parameter)
@@ -130,7 +130,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
 
         // Started only after the lists and selections are filled, so level updates arrive for a
         // page that is already populated.
-        await this.deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Audio, true, 1).ConfigureAwait(false);
+        await this.deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Microphone, true, 1).ConfigureAwait(false);
     }
 
     public override Task OnViewUnloadedAsync()
@@ -138,7 +138,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
         // Events are detached before the listener stops, so no level or device event is handled
         // while the page is being torn down.
         this.UnregisterEvents();
-        return this.deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Audio, false, 1);
+        return this.deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Microphone, false, 1);
     }
 
     private Task DeviceOrchestrator_OrchestratingAsync(OrchestratingEventArgs args) => this.DispatchAsync(() =>
@@ -172,10 +172,10 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
     {
         switch (args.Type)
         {
-            case DeviceType.Video:
+            case DeviceType.Camera:
                 if (this.SelectedCameraDevice?.Uid == args.Uid)
                 {
-                    this.SelectedCameraDevice.State = DeviceState.Normal;
+                    this.SelectedCameraDevice.State = DeviceState.Active;
 
                     // State is changed on the device object itself, which raises no change
                     // notification on this view model. The derived property has to be raised by
@@ -184,10 +184,10 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
                     this.OnPropertyChanged(nameof(this.CameraDeviceState));
                 }
                 break;
-            case DeviceType.Audio:
+            case DeviceType.Microphone:
                 if (this.SelectedMicrophoneDevice?.Uid == args.Uid)
                 {
-                    this.SelectedMicrophoneDevice.State = DeviceState.Normal;
+                    this.SelectedMicrophoneDevice.State = DeviceState.Active;
 
                     this.OnPropertyChanged(nameof(this.MicrophoneDeviceState));
                 }
@@ -195,7 +195,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
             case DeviceType.Speaker:
                 if (this.SelectedSpeakerDevice?.Uid == args.Uid)
                 {
-                    this.SelectedSpeakerDevice.State = DeviceState.Normal;
+                    this.SelectedSpeakerDevice.State = DeviceState.Active;
                 }
                 break;
         }
@@ -205,7 +205,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
     {
         switch (args.Type)
         {
-            case DeviceType.Video:
+            case DeviceType.Camera:
                 if (this.SelectedCameraDevice?.Uid == args.Uid)
                 {
                     this.SelectedCameraDevice.State = DeviceState.Revoked;
@@ -213,7 +213,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
                     this.OnPropertyChanged(nameof(this.CameraDeviceState));
                 }
                 break;
-            case DeviceType.Audio:
+            case DeviceType.Microphone:
                 if (this.SelectedMicrophoneDevice?.Uid == args.Uid)
                 {
                     this.SelectedMicrophoneDevice.State = DeviceState.Revoked;
@@ -234,7 +234,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
     {
         switch (args.Type)
         {
-            case DeviceType.Video:
+            case DeviceType.Camera:
                 if (this.SelectedCameraDevice?.Uid == args.Uid)
                 {
                     this.SelectedCameraDevice.State = DeviceState.Busy;
@@ -242,7 +242,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
                     this.OnPropertyChanged(nameof(this.CameraDeviceState));
                 }
                 break;
-            case DeviceType.Audio:
+            case DeviceType.Microphone:
                 if (this.SelectedMicrophoneDevice?.Uid == args.Uid)
                 {
                     this.SelectedMicrophoneDevice.State = DeviceState.Busy;
@@ -263,18 +263,18 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
     {
         switch (args.Type)
         {
-            case DeviceType.Video:
+            case DeviceType.Camera:
                 if (this.SelectedCameraDevice?.Uid == args.Uid)
                 {
-                    this.SelectedCameraDevice.State = DeviceState.Faulted;
+                    this.SelectedCameraDevice.State = DeviceState.Error;
 
                     this.OnPropertyChanged(nameof(this.CameraDeviceState));
                 }
                 break;
-            case DeviceType.Audio:
+            case DeviceType.Microphone:
                 if (this.SelectedMicrophoneDevice?.Uid == args.Uid)
                 {
-                    this.SelectedMicrophoneDevice.State = DeviceState.Faulted;
+                    this.SelectedMicrophoneDevice.State = DeviceState.Error;
 
                     this.OnPropertyChanged(nameof(this.MicrophoneDeviceState));
                 }
@@ -282,7 +282,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
             case DeviceType.Speaker:
                 if (this.SelectedSpeakerDevice?.Uid == args.Uid)
                 {
-                    this.SelectedSpeakerDevice.State = DeviceState.Faulted;
+                    this.SelectedSpeakerDevice.State = DeviceState.Error;
                 }
                 break;
         }
@@ -348,7 +348,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
     [RelayCommand]
     private void ResizeSelfPreview(global::Windows.Graphics.SizeInt32 size)
     {
-        this.meetingOrchestrator.ResizeVideoHandle(VideoType.Self, size.Width, size.Height);
+        this.meetingOrchestrator.ResizeVideoHandle(VideoType.SelfPreview, size.Width, size.Height);
     }
 
     [RelayCommand]

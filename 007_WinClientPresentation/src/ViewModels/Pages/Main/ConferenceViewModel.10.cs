@@ -72,7 +72,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel, IRecipient<Re
     public async Task ReleaseVideoAsync()
     {
         await ReleaseVideoAsync(VideoType.Local);
-        await ReleaseVideoAsync(VideoType.Presentation);
+        await ReleaseVideoAsync(VideoType.Preso);
     }
     /// <summary>
     /// Only the WebRtc mode uses the camera. The microphone and speaker are connected in both Both

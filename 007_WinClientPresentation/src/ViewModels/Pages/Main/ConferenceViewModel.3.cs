@@ -368,7 +368,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel, IRecipient<Re
     private void ResizeMainVideo(SizeInt32 size) => meetingOrchestrator.ResizeVideoHandle(VideoType.VideoMain, size.Width, size.Height);
 
     [RelayCommand]
-    private void ResizePreso(SizeInt32 size) => meetingOrchestrator.ResizeVideoHandle(VideoType.Presentation, size.Width, size.Height);
+    private void ResizePreso(SizeInt32 size) => meetingOrchestrator.ResizeVideoHandle(VideoType.Preso, size.Width, size.Height);
 
     [RelayCommand(CanExecute = nameof(CanResize))]
     private Task ResizeAsync(SizeChangedEventArgs args)

@@ -30,7 +30,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         var answer = await InteractionService.DisplayDismissibleConfirmDialogAsync(
             title: "Conference_DisconnectParticipantsModalTitle".GetLocalized(),
-            message: "Conference_DisconnectParticipantsModalDescription".GetLocalized(), dialogButton: DialogButton.Continue).ConfigureAwait(false);
+            message: "Conference_DisconnectParticipantsModalDescription".GetLocalized(), dialogButton: DialogButton.OKCancel).ConfigureAwait(false);
 
         if (answer == true)
         {

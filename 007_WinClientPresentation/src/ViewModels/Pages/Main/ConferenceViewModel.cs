@@ -89,7 +89,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         selfViewExpanded = true;
         // The three video handles are read once here and never refreshed in this class.
         selfPrimaryHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfPrimary);
-        mainVideoHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.MainVideo);
+        mainVideoHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.Main);
         presoVideoHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.PresoVideo);
 
         SettingsNavigationService = settingsNavigationService;

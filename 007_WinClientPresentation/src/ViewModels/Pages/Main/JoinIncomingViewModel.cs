@@ -101,23 +101,23 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 			this.mapper = mapper;
 			// The primary self-view handle is fetched once and is not acquired or released by this
 			// page, unlike the peer and presentation handles.
-			this.selfPrimaryHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.Primary);
+			this.selfPrimaryHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfPrimary);
 		}
 
 		/// <summary>
 		/// Determines up to which point the picture of the camera is displayed
 		/// </summary>
-		public DeviceState CameraDeviceState => CameraMuted ? DeviceState.Muted : SelectedCameraDevice?.State ?? DeviceState.Unavailable;
+		public DeviceState CameraDeviceState => CameraMuted ? DeviceState.Muted : SelectedCameraDevice?.State ?? DeviceState.None;
 
 		/// <summary>
 		/// Determines up to which point the mute toggle is displayed
 		/// </summary>
-		public DeviceState MicrophoneDeviceState => MicrophoneMuted ? DeviceState.Muted : SelectedMicrophoneDevice?.State ?? DeviceState.Unavailable;
+		public DeviceState MicrophoneDeviceState => MicrophoneMuted ? DeviceState.Muted : SelectedMicrophoneDevice?.State ?? DeviceState.None;
 
 		/// <summary>
 		/// Determines whether the camera picture content will be displayed
 		/// </summary>
-		public bool SelfPrimaryActive => CameraDeviceState.Is(DeviceState.Available);
+		public bool SelfPrimaryActive => CameraDeviceState.Is(DeviceState.Active);
 
 		public override void OnNavigatedTo(object parameter)
 		{
@@ -318,7 +318,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 						// property is exposed.
 						if (SelectedCameraDevice?.Uid == args.Uid)
 						{
-							SelectedCameraDevice.State = DeviceState.Available;
+							SelectedCameraDevice.State = DeviceState.Active;
 							// State is a property of the device model, so the derived property has
 							// to be re-raised by hand.
 							OnPropertyChanged(nameof(CameraDeviceState));
@@ -328,7 +328,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 					case DeviceType.Microphone:
 						if (SelectedMicrophoneDevice?.Uid == args.Uid)
 						{
-							SelectedMicrophoneDevice.State = DeviceState.Available;
+							SelectedMicrophoneDevice.State = DeviceState.Active;
 							OnPropertyChanged(nameof(MicrophoneDeviceState));
 						}
 						break;
@@ -336,7 +336,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 					case DeviceType.Speaker:
 						if (SelectedSpeakerDevice?.Uid == args.Uid)
 						{
-							SelectedSpeakerDevice.State = DeviceState.Available;
+							SelectedSpeakerDevice.State = DeviceState.Active;
 						}
 						break;
 				}
@@ -352,7 +352,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 					case DeviceType.Camera:
 						if (SelectedCameraDevice?.Uid == args.Uid)
 						{
-							SelectedCameraDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Available;
+							SelectedCameraDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Active;
 							OnPropertyChanged(nameof(CameraDeviceState));
 						}
 						break;
@@ -360,7 +360,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 					case DeviceType.Microphone:
 						if (SelectedMicrophoneDevice?.Uid == args.Uid)
 						{
-							SelectedMicrophoneDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Available;
+							SelectedMicrophoneDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Active;
 							OnPropertyChanged(nameof(MicrophoneDeviceState));
 						}
 						break;
@@ -441,7 +441,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 					case DeviceType.Camera:
 						if (SelectedCameraDevice?.Uid == args.Uid)
 						{
-							SelectedCameraDevice.State = DeviceState.Unavailable;
+							SelectedCameraDevice.State = DeviceState.None;
 							OnPropertyChanged(nameof(CameraDeviceState));
 						}
 						break;
@@ -449,7 +449,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 					case DeviceType.Microphone:
 						if (SelectedMicrophoneDevice?.Uid == args.Uid)
 						{
-							SelectedMicrophoneDevice.State = DeviceState.Unavailable;
+							SelectedMicrophoneDevice.State = DeviceState.None;
 							OnPropertyChanged(nameof(MicrophoneDeviceState));
 						}
 						break;
@@ -457,7 +457,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 					case DeviceType.Speaker:
 						if (SelectedSpeakerDevice?.Uid == args.Uid)
 						{
-							SelectedSpeakerDevice.State = DeviceState.Unavailable;
+							SelectedSpeakerDevice.State = DeviceState.None;
 						}
 						break;
 				}
@@ -545,7 +545,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 		[RelayCommand]
 		private void ResizeSelfPrimary(SizeInt32 size)
 		{
-			this.meetingOrchestrator.ResizeVideoHandle(VideoType.Primary, size.Width, size.Height);
+			this.meetingOrchestrator.ResizeVideoHandle(VideoType.SelfPrimary, size.Width, size.Height);
 		}
 
 		/// <summary>
@@ -624,8 +624,8 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 		[RelayCommand, InterceptCommand]
 		private async Task AcquireVideosAsync()
 		{
-			await AcquireVideoAsync(VideoType.PeerPrimary);
-			await AcquireVideoAsync(VideoType.Presentation);
+			await AcquireVideoAsync(VideoType.Main);
+			await AcquireVideoAsync(VideoType.Preso);
 		}
 
 		/// <summary>
@@ -635,8 +635,8 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 		[RelayCommand, InterceptCommand]
 		private async Task ReleaseVideosAsync()
 		{
-			await ReleaseVideoAsync(VideoType.PeerPrimary);
-			await ReleaseVideoAsync(VideoType.Presentation);
+			await ReleaseVideoAsync(VideoType.Main);
+			await ReleaseVideoAsync(VideoType.Preso);
 		}
 
 		/// <summary>

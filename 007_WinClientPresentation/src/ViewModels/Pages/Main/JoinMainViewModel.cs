@@ -93,20 +93,20 @@ public ObservableCollection<DeviceModel> SpeakerDevices { get; set; } = [];
 /// </summary>
 public DeviceState CameraDeviceState => CameraMuted
     ? DeviceState.Muted
-    : SelectedCameraDevice?.State ?? DeviceState.Faulted;
+    : SelectedCameraDevice?.State ?? DeviceState.Error;
 
 /// <summary>
 /// Muted takes priority over the device's own state. A missing microphone is shown as Faulted.
 /// </summary>
 public DeviceState MicrophoneDeviceState => MicrophoneMuted
     ? DeviceState.Muted
-    : SelectedMicrophoneDevice?.State ?? DeviceState.Faulted;
+    : SelectedMicrophoneDevice?.State ?? DeviceState.Error;
 
 /// <summary>
 /// Self-view only shows with full media and a camera that is actually appearing, not muted, busy,
 /// revoked or faulted.
 /// </summary>
-public bool SelfPrimaryActive => CameraDeviceState.Is(DeviceState.Appearing) && SelectedMediaOption.Is(MediaOption.MediaAndPresent);
+public bool SelfPrimaryActive => CameraDeviceState.Is(DeviceState.Active) && SelectedMediaOption.Is(MediaOption.Video);
 
 [ObservableProperty]
 private ConnectionState connectionState;
@@ -347,15 +347,15 @@ private Task DeviceOrchestrator_DeviceConnectedAsync(DeviceConnectedEventArgs ar
             case DeviceType.Camera when SelectedCameraDevice?.Uid == args.Uid:
                 // The state is changed in place on the model, so CameraDeviceState is raised by
                 // hand. The speaker has no derived property to notify.
-                SelectedCameraDevice.State = DeviceState.Appearing;
+                SelectedCameraDevice.State = DeviceState.Active;
                 OnPropertyChanged(nameof(CameraDeviceState));
                 break;
             case DeviceType.Microphone when SelectedMicrophoneDevice?.Uid == args.Uid:
-                SelectedMicrophoneDevice.State = DeviceState.Appearing;
+                SelectedMicrophoneDevice.State = DeviceState.Active;
                 OnPropertyChanged(nameof(MicrophoneDeviceState));
                 break;
             case DeviceType.Speaker when SelectedSpeakerDevice?.Uid == args.Uid:
-                SelectedSpeakerDevice.State = DeviceState.Appearing;
+                SelectedSpeakerDevice.State = DeviceState.Active;
                 break;
         }
     });
@@ -367,11 +367,11 @@ private Task DeviceOrchestrator_DeviceMutedAsync(DeviceMutedEventArgs args)
         {
             case DeviceType.Camera when SelectedCameraDevice?.Uid == args.Uid:
                 // Only camera and microphone can be muted, so speaker events are ignored.
-                SelectedCameraDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Appearing;
+                SelectedCameraDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Active;
                 OnPropertyChanged(nameof(CameraDeviceState));
                 break;
             case DeviceType.Microphone when SelectedMicrophoneDevice?.Uid == args.Uid:
-                SelectedMicrophoneDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Appearing;
+                SelectedMicrophoneDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Active;
                 OnPropertyChanged(nameof(MicrophoneDeviceState));
                 break;
         }
@@ -421,15 +421,15 @@ private Task DeviceOrchestrator_DeviceFaultedAsync(DeviceFaultedEventArgs args)
         switch (args.Type)
         {
             case DeviceType.Camera when SelectedCameraDevice?.Uid == args.Uid:
-                SelectedCameraDevice.State = DeviceState.Faulted;
+                SelectedCameraDevice.State = DeviceState.Error;
                 OnPropertyChanged(nameof(CameraDeviceState));
                 break;
             case DeviceType.Microphone when SelectedMicrophoneDevice?.Uid == args.Uid:
-                SelectedMicrophoneDevice.State = DeviceState.Faulted;
+                SelectedMicrophoneDevice.State = DeviceState.Error;
                 OnPropertyChanged(nameof(MicrophoneDeviceState));
                 break;
             case DeviceType.Speaker when SelectedSpeakerDevice?.Uid == args.Uid:
-                SelectedSpeakerDevice.State = DeviceState.Faulted;
+                SelectedSpeakerDevice.State = DeviceState.Error;
                 break;
         }
     });
@@ -582,28 +582,28 @@ private async Task ChangeMediaOptionAsync()
 {
     switch (SelectedMediaOption)
     {
-        case MediaOption.MediaAndPresent:
+        case MediaOption.Video:
             // The steps run one after another, in this order: remote video handles first, then
             // camera, speaker and microphone. Each option only keeps the media it uses.
-            await AcquireVideoAsync(VideoType.RemotePrimary).ConfigureAwait(false);
-            await AcquireVideoAsync(VideoType.RemotePresent);
+            await AcquireVideoAsync(VideoType.Main).ConfigureAwait(false);
+            await AcquireVideoAsync(VideoType.Preso);
             await ConnectDeviceAsync(SelectedCameraDevice, CameraMuted);
             await ConnectDeviceAsync(SelectedSpeakerDevice);
             await ConnectDeviceAsync(SelectedMicrophoneDevice, MicrophoneMuted);
             break;
-        case MediaOption.DialOut:
+        case MediaOption.Audio:
             // Audio only drops remote primary video and the camera but keeps the presentation
             // stream and audio.
-            await ReleaseVideoAsync(VideoType.RemotePrimary).ConfigureAwait(false);
-            await AcquireVideoAsync(VideoType.RemotePresent);
+            await ReleaseVideoAsync(VideoType.Main).ConfigureAwait(false);
+            await AcquireVideoAsync(VideoType.Preso);
             await DisconnectDeviceAsync(SelectedCameraDevice);
             await ConnectDeviceAsync(SelectedSpeakerDevice);
             await ConnectDeviceAsync(SelectedMicrophoneDevice, MicrophoneMuted);
             break;
-        case MediaOption.Present:
+        case MediaOption.Preso:
             // Presentation only keeps just the presentation stream. All devices are released.
-            await ReleaseVideoAsync(VideoType.RemotePrimary).ConfigureAwait(false);
-            await AcquireVideoAsync(VideoType.RemotePresent);
+            await ReleaseVideoAsync(VideoType.Main).ConfigureAwait(false);
+            await AcquireVideoAsync(VideoType.Preso);
             await DisconnectDeviceAsync(SelectedCameraDevice);
             await DisconnectDeviceAsync(SelectedSpeakerDevice);
             await DisconnectDeviceAsync(SelectedMicrophoneDevice);
@@ -635,14 +635,14 @@ private Task DisconnectDevicesAsync()
 [InterceptCommand]
 private async Task AcquireVideosAsync()
 {
-    if (SelectedMediaOption.Is(MediaOption.MediaAndPresent))
+    if (SelectedMediaOption.Is(MediaOption.Video))
     {
-        await AcquireVideoAsync(VideoType.RemotePrimary);
-        await AcquireVideoAsync(VideoType.RemotePresent);
+        await AcquireVideoAsync(VideoType.Main);
+        await AcquireVideoAsync(VideoType.Preso);
     }
-    else if (SelectedMediaOption.IsOneOf(MediaOption.DialOut, MediaOption.Present))
+    else if (SelectedMediaOption.IsOneOf(MediaOption.Audio, MediaOption.Preso))
     {
-        await AcquireVideoAsync(VideoType.RemotePresent);
+        await AcquireVideoAsync(VideoType.Preso);
     }
 }
 
@@ -651,8 +651,8 @@ private async Task AcquireVideosAsync()
 private async Task ReleaseVideosAsync()
 {
     // Releases both handles, whichever media option acquired them.
-    await ReleaseVideoAsync(VideoType.RemotePrimary);
-    await ReleaseVideoAsync(VideoType.RemotePresent);
+    await ReleaseVideoAsync(VideoType.Main);
+    await ReleaseVideoAsync(VideoType.Preso);
 }
 
 private Task AcquireVideoAsync(VideoType videoType)
@@ -665,7 +665,7 @@ private Task ReleaseVideoAsync(VideoType videoType)
 [InterceptCommand]
 private async Task PickCameraDeviceAsync()
 {
-    if (SelectedMediaOption.Is(MediaOption.MediaAndPresent))
+    if (SelectedMediaOption.Is(MediaOption.Video))
     {
         await ConnectDeviceAsync(SelectedCameraDevice, CameraMuted);
     }
@@ -675,7 +675,7 @@ private async Task PickCameraDeviceAsync()
 [InterceptCommand]
 private async Task PickMicrophoneDeviceAsync()
 {
-    if (SelectedMediaOption.IsOneOf(MediaOption.DialOut, MediaOption.MediaAndPresent))
+    if (SelectedMediaOption.IsOneOf(MediaOption.Audio, MediaOption.Video))
     {
         await ConnectDeviceAsync(SelectedMicrophoneDevice, MicrophoneMuted);
     }
@@ -685,7 +685,7 @@ private async Task PickMicrophoneDeviceAsync()
 [InterceptCommand]
 private async Task PickSpeakerDeviceAsync()
 {
-    if (SelectedMediaOption.IsOneOf(MediaOption.DialOut, MediaOption.MediaAndPresent))
+    if (SelectedMediaOption.IsOneOf(MediaOption.Audio, MediaOption.Video))
     {
         await ConnectDeviceAsync(SelectedSpeakerDevice);
     }

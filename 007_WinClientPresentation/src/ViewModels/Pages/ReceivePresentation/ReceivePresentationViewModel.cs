@@ -32,7 +32,7 @@ public partial class ReceivePresentationViewModel : BaseRecipientViewModel
         window = appResolver.ReceivePresentationWindow;
 
         // The presentation video handle is fetched once here and bound to the view.
-        presoVideoHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.Presentation);
+        presoVideoHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.Preso);
     }
     #endregion
 
@@ -52,7 +52,7 @@ public partial class ReceivePresentationViewModel : BaseRecipientViewModel
     private void ResizePreso(SizeInt32 size)
     {
         // Keeps the rendered presentation video matched to the host element's size in pixels.
-        meetingOrchestrator.ResizeVideoHandle(VideoType.Presentation, size.Width, size.Height);
+        meetingOrchestrator.ResizeVideoHandle(VideoType.Preso, size.Width, size.Height);
     }
 
     [RelayCommand]

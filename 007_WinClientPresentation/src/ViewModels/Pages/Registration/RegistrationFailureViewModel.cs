@@ -101,7 +101,7 @@ public partial class RegistrationFailureViewModel : PulseBasePageViewModel
             var descriptionTemplate = "Join_TlsDegradeWarnModalDescription".GetLocalized();
             var description = descriptionTemplate.FormatWith(args.Host, args.Reason);
 
-            bool confirmed = await InteractionService.DisplayConfirmDialogAsync(title, description, DialogButton.Proceed).ConfigureAwait(false);
+            bool confirmed = await InteractionService.DisplayConfirmDialogAsync(title, description, DialogButton.OKCancel).ConfigureAwait(false);
 
             return confirmed;
         }

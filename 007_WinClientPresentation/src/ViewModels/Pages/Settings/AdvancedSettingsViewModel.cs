@@ -108,7 +108,7 @@ public partial class AdvancedSettingsViewModel : SettingsBasePageViewModel, IRec
             .ActivateAsync<DialogWindow>(new DialogActivatedEventArgs(
                     "DevTools_RestartModalTitle".GetLocalized(),
                     "Appearance_ConfirmationDialog".GetLocalized(),
-                    DialogButton.OK_CANCEL,
+                    DialogButton.OKCancel,
                     ButtonStyle.Normal),
                 keepPreviousWindow: true, parentWindow: appResolver.SettingsWindow);
     }

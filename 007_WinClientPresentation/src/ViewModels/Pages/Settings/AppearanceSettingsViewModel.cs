@@ -68,7 +68,7 @@ public partial class AppearanceSettingsViewModel : BasePageViewModel
     [InterceptProperty]
     async partial void OnSelectedLanguageChanged(SelectOptionDto value)
     {
-        var confirmed = await this.InteractionService.DisplayConfirmDialogAsync(ResourceExtensions.GetLocalized("DevTools_RestartModalTitle"), ResourceExtensions.GetLocalized("Appearance_ConfirmationDialog"), DialogButton.Stay).ConfigureAwait(false);
+        var confirmed = await this.InteractionService.DisplayConfirmDialogAsync(ResourceExtensions.GetLocalized("DevTools_RestartModalTitle"), ResourceExtensions.GetLocalized("Appearance_ConfirmationDialog"), DialogButton.OKCancel).ConfigureAwait(false);
 
         // Matches on display name: exactly one available language must carry that name, or Single
         // throws.

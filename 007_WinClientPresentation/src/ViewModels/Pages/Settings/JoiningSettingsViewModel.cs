@@ -73,7 +73,7 @@ public partial class JoiningSettingsViewModel : SettingsBasePageViewModel
 
         // Only these three options are offered, in this order, with labels localized when the page
         // is built.
-        new[] { MediaOption.None, MediaOption.H264Avc, MediaOption.H265Hevc }.ForEach(option =>
+        new[] { MediaOption.Video, MediaOption.Audio, MediaOption.Preso }.ForEach(option =>
             MediaOptions.Add(new SelectOptionDto(option.GetDisplayName().GetLocalized(), option))
         );
     }

@@ -69,7 +69,7 @@ public partial class LanguageSettingsViewModel : SettingsBasePageViewModel
             .DisplayConfirmDialogAsync(
                 "DevTools_RestartModalTitle".GetLocalized(),
                 "Language_ConfirmationDialog".GetLocalized(),
-                DialogButton.Cancel
+                DialogButton.OKCancel
             )
             .ConfigureAwait(false);
 

@@ -57,7 +57,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
         // setter and the save handler are not called.
         selectedVideoQuality = settings.VideoQuality;
         // The self-view handle is fetched once; later size changes go through ResizeSelfPreview.
-        selfPreviewHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfView);
+        selfPreviewHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfPreview);
     }
 
     public ObservableCollection<DeviceModel> CameraDevices { get; set; } = [];
@@ -75,13 +75,13 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
     /// A missing camera selection reads as Faulted, so the preview stays off and the UI shows an
     /// error state rather than a null.
     /// </summary>
-    public DeviceState CameraDeviceState => SelectedCameraDevice?.State ?? DeviceState.Faulted;
+    public DeviceState CameraDeviceState => SelectedCameraDevice?.State ?? DeviceState.Error;
 
     [NotifyPropertyChangedFor(nameof(MicrophoneDeviceState))]
     [ObservableProperty]
     private DeviceModel? selectedMicrophoneDevice;
 
-    public DeviceState MicrophoneDeviceState => SelectedMicrophoneDevice?.State ?? DeviceState.Faulted;
+    public DeviceState MicrophoneDeviceState => SelectedMicrophoneDevice?.State ?? DeviceState.Error;
 
     [ObservableProperty]
     private DeviceModel? selectedSpeakerDevice;
@@ -95,7 +95,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
     /// <summary>
     /// True only for Connected; Busy, Revoked, Faulted or no camera all hide the self-preview.
     /// </summary>
-    public bool SelfPreviewActive => CameraDeviceState.Is(DeviceState.Connected);
+    public bool SelfPreviewActive => CameraDeviceState.Is(DeviceState.Active);
 
     #region EVENT REGISTRATION
 
@@ -198,7 +198,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
                         // State is changed on the same DeviceModel instance, so the generated
                         // SelectedCameraDevice notification does not fire; CameraDeviceState, and
                         // through it the preview, must be raised by hand.
-                        SelectedCameraDevice.State = DeviceState.Connected;
+                        SelectedCameraDevice.State = DeviceState.Active;
                         OnPropertyChanged(nameof(CameraDeviceState));
                     }
 
@@ -206,7 +206,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
                 }
                 case DeviceType.Microphone: {
                     if (SelectedMicrophoneDevice?.Uid == args.Uid) {
-                        SelectedMicrophoneDevice.State = DeviceState.Connected;
+                        SelectedMicrophoneDevice.State = DeviceState.Active;
                         OnPropertyChanged(nameof(MicrophoneDeviceState));
                     }
 
@@ -216,7 +216,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
                     if (SelectedSpeakerDevice?.Uid == args.Uid) {
                         // Speakers have no derived state property, so no extra change notification
                         // is raised here.
-                        SelectedSpeakerDevice.State = DeviceState.Connected;
+                        SelectedSpeakerDevice.State = DeviceState.Active;
                     }
 
                     break;
@@ -287,7 +287,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
             => { switch (args.Type) {
                 case DeviceType.Camera: {
                     if (SelectedCameraDevice?.Uid == args.Uid) {
-                        SelectedCameraDevice.State = DeviceState.Faulted;
+                        SelectedCameraDevice.State = DeviceState.Error;
                         OnPropertyChanged(nameof(CameraDeviceState));
                     }
 
@@ -295,7 +295,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
                 }
                 case DeviceType.Microphone: {
                     if (SelectedMicrophoneDevice?.Uid == args.Uid) {
-                        SelectedMicrophoneDevice.State = DeviceState.Faulted;
+                        SelectedMicrophoneDevice.State = DeviceState.Error;
                         OnPropertyChanged(nameof(MicrophoneDeviceState));
                     }
 
@@ -303,7 +303,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
                 }
                 case DeviceType.Speaker: {
                     if (SelectedSpeakerDevice?.Uid == args.Uid) {
-                        SelectedSpeakerDevice.State = DeviceState.Faulted;
+                        SelectedSpeakerDevice.State = DeviceState.Error;
                     }
 
                     break;
@@ -314,7 +314,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
     #region Resize Preview Video Place Holder
 
     [RelayCommand]
-    private void ResizeSelfPreview(SizeInt32 size) => meetingOrchestrator.ResizeVideoHandle(VideoType.SelfView, size.Width, size.Height);
+    private void ResizeSelfPreview(SizeInt32 size) => meetingOrchestrator.ResizeVideoHandle(VideoType.SelfPreview, size.Width, size.Height);
 
     #endregion
 

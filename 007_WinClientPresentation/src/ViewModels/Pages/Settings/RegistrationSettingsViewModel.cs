@@ -219,7 +219,7 @@ public partial class RegistrationSettingsViewModel : PulseDataPageViewModel, IRe
         var title = "Registration_UnregisterConfirmationModalTitle".GetLocalized();
         var message = "Registration_UnregisterConfirmationModalDescription".GetLocalized();
 
-        if (await InteractionService.DisplayConfirmDialogAsync(title, message, DialogButton.Yes | DialogButton.No))
+        if (await InteractionService.DisplayConfirmDialogAsync(title, message, DialogButton.YesNo))
         {
             if (await identityService.SignOutAsync(false))
             {
