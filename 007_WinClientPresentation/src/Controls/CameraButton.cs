@@ -58,16 +58,16 @@ namespace WinClient.Presentation.Controls
 
             // In the silenced states the foreground is left as it is, so hover only swaps the
             // background to ExtendedRed90 there.
-            Brush foregroundBrush = State is DeviceState.Active or DeviceState.Muted ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")) : Foreground;
+            Brush foregroundBrush = State is DeviceState.Active or DeviceState.Muted ? new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades00"]) : Foreground;
             this.Foreground = foregroundBrush;
 
             // The hover colours depend on State and PreFlight but not on IsEnabled, unlike
             // UpdateState.
             var backgroundBrush = State switch
             {
-                DeviceState.Active => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades100")) : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades80")),
-                DeviceState.Muted => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades90")) : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades80")),
-                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("ExtendedRed90")),
+                DeviceState.Active => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades100"]) : new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades80"]),
+                DeviceState.Muted => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades90"]) : new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades80"]),
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["ExtendedRed90"]),
                 _ => throw new ArgumentOutOfRangeException("Device State cannot be null", nameof(State))
             };
 
@@ -129,11 +129,11 @@ namespace WinClient.Presentation.Controls
 
             var foregroundBrush = IsEnabled ? State switch
             {
-                DeviceState.Muted => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades90")),
-                DeviceState.Active => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")),
-                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")),
+                DeviceState.Muted => new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades90"]),
+                DeviceState.Active => new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades00"]),
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades00"]),
                 _ => throw new ArgumentOutOfRangeException("Device State cannot be null", nameof(State))
-            } : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00"));
+            } : new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades00"]);
 
             this.Foreground = foregroundBrush;
 
@@ -141,11 +141,11 @@ namespace WinClient.Presentation.Controls
             // instead of Shades100.
             var backgroundBrush = IsEnabled ? State switch
             {
-                DeviceState.Muted => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades00")),
-                DeviceState.Active => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)this.FindResource("TransparentBlack")) : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades100")),
-                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((global::Windows.UI.Color)this.FindResource("ExtendedRed70")),
+                DeviceState.Muted => new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades00"]),
+                DeviceState.Active => PreFlight ? new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["TransparentBlack"]) : new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades100"]),
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["ExtendedRed70"]),
                 _ => throw new ArgumentOutOfRangeException("Device State cannot be null", nameof(State))
-            } : new SolidColorBrush((global::Windows.UI.Color)this.FindResource("Shades90")) { Opacity = 0.5 };
+            } : new SolidColorBrush((global::Windows.UI.Color)Application.Current.Resources["Shades90"]) { Opacity = 0.5 };
 
             this.Background = backgroundBrush;
         }

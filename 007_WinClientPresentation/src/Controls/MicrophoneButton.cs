@@ -140,15 +140,15 @@ public class MicrophoneButton : Button
         // Hover only changes Foreground for Unmuted and Muted. Other states keep whatever
         // UpdateState set.
         this.Foreground = this.State is DeviceState.Active or DeviceState.Muted
-            ? new SolidColorBrush((Color)this.FindResource("Shades00"))
+            ? new SolidColorBrush((Color)Application.Current.Resources["Shades00"])
             : this.Foreground;
 
         // A state outside the listed values throws rather than falling back to a brush.
         this.Background = this.State switch
         {
-            DeviceState.Active => new SolidColorBrush(this.PreFlight ? (Color)this.FindResource("Shades100") : (Color)this.FindResource("Shades80")),
-            DeviceState.Muted => new SolidColorBrush(this.PreFlight ? (Color)this.FindResource("Shades90") : (Color)this.FindResource("Shades80")),
-            DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((Color)this.FindResource("ExtendedRed90")),
+            DeviceState.Active => new SolidColorBrush(this.PreFlight ? (Color)Application.Current.Resources["Shades100"] : (Color)Application.Current.Resources["Shades80"]),
+            DeviceState.Muted => new SolidColorBrush(this.PreFlight ? (Color)Application.Current.Resources["Shades90"] : (Color)Application.Current.Resources["Shades80"]),
+            DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((Color)Application.Current.Resources["ExtendedRed90"]),
             _ => throw new ArgumentOutOfRangeException($"Device State cannot be null", $"{nameof(State)}"),
         };
 
@@ -225,22 +225,22 @@ public class MicrophoneButton : Button
         this.Foreground = this.IsEnabled
             ? this.State switch
             {
-                DeviceState.Active => new SolidColorBrush((Color)this.FindResource("Shades00")),
-                DeviceState.Muted => new SolidColorBrush((Color)this.FindResource("Shades90")),
-                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((Color)this.FindResource("Shades00")),
+                DeviceState.Active => new SolidColorBrush((Color)Application.Current.Resources["Shades00"]),
+                DeviceState.Muted => new SolidColorBrush((Color)Application.Current.Resources["Shades90"]),
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((Color)Application.Current.Resources["Shades00"]),
                 _ => throw new ArgumentOutOfRangeException($"Device State cannot be null", $"{nameof(State)}"),
             }
-            : new SolidColorBrush((Color)this.FindResource("Shades00"));
+            : new SolidColorBrush((Color)Application.Current.Resources["Shades00"]);
 
         this.Background = this.IsEnabled
             ? this.State switch
             {
-                DeviceState.Active => new SolidColorBrush(this.PreFlight ? (Color)this.FindResource("TransparentBlack") : (Color)this.FindResource("Shades100")),
-                DeviceState.Muted => new SolidColorBrush((Color)this.FindResource("Shades00")),
-                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((Color)this.FindResource("ExtendedRed70")),
+                DeviceState.Active => new SolidColorBrush(this.PreFlight ? (Color)Application.Current.Resources["TransparentBlack"] : (Color)Application.Current.Resources["Shades100"]),
+                DeviceState.Muted => new SolidColorBrush((Color)Application.Current.Resources["Shades00"]),
+                DeviceState.Revoked or DeviceState.Busy or DeviceState.Error or DeviceState.None => new SolidColorBrush((Color)Application.Current.Resources["ExtendedRed70"]),
                 _ => throw new ArgumentOutOfRangeException($"Device State cannot be null", $"{nameof(State)}"),
             }
-            : new SolidColorBrush((Color)this.FindResource("Shades90")) { Opacity = 0.5 };
+            : new SolidColorBrush((Color)Application.Current.Resources["Shades90"]) { Opacity = 0.5 };
 
         if (this.LevelAnimated)
         {

@@ -101,33 +101,33 @@ public class MeetingOrchestrator : IMeetingOrchestrator
         #region events
 
         // Only CONNECTED completes the join; intermediate state changes leave the promise pending.
-        EventHandler<ConnectionChangedEventArgs> onConnectionChanged = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<ConnectionChangedEventArgs> onConnectionChanged = (args) =>
         {
             if (args.State is ConnectionState.Connected)
                 promise.TrySetResult(true);
         };
 
-        EventHandler<ConnectionProgressedEventArgs> onConnectionProgressed = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<ConnectionProgressedEventArgs> onConnectionProgressed = (args) =>
         {
             // do nothing
         };
 
-        EventHandler<ConnectionAbortedEventArgs> onConnectionAborted = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<ConnectionAbortedEventArgs> onConnectionAborted = (args) =>
         {
             promise.TrySetResult(false);
         };
 
-        EventHandler<ConnectionFailedEventArgs> onConnectionFailed = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<ConnectionFailedEventArgs> onConnectionFailed = (args) =>
         {
             promise.TrySetResult(false);
         };
 
-        EventHandler<ConnectionUnacknowledgedEventArgs> onConnectionUnacknowledged = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<ConnectionUnacknowledgedEventArgs> onConnectionUnacknowledged = (args) =>
         {
             promise.TrySetResult(false);
         };
 
-        EventHandler<ConnectionRejectedEventArgs> onConnectionRejected = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<ConnectionRejectedEventArgs> onConnectionRejected = (args) =>
         {
             promise.TrySetResult(false);
         };
@@ -172,23 +172,23 @@ public class MeetingOrchestrator : IMeetingOrchestrator
 
         #region events
 
-        EventHandler<ConnectionChangedEventArgs> onConnectionChanged = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<ConnectionChangedEventArgs> onConnectionChanged = (args) =>
         {
             if (args.State is ConnectionState.Disconnected)
                 promise.TrySetResult(true);
         };
 
-        EventHandler<ConnectionProgressedEventArgs> onConnectionProgressed = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<ConnectionProgressedEventArgs> onConnectionProgressed = (args) =>
         {
             // do nothing
         };
 
-        EventHandler<ConnectionAbortedEventArgs> onConnectionAborted = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<ConnectionAbortedEventArgs> onConnectionAborted = (args) =>
         {
             promise.TrySetResult(false);
         };
 
-        EventHandler<ConnectionFailedEventArgs> onConnectionFailed = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<ConnectionFailedEventArgs> onConnectionFailed = (args) =>
         {
             promise.TrySetResult(false);
         };
@@ -459,25 +459,25 @@ public class MeetingOrchestrator : IMeetingOrchestrator
         // the caller instead of faulting the returned task.
         Func<ActionResult> actionFunc = action switch
         {
-            MeetingAction.LOCKMEETING => conferenceController.LockMeeting,
-            MeetingAction.UNLOCKMEETING => conferenceController.UnLockMeeting,
-            MeetingAction.DISCONNECTALL => conferenceController.DisconnectParticipants,
-            MeetingAction.MUTEALL => () => conferenceController.MuteParticipants(true),
-            MeetingAction.UNMUTEALL => () => conferenceController.MuteParticipants(false),
-            MeetingAction.ALLOWUNMUTE => () => conferenceController.AllowParticipantsToUnmute(true),
-            MeetingAction.DISALLOWUNMUTE => () => conferenceController.AllowParticipantsToUnmute(false),
-            MeetingAction.RAISEHAND => conferenceController.RaiseHand,
-            MeetingAction.LOWERHAND => conferenceController.LowerHand,
-            MeetingAction.MIRRORON => () => conferenceController.SetPresentationInMix(true),
-            MeetingAction.MIRROROFF => () => conferenceController.SetPresentationInMix(false),
-            MeetingAction.MAIN0 => () => conferenceController.SetMainRotation(MediaRotation.Rotation0),
-            MeetingAction.MAIN90 => () => conferenceController.SetMainRotation(MediaRotation.Rotation90),
-            MeetingAction.MAIN180 => () => conferenceController.SetMainRotation(MediaRotation.Rotation180),
-            MeetingAction.MAIN270 => () => conferenceController.SetMainRotation(MediaRotation.Rotation270),
-            MeetingAction.PRES0 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation0),
-            MeetingAction.PRES90 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation90),
-            MeetingAction.PRES180 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation180),
-            MeetingAction.PRES270 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation270),
+            MeetingAction.Lock => conferenceController.LockMeeting,
+            MeetingAction.Unlock => conferenceController.UnLockMeeting,
+            MeetingAction.DisconnectAll => conferenceController.DisconnectParticipants,
+            MeetingAction.MuteAll => () => conferenceController.MuteParticipants(true),
+            MeetingAction.UnmuteAll => () => conferenceController.MuteParticipants(false),
+            MeetingAction.AllowToUnmuteAll => () => conferenceController.AllowParticipantsToUnmute(true),
+            MeetingAction.DisallowToUnmuteAll => () => conferenceController.AllowParticipantsToUnmute(false),
+            MeetingAction.RaiseHand => conferenceController.RaiseHand,
+            MeetingAction.LowerHand => conferenceController.LowerHand,
+            MeetingAction.EnableMixPresentation => () => conferenceController.SetPresentationInMix(true),
+            MeetingAction.DisableMixPresentation => () => conferenceController.SetPresentationInMix(false),
+            MeetingAction.RotateMain0 => () => conferenceController.SetMainRotation(MediaRotation.Rotation0),
+            MeetingAction.RotateMain90 => () => conferenceController.SetMainRotation(MediaRotation.Rotation90),
+            MeetingAction.RotateMain180 => () => conferenceController.SetMainRotation(MediaRotation.Rotation180),
+            MeetingAction.RotateMain270 => () => conferenceController.SetMainRotation(MediaRotation.Rotation270),
+            MeetingAction.RotatePresentation0 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation0),
+            MeetingAction.RotatePresentation90 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation90),
+            MeetingAction.RotatePresentation180 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation180),
+            MeetingAction.RotatePresentation270 => () => conferenceController.SetPresentationRotation(MediaRotation.Rotation270),
             _ => throw new ConferenceActionNotSupportedException(action),
         };
 
@@ -498,17 +498,17 @@ public class MeetingOrchestrator : IMeetingOrchestrator
         // started.
         Func<ActionResult> actionFunc = action switch
         {
-            ParticipantAction.LOWERHAND => () => conferenceController.LowerParticipantHand(uid),
-            ParticipantAction.ADMIT => () => conferenceController.AdmitParticipant(uid),
-            ParticipantAction.DISCONNECT => () => conferenceController.DisconnectParticipant(uid),
-            ParticipantAction.MUTEAUDIO => () => conferenceController.MuteParticipantAudio(uid, true),
-            ParticipantAction.UNMUTEAUDIO => () => conferenceController.MuteParticipantAudio(uid, false),
-            ParticipantAction.MUTEVIDEO => () => conferenceController.MuteParticipantVideo(uid, true),
-            ParticipantAction.UNMUTEVIDEO => () => conferenceController.MuteParticipantVideo(uid, false),
-            ParticipantAction.SPOTLIGHTON => () => conferenceController.SpotlightParticipant(uid, true),
-            ParticipantAction.SPOTLIGHTOFF => () => conferenceController.SpotlightParticipant(uid, false),
-            ParticipantAction.SETHOST => () => conferenceController.ChangeParticipantRole(uid, ConferenceRole.Host),
-            ParticipantAction.SETGUEST => () => conferenceController.ChangeParticipantRole(uid, ConferenceRole.Guest),
+            ParticipantAction.LowerHand => () => conferenceController.LowerParticipantHand(uid),
+            ParticipantAction.Admit => () => conferenceController.AdmitParticipant(uid),
+            ParticipantAction.Disconnect => () => conferenceController.DisconnectParticipant(uid),
+            ParticipantAction.MuteAudio => () => conferenceController.MuteParticipantAudio(uid, true),
+            ParticipantAction.UnmuteAudio => () => conferenceController.MuteParticipantAudio(uid, false),
+            ParticipantAction.MuteVideo => () => conferenceController.MuteParticipantVideo(uid, true),
+            ParticipantAction.UnmuteVideo => () => conferenceController.MuteParticipantVideo(uid, false),
+            ParticipantAction.Spotlight => () => conferenceController.SpotlightParticipant(uid, true),
+            ParticipantAction.Unspotlight => () => conferenceController.SpotlightParticipant(uid, false),
+            ParticipantAction.MakeHost => () => conferenceController.ChangeParticipantRole(uid, ConferenceRole.Host),
+            ParticipantAction.MakeGuest => () => conferenceController.ChangeParticipantRole(uid, ConferenceRole.Guest),
             _ => throw new ConferenceActionNotSupportedException(action),
         };
 

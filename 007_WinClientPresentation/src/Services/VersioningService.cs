@@ -50,13 +50,13 @@ public class VersioningService : IVersioningService
         // to Windows10.
         return osVersion switch
         {
-            { Major: 10, Build: >= 22000 } => WindowsVersion.Windows11,
-            { Major: 10 } => WindowsVersion.Windows10,
-            { Major: 6, Minor: 3 } => WindowsVersion.Windows81,
-            { Major: 6, Minor: 2 } => WindowsVersion.Windows8,
-            { Major: 6, Minor: 1 } => WindowsVersion.Windows7,
+            { Major: 10, Build: >= 22000 } => WindowsVersion.Win11,
+            { Major: 10 } => WindowsVersion.Win10,
+            { Major: 6, Minor: 3 } => WindowsVersion.Win81,
+            { Major: 6, Minor: 2 } => WindowsVersion.Win8,
+            { Major: 6, Minor: 1 } => WindowsVersion.Win7,
             { Major: 6 } => WindowsVersion.Unknown,
-            _ => WindowsVersion.Other,
+            _ => WindowsVersion.Older,
         };
     }
 

@@ -260,7 +260,7 @@ public partial class CapturePickerViewModel : BaseViewModel
 
     switch (SharingOption)
     {
-      case SharingOption.Screen:
+      case SharingOption.Display:
         {
           var screens = DisplayEnumerationHelper.GetMonitors();
           Displays.AddRange(screens);

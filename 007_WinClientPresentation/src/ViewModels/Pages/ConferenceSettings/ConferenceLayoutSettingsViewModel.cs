@@ -101,7 +101,7 @@ public partial class ConferenceLayoutSettingsViewModel : BasePageViewModel
         // that value sends nothing either.
         if (PresentationInMix != defaultPresentationInMix)
         {
-            meetingOrchestrator.ExecuteActionAsync(PresentationInMix ? MeetingAction.PresentationInMixOn : MeetingAction.PresentationInMixOff);
+            meetingOrchestrator.ExecuteActionAsync(PresentationInMix ? MeetingAction.EnableMixPresentation : MeetingAction.DisableMixPresentation);
         }
     }
     

@@ -283,8 +283,8 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 
             if (IsConnected)
             {
-                var title = Resources.Conference_ClosingModalTitle.GetLocalized();
-                var description = Resources.Conference_ClosingModalDescription.GetLocalized();
+                var title = "Conference_ClosingModalTitle".GetLocalized();
+                var description = "Conference_ClosingModalDescription".GetLocalized();
 
                 // The && chain stops at the first false. Declining the dialog leaves the call
                 // running and keeps the window open.
@@ -385,8 +385,8 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
                 // Meeting links are refused when the account is not signed in.
                 if (!AccountViewModel.IsSignedIn)
                 {
-                    var description = string.Join(Environment.NewLine, Environment.NewLine, Resources.Meeting_ErrorModalNotSignedIn.GetLocalized());
-                    await InteractionService.DisplayErrorDialogAsync(Resources.Meeting_ErrorModalTitle.GetLocalized(), Resources.Meeting_ErrorModalDescription.GetLocalized().FormatWith(meetingLinkUrl, description)).ConfigureAwait(false);
+                    var description = string.Join(Environment.NewLine, Environment.NewLine, "Meeting_ErrorModalNotSignedIn".GetLocalized());
+                    await InteractionService.DisplayErrorDialogAsync("Meeting_ErrorModalTitle".GetLocalized(), "Meeting_ErrorModalDescription".GetLocalized().FormatWith(meetingLinkUrl, description)).ConfigureAwait(false);
                     return;
                 }
 
@@ -395,7 +395,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
                 {
                     var errorMessages = string.Join(Environment.NewLine, errors.Select(x => x.ErrorMessage).JoinWith(Environment.NewLine));
                     var description = string.Join(Environment.NewLine, Environment.NewLine, errorMessages);
-                    await InteractionService.DisplayErrorDialogAsync(Resources.Meeting_ErrorModalTitle.GetLocalized(), Resources.Meeting_ErrorModalDescription.GetLocalized().FormatWith(meetingLinkUrl, description)).ConfigureAwait(false);
+                    await InteractionService.DisplayErrorDialogAsync("Meeting_ErrorModalTitle".GetLocalized(), "Meeting_ErrorModalDescription".GetLocalized().FormatWith(meetingLinkUrl, description)).ConfigureAwait(false);
                     return;
                 }
 
@@ -408,7 +408,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
             }
             catch (Exception exception)
             {
-                await InteractionService.DisplayErrorDialogAsync(Resources.Meeting_ErrorModalTitle.GetLocalized(), Resources.Meeting_ErrorModalDescription.GetLocalized().FormatWith(meetingLinkUrl, Environment.NewLine + Environment.NewLine + exception.Message)).ConfigureAwait(false);
+                await InteractionService.DisplayErrorDialogAsync("Meeting_ErrorModalTitle".GetLocalized(), "Meeting_ErrorModalDescription".GetLocalized().FormatWith(meetingLinkUrl, Environment.NewLine + Environment.NewLine + exception.Message)).ConfigureAwait(false);
             }
         }
 
@@ -476,8 +476,8 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
             {
                 if (IsConnected)
                 {
-                    var description = Environment.NewLine + Environment.NewLine + Resources.Provision_ErrorModalAutoStart.GetLocalized();
-                    await InteractionService.DisplayErrorDialogAsync(Resources.Provision_ErrorModalTitle.GetLocalized(), "Provision_ErrorModalIsConnected".GetLocalized().FormatWith(provisionLinkUrl, description)).ConfigureAwait(false);
+                    var description = Environment.NewLine + Environment.NewLine + "Provision_ErrorModalAutoStart".GetLocalized();
+                    await InteractionService.DisplayErrorDialogAsync("Provision_ErrorModalTitle".GetLocalized(), "Provision_ErrorModalIsConnected".GetLocalized().FormatWith(provisionLinkUrl, description)).ConfigureAwait(false);
                     return;
                 }
 
@@ -498,7 +498,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
                 {
                     var errorMessages = string.Join(Environment.NewLine, errors.Select(x => x.ErrorMessage).JoinWith(Environment.NewLine));
                     var description = Environment.NewLine + Environment.NewLine + errorMessages;
-                    await InteractionService.DisplayErrorDialogAsync(Resources.Provision_ErrorModalTitle.GetLocalized(), Resources.Provision_ErrorModalDescription.GetLocalized().FormatWith(provisionLinkUrl, description)).ConfigureAwait(false);
+                    await InteractionService.DisplayErrorDialogAsync("Provision_ErrorModalTitle".GetLocalized(), "Provision_ErrorModalDescription".GetLocalized().FormatWith(provisionLinkUrl, description)).ConfigureAwait(false);
                     return;
                 }
 
@@ -514,13 +514,13 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
                 var result = await serviceProvider.GetRequiredService<IProvisioningService>().ProvisionAsync(provisionLink, true).ConfigureAwait(false);
                 if (result.AutoStartFailed)
                 {
-                    var description = Environment.NewLine + Environment.NewLine + Resources.Provision_ErrorModalAutoStart.GetLocalized();
-                    await InteractionService.DisplayErrorDialogAsync(Resources.Provision_ErrorModalTitle.GetLocalized(), Resources.Provision_ErrorModalDescription.GetLocalized().FormatWith(provisionLinkUrl, description)).ConfigureAwait(false);
+                    var description = Environment.NewLine + Environment.NewLine + "Provision_ErrorModalAutoStart".GetLocalized();
+                    await InteractionService.DisplayErrorDialogAsync("Provision_ErrorModalTitle".GetLocalized(), "Provision_ErrorModalDescription".GetLocalized().FormatWith(provisionLinkUrl, description)).ConfigureAwait(false);
                 }
                 else if (result.IncidentReportsFailed)
                 {
-                    var description = Environment.NewLine + Environment.NewLine + Resources.Provision_ErrorModalIncidentReports.GetLocalized();
-                    await InteractionService.DisplayErrorDialogAsync(Resources.Provision_ErrorModalTitle.GetLocalized(), Resources.Provision_ErrorModalDescription.GetLocalized().FormatWith(provisionLinkUrl, description)).ConfigureAwait(false);
+                    var description = Environment.NewLine + Environment.NewLine + "Provision_ErrorModalIncidentReports".GetLocalized();
+                    await InteractionService.DisplayErrorDialogAsync("Provision_ErrorModalTitle".GetLocalized(), "Provision_ErrorModalDescription".GetLocalized().FormatWith(provisionLinkUrl, description)).ConfigureAwait(false);
                 }
                 else
                 {
@@ -529,11 +529,11 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
                     // the user gets a toast.
                     if (result.IncidentReportsApplied)
                     {
-                        await InteractionService.DisplayInformationDialogAsync(Resources.Provision_SuccessModalTitle.GetLocalized(), Resources.Provision_SuccessModalDescription.GetLocalized());
+                        await InteractionService.DisplayInformationDialogAsync("Provision_SuccessModalTitle".GetLocalized(), "Provision_SuccessModalDescription".GetLocalized());
                     }
                     else
                     {
-                        await ToastService.DisplayInfoMessageAsync(Resources.Provision_SuccessModalTitle.GetLocalized(), false);
+                        await ToastService.DisplayInfoMessageAsync("Provision_SuccessModalTitle".GetLocalized(), false);
                     }
 
                     // A changed alias forces unregistration. Otherwise settings are reloaded only
@@ -550,7 +550,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
             }
             catch (Exception exception)
             {
-                await InteractionService.DisplayErrorDialogAsync(Resources.Provision_ErrorModalTitle.GetLocalized(), Resources.Provision_ErrorModalDescription.GetLocalized().FormatWith(provisionLinkUrl, Environment.NewLine + Environment.NewLine + exception.Message)).ConfigureAwait(false);
+                await InteractionService.DisplayErrorDialogAsync("Provision_ErrorModalTitle".GetLocalized(), "Provision_ErrorModalDescription".GetLocalized().FormatWith(provisionLinkUrl, Environment.NewLine + Environment.NewLine + exception.Message)).ConfigureAwait(false);
             }
         }
 
@@ -593,7 +593,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
             }
             else
             {
-                await ToastService.DisplayErrorMessageAsync(Resources.Registration_SignOutFailed.GetLocalized(), true);
+                await ToastService.DisplayErrorMessageAsync("Registration_SignOutFailed".GetLocalized(), true);
             }
 
             await LoadingService.StopBusyIndicatorAsync();
@@ -649,8 +649,8 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
         {
             if (IsConnected)
             {
-                var title = Resources.Conference_ClosingModalTitle.GetLocalized();
-                var description = Resources.Conference_ClosingModalDescription.GetLocalized();
+                var title = "Conference_ClosingModalTitle".GetLocalized();
+                var description = "Conference_ClosingModalDescription".GetLocalized();
                 if (!await InteractionService.DisplayConfirmDialogAsync(title, description, DialogButton.YesNo))
                 {
                     return false;
@@ -715,7 +715,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 
                 await DispatchAsync(() => Messenger.Send(new MissedCallMessage(conference.Id)));
 
-                await ToastService.DisplayInfoMessageAsync(Resources.MissedCall_Title.GetLocalized().FormatWith(args.IncomingCall.RemoteDisplayName), false);
+                await ToastService.DisplayInfoMessageAsync("MissedCall_Title".GetLocalized().FormatWith(args.IncomingCall.RemoteDisplayName), false);
             });
         }
 
@@ -745,7 +745,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
             // GetOrLoginAsync() only logs the user in interactively
             string? token = await identityService.GetAsync();
 
-            await InteractionService.DisplayLoadingDialogAsync(Resources.SSO_IdpLoadingModalTitle.GetLocalized());
+            await InteractionService.DisplayLoadingDialogAsync("SSO_IdpLoadingModalTitle".GetLocalized());
 
             // No token means sign-in did not complete, so the client is unregistered. The toast
             // and the sign-out notification follow only if the account is still signed out
@@ -782,7 +782,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
         {
             _ = LoadingService.StopBusyIndicatorAsync().ConfigureAwait(false);
 
-            var title = Resources.SSO_RegistrationErrorModalTitle.GetLocalized();
+            var title = "SSO_RegistrationErrorModalTitle".GetLocalized();
             // The localized text for the error type is used if one exists. Otherwise the server's
             // error message is shown.
             var description = args.ErrorType.ToString().GetLocalizedOr(args.ErrorMessage);
@@ -821,7 +821,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
         {
             var recentItem = new NavigationItemModel
             {
-                Title = Resources.Navigation_Recent.GetLocalized(),
+                Title = "Navigation_Recent".GetLocalized(),
                 PageType = typeof(RecentPage),
                 Command = MenuRecentCommand,
                 IsIndicated = true
@@ -829,7 +829,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 
             var favoritesItem = new NavigationItemModel
             {
-                Title = Resources.Navigation_Favorites.GetLocalized(),
+                Title = "Navigation_Favorites".GetLocalized(),
                 PageType = typeof(FavoritesPage),
                 Command = MenuFavoritesCommand,
                 IsIndicated = true
@@ -849,7 +849,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 
             var settingsItem = new NavigationItemModel
             {
-                Title = Resources.Navigation_Settings.GetLocalized(),
+                Title = "Navigation_Settings".GetLocalized(),
                 Command = MenuSettingsCommand,
                 IsIndicated = true
             };

@@ -50,9 +50,9 @@ namespace WinClient.Presentation.Views.Pages.SendPresentation
             this.nativeWindowWatcher.MouseEnter += this.NativeWindowWatcher_MouseEnter;
             this.nativeWindowWatcher.MouseLeave += this.NativeWindowWatcher_MouseLeave;
 
-            // Capture exclusion is applied only when the versioning service reports
-            // Server2016OrLater; elsewhere the bar may appear in the shared image.
-            if (versioningService.GetWindowsVersion() == WindowsVersion.Server2016OrLater)
+            // Capture exclusion is applied only on Windows 10 or later; elsewhere the bar may
+            // appear in the shared image.
+            if (versioningService.GetWindowsVersion() is WindowsVersion.Win10 or WindowsVersion.Win11)
             {
                 this.window.ExcludeFromCapture(true);
             }

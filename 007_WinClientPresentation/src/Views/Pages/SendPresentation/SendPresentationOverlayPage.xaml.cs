@@ -39,7 +39,7 @@ public sealed partial class SendPresentationOverlayPage : Page
         this.nativeWindowTracker.LocationChanged += NativeWindowTracker_LocationChanged;
         this.nativeWindowTracker.EventReceived += NativeWindowTracker_EventReceived;
 
-        if (versioningService.GetWindowsVersion() == WindowsVersion.Eleven)
+        if (versioningService.GetWindowsVersion() == WindowsVersion.Win11)
         {
             window.ExcludeFromCapture(true);
         }
