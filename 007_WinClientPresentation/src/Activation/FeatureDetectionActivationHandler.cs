@@ -29,7 +29,7 @@ public class FeatureDetectionActivationHandler : ActivationHandler<LaunchActivat
         // checked in list order.
         featureDetectors = new List<(Feature, Func<bool>)>
         {
-            (Feature.AVX, HasAvxSupport)
+            (Feature.AvxSupport, HasAvxSupport)
         };
 
         this.versionSelectorService = versionSelectorService;

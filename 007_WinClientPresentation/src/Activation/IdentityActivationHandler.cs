@@ -56,7 +56,7 @@ public class IdentityActivationHandler : ActivationHandler<LaunchActivatedEventA
         // raise them while it runs.
         RegisterEvents();
 
-        if (await identityService.SignInSSOAsync(cancellationToken: default).ConfigureAwait(false))
+        if (await identityService.SignInSSOAsync().ConfigureAwait(false))
         {
             // Messages are sent on the main window's dispatcher so UI subscribers receive them on
             // the UI thread; authentication is announced before onboarding.

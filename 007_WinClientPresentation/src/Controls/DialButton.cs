@@ -11,7 +11,7 @@ public sealed class DialButton : Button
         DependencyProperty.Register(nameof(Digit),
             typeof(DtmfDigit),
             typeof(DialButton),
-            new PropertyMetadata(DtmfDigit.Number0));
+            new PropertyMetadata(DtmfDigit.Zero));
 
     public DialButton()
     {

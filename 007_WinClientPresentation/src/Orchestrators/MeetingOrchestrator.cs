@@ -346,7 +346,7 @@ public class MeetingOrchestrator : IMeetingOrchestrator
 
     public Task<bool> SetVendorAsync()
     {
-        return Task.Run(() =>
+        return Task.Run<bool>(() =>
         {
             string vendor = versioningService.GetAppVendor();
 
@@ -428,7 +428,7 @@ public class MeetingOrchestrator : IMeetingOrchestrator
 
     public Task<bool> SortParticipantsAsync()
     {
-        return Task.Run(() => conferenceController.SortParticipants());
+        return Task.Run<bool>(() => conferenceController.SortParticipants());
     }
 
     public ParticipantModel ToParticipant(ConferenceParticipant participant, bool guestsCanUnmute)
@@ -572,17 +572,17 @@ public class MeetingOrchestrator : IMeetingOrchestrator
 
     public Task<bool> SendVideoFrameAsync(VideoFrame videoFrame)
     {
-        return Task.Run(() => dataSession.SendVideoFrame(videoFrame));
+        return Task.Run<bool>(() => dataSession.SendVideoFrame(videoFrame));
     }
 
     public Task<bool> OpenSessionAsync(DataSessionType sessionType)
     {
-        return Task.Run(() => dataSession.ConnectTo(sessionType));
+        return Task.Run<bool>(() => dataSession.ConnectTo(sessionType));
     }
 
     public Task<bool> CloseSessionAsync(DataSessionType sessionType)
     {
-        return Task.Run(() => dataSession.DisconnectFrom(sessionType));
+        return Task.Run<bool>(() => dataSession.DisconnectFrom(sessionType));
     }
 
     public Task<bool> AcquireVideoHandleAsync(VideoType videoType)

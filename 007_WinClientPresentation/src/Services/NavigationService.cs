@@ -95,7 +95,7 @@ public class NavigationService :
                 // Handle the old view before navigation
                 IBasePageViewModel? vmBeforeNavigation = GetPageViewModel();
                 if (vmBeforeNavigation is not null &&
-                    await vmBeforeNavigation.RequestCloseViewAsync().ConfigureAwait(true) is false)
+                    await vmBeforeNavigation.RequestCloseViewAsync(false).ConfigureAwait(true) is false)
                 {
                     return false;
                 }
@@ -127,7 +127,7 @@ public class NavigationService :
 
         object? vmBeforeNavigation = GetPageViewModel();
         if (vmBeforeNavigation is IBasePageViewModel viewModel &&
-            await viewModel.RequestCloseViewAsync().ConfigureAwait(true) is false)
+            await viewModel.RequestCloseViewAsync(false).ConfigureAwait(true) is false)
         {
             return false;
         }

@@ -168,7 +168,7 @@ public partial class ConferenceSearchViewModel : BaseRecipientViewModel, IRecipi
         // only a search history item are joinable if they are valid
         if (meeting is NoSearchedMeetingModel && !this.IsAliasQualified(meeting.Alias))
         {
-            _ = await this.interactionService.DisplayErrorDialogAsync(ResourceExtensions.GetLocalized("Error"), ResourceExtensions.GetLocalized("Search_QueryErrorModalDescription").FormatWith(meeting.Alias)).ConfigureAwait(false);
+            await this.interactionService.DisplayErrorDialogAsync(ResourceExtensions.GetLocalized("Error"), ResourceExtensions.GetLocalized("Search_QueryErrorModalDescription").FormatWith(meeting.Alias)).ConfigureAwait(false);
             return;
         }
 
@@ -184,7 +184,7 @@ public partial class ConferenceSearchViewModel : BaseRecipientViewModel, IRecipi
     {
         if (!this.IsAliasQualified(searchQuery))
         {
-            _ = await this.interactionService.DisplayErrorDialogAsync(ResourceExtensions.GetLocalized("Error"), ResourceExtensions.GetLocalized("Search_QueryErrorModalDescription").FormatWith(searchQuery)).ConfigureAwait(false);
+            await this.interactionService.DisplayErrorDialogAsync(ResourceExtensions.GetLocalized("Error"), ResourceExtensions.GetLocalized("Search_QueryErrorModalDescription").FormatWith(searchQuery)).ConfigureAwait(false);
             return;
         }
 

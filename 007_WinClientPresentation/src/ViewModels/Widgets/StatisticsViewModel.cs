@@ -108,16 +108,16 @@ public partial class StatisticsViewModel : BaseViewModel
     /// </summary>
     private void RefreshQuality(MediaStatistics statistics)
     {
-        // Thresholds on loss percentage: below 1 is Okay, below 3 Moderate, below 10 Poor,
-        // otherwise Bad. For example 2.5 gives Moderate and 10 gives Bad.
+        // Thresholds on loss percentage: below 1 is Good, below 3 Ok, below 10 Bad,
+        // otherwise Terrible. For example 2.5 gives Ok and 10 gives Terrible.
         CallQuality GetQuality(float packetsLost) =>
             packetsLost < 1
-                ? CallQuality.Okay
+                ? CallQuality.Good
                 : packetsLost < 3
-                    ? CallQuality.Moderate
+                    ? CallQuality.Ok
                     : packetsLost < 10
-                        ? CallQuality.Poor
-                        : CallQuality.Bad;
+                        ? CallQuality.Bad
+                        : CallQuality.Terrible;
 
         // The cast truncates toward zero, so 2.7% loss gives 98. A loss above 100 would wrap the
         // unsigned result.

@@ -70,7 +70,7 @@ public partial class ConferenceLayoutSettingsViewModel : BasePageViewModel
     {
         var title = "Conference_LayoutSettingsModalTitle".GetLocalized();
         var description = "Conference_LayoutSettingsModalDescription".GetLocalized();
-        var result = await InteractionService.DisplayConfirmDialogAsync(title, description)
+        var result = await InteractionService.DisplayConfirmDialogAsync(title, description, DialogButton.OKCancel)
             .ConfigureAwait(false);
         // The layout is sent only when the dialog returns true; false or null leaves everything
         // unchanged.

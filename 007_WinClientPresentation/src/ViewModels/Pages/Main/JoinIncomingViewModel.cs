@@ -26,6 +26,8 @@ using WinClient.Presentation.ViewModels.Pages.Base;
 
 namespace WinClient.Presentation.ViewModels.Pages.Main
 {
+	using Settings = global::WinClient.Core.Configuration.Settings;
+
 	public partial class JoinIncomingViewModel : PulseBasePageViewModel, IRecipient<ReloadSettingsMessage>, IRecipient<ReloadDevicesMessage>
 	{
 		private readonly ISettingsNavigationService settingsNavigationService;
@@ -758,7 +760,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 			if (pinRequired)
 			{
 				pinCode = await InteractionService
-					.DisplayPinCodePromptDialogAsync(hostPin: true)
+					.DisplayPinCodePromptDialogAsync(pinRequired: true)
 					.ConfigureAwait(false);
 				// A host PIN must be non-blank; null, "" or whitespace all abort the call.
 				confirmed = !pinCode.IsNullOrEmptyOrWhiteSpace();
@@ -767,13 +769,13 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 			else
 			{
 				bool? guestHosted = await InteractionService
-					.DisplayDismissibleConfirmDialogAsync("Join_HostModalTitle".GetLocalized(), string.Empty)
+					.DisplayDismissibleConfirmDialogAsync("Join_HostModalTitle".GetLocalized(), string.Empty, DialogButton.YesNoCancel)
 					.ConfigureAwait(false);
 				// The dialog result is three-valued: true asks for a guest PIN, false joins
 				// without a PIN, and null (dismissed) aborts.
 				if (guestHosted == true)
 				{
-					pinCode = await InteractionService.DisplayPinCodePromptDialogAsync(hostPin: false);
+					pinCode = await InteractionService.DisplayPinCodePromptDialogAsync(pinRequired: false);
 					// An empty string counts as confirmed because a guest PIN may be blank, while
 					// null (dialog dismissed) or whitespace-only input counts as aborted. For
 					// example "" confirms, " " aborts, "1234" confirms.

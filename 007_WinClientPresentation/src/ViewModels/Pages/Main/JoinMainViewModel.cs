@@ -252,7 +252,7 @@ public override async Task<bool> RequestCloseViewAsync(bool exit)
         if (privacyService.IsDeviceAccessGranted(DeviceType.Microphone))
         {
             // Runs only when the base class agrees to close.
-            await deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Microphone, state: false);
+            await deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Microphone, listen: false);
         }
 
         return true;
@@ -306,7 +306,7 @@ public override async Task OnViewLoadedAsync()
     await ConnectDevicesCommand.ExecuteAsync(null);
 
     // The microphone level meter only starts after the microphone is connected.
-    await deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Microphone, state: true);
+    await deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Microphone, listen: true);
 
     // Join stays disabled until this point, because CanJoin needs DevicesLoaded.
     DevicesLoaded = true;
@@ -490,7 +490,7 @@ private async Task<bool> OnTlsApprovalRequestedAsync(TlsApprovalRequestedEventAr
     {
         var title = "Join_TlsDegradeWarnModalTitle".GetLocalized();
         var description = "Join_TlsDegradeWarnModalDescription".GetLocalized().FormatWith(args.Host, args.Reason);
-        return await InteractionService.DisplayConfirmDialogAsync(title, description).ConfigureAwait(false);
+        return await InteractionService.DisplayConfirmDialogAsync(title, description, DialogButton.OKCancel).ConfigureAwait(false);
     }
     else
     {
@@ -563,7 +563,7 @@ private Task AbortAsync()
         "Join_DialOutIndicator".GetLocalized());
 
     // The abort flag ends the join attempt that is in progress.
-    return meetingOrchestrator.LeaveAsync(abort: true);
+    return meetingOrchestrator.LeaveAsync(force: true);
 }
 
 [RelayCommand]
@@ -755,7 +755,7 @@ private bool CanJoin()
 /// Abort is only possible once a connection has started.
 /// </summary>
 private bool CanAbort()
-    => ConnectionState is not ConnectionState.Idle;
+    => ConnectionState is not ConnectionState.Disconnected;
 
 private async Task<bool> ConsentDeviceAccessAsync()
 {
@@ -769,7 +769,7 @@ private async Task<bool> ConsentDeviceAccessAsync()
 
         // After consent the meeting engine is initialised with device access requested. Without
         // forceInit, an engine that is already initialised is left alone.
-        await meetingOrchestrator.InitAsync(forceInit: false, requestDeviceAccess: true);
+        await meetingOrchestrator.InitAsync(infinity: false, media: true);
     }
 
     return true;
@@ -820,7 +820,7 @@ private async Task<PinCodeResponse> RequestPinCodeAsync(bool pinRequired)
 
     if (pinRequired)
     {
-        pinCode = await InteractionService.DisplayPinCodePromptDialogAsync(host: true).ConfigureAwait(false);
+        pinCode = await InteractionService.DisplayPinCodePromptDialogAsync(pinRequired: true).ConfigureAwait(false);
         // The host path needs a real PIN, so an empty, whitespace-only or dismissed prompt aborts
         // the join.
         confirmed = !pinCode.IsNullOrEmptyOrWhiteSpace();
@@ -830,13 +830,14 @@ private async Task<PinCodeResponse> RequestPinCodeAsync(bool pinRequired)
     {
         var response = await InteractionService.DisplayDismissibleConfirmDialogAsync(
             "Join_HostModalTitle".GetLocalized(),
-            string.Empty).ConfigureAwait(false);
+            string.Empty,
+            DialogButton.YesNoCancel).ConfigureAwait(false);
 
         // The dialog returns a nullable bool. True leads to the guest PIN prompt, false confirms
         // without a PIN, and null (dismissed) aborts.
         if (response is true)
         {
-            pinCode = await InteractionService.DisplayPinCodePromptDialogAsync(host: false);
+            pinCode = await InteractionService.DisplayPinCodePromptDialogAsync(pinRequired: false);
             // An empty PIN means the guest joins without a PIN, so it confirms. A null result,
             // meaning the prompt was dismissed, aborts. A whitespace-only PIN also aborts.
             confirmed = pinCode?.Length == 0 || !pinCode.IsNullOrEmptyOrWhiteSpace();

@@ -47,6 +47,8 @@ using DispatcherQueue = Microsoft.UI.Dispatching.DispatcherQueue;
 
 namespace WinClient.Presentation.ViewModels.Pages.Main
 {
+    using Settings = global::WinClient.Core.Configuration.Settings;
+
     public partial class ShellViewModel : BaseRecipientViewModel,
         IRecipient<UserOnboardedMessage>,
         IRecipient<ConnectionPreparedMessage>,
@@ -588,7 +590,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
                 {
                     Messenger.Send(new UserOnboardedMessage(false));
 
-                    _ = await NavigationService.NavigateToAsync<HelloViewModel>(afterCleared: true);
+                    _ = await NavigationService.NavigateToAsync<HelloViewModel>(clearNavigation: true);
                 }
             }
             else

@@ -1,3 +1,4 @@
+using WinClient.Domain.Enums;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Quabelix.Logging;
@@ -91,7 +92,7 @@ public partial class RegistrationCredentialsViewModel(
             var description = "Join_TlsDegradeWarnModalDescription".GetLocalized().FormatWith([args.Host, args.Reason]);
             // The returned choice is passed back to the event source, so a true result lets the
             // insecure connection continue.
-            return await InteractionService.DisplayConfirmDialogAsync(title, description).ConfigureAwait(false);
+            return await InteractionService.DisplayConfirmDialogAsync(title, description, DialogButton.OKCancel).ConfigureAwait(false);
         }
 
         var errorTitle = "Join_TlsDegradeErrModalTitle".GetLocalized();

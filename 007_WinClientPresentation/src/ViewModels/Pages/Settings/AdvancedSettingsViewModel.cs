@@ -110,7 +110,7 @@ public partial class AdvancedSettingsViewModel : SettingsBasePageViewModel, IRec
                     "Appearance_ConfirmationDialog".GetLocalized(),
                     DialogButton.OKCancel,
                     ButtonStyle.Normal),
-                keepPreviousWindow: true, parentWindow: appResolver.SettingsWindow);
+                parent: appResolver.SettingsWindow);
     }
 
     [InterceptProperty]

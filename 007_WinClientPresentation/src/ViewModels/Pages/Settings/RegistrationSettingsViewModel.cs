@@ -91,7 +91,7 @@ public partial class RegistrationSettingsViewModel : PulseDataPageViewModel, IRe
             // Marks the user as not onboarded before the main window is shown, so the main window
             // can host the provider selection page.
             await SendMessageAsync(new UserOnboardedMessage(false));
-            await activationService.ActivateAsync<MainWindow>();
+            await activationService.ActivateAsync<MainWindow>(null);
             // The tuple carries the promise and the provider names, so the page can report the
             // choice back to the awaiting registration flow.
             await mainNavigationService.NavigateToAsync<SSOSettingsViewModel>((promise, args.Names));
@@ -102,7 +102,7 @@ public partial class RegistrationSettingsViewModel : PulseDataPageViewModel, IRe
         var provider = await promise.Task;
         if (provider is not null)
         {
-            await mainLoadingService.StartBusyIndicatorAsync(enableInput: true);
+            await mainLoadingService.StartBusyIndicatorAsync();
         }
 
         return provider;
@@ -117,7 +117,7 @@ public partial class RegistrationSettingsViewModel : PulseDataPageViewModel, IRe
         // Only goes back when the SSO settings page is on the main navigation stack; otherwise
         // going back would leave an unrelated page.
         await DispatchAsync(() => IsSSOSettingsOpen() ? mainNavigationService.GoBackAsync() : Task.CompletedTask);
-        await DispatchAsync(() => activationService.ActivateAsync<SettingsWindow>());
+        await DispatchAsync(() => activationService.ActivateAsync<SettingsWindow>(null));
         await SendMessageAsync(new UserOnboardedMessage(true));
     }
     
@@ -126,7 +126,7 @@ public partial class RegistrationSettingsViewModel : PulseDataPageViewModel, IRe
         // Same cleanup as an aborted registration: close the provider page if open, return to the
         // settings window and restore the onboarded state.
         await DispatchAsync(() => IsSSOSettingsOpen() ? mainNavigationService.GoBackAsync() : Task.CompletedTask);
-        await DispatchAsync(() => activationService.ActivateAsync<SettingsWindow>());
+        await DispatchAsync(() => activationService.ActivateAsync<SettingsWindow>(null));
         await SendMessageAsync(new UserOnboardedMessage(true));
     }
 
@@ -172,7 +172,7 @@ public partial class RegistrationSettingsViewModel : PulseDataPageViewModel, IRe
                 }
                 // Brings the settings window back in both cases, since the provider page may have
                 // moved focus to the main window.
-                activationService.ActivateAsync<SettingsWindow>();
+                activationService.ActivateAsync<SettingsWindow>(null);
             });
             // Reads the display name in a fresh scope so it reflects the settings stored by the
             // sign-in just completed.
@@ -204,18 +204,18 @@ public partial class RegistrationSettingsViewModel : PulseDataPageViewModel, IRe
             await SendMessageAsync(new AuthenticationChangedMessage(false));
             // The success message is shown through the error toast, so it uses the same
             // presentation as a failure.
-            await toastService.DisplayErrorMessageAsync("Registration_SignOutSuccess".GetLocalized(), enableInput: false);
+            await toastService.DisplayErrorMessageAsync("Registration_SignOutSuccess".GetLocalized());
         }
         else
         {
-            await toastService.DisplayErrorMessageAsync("Registration_SignOutFailed".GetLocalized(), enableInput: false);
+            await toastService.DisplayErrorMessageAsync("Registration_SignOutFailed".GetLocalized());
         }
     }
 
     private async Task HardUnregisterAsync()
     {
         // Blocks input while the confirmation dialog and sign-out run.
-        await loadingService.StartBusyIndicatorAsync(enableInput: false);
+        await loadingService.StartBusyIndicatorAsync();
         var title = "Registration_UnregisterConfirmationModalTitle".GetLocalized();
         var message = "Registration_UnregisterConfirmationModalDescription".GetLocalized();
 
@@ -233,13 +233,13 @@ public partial class RegistrationSettingsViewModel : PulseDataPageViewModel, IRe
             }
             else
             {
-                await toastService.DisplayErrorMessageAsync("Registration_SignOutFailed".GetLocalized(), enableInput: false);
+                await toastService.DisplayErrorMessageAsync("Registration_SignOutFailed".GetLocalized());
             }
         }
         else
         {
             // Declining returns focus to the settings window.
-            await activationService.ActivateAsync<SettingsWindow>();
+            await activationService.ActivateAsync<SettingsWindow>(null);
             await loadingService.StopBusyIndicatorAsync();
         }
         // Runs on every path, so after a declined dialog the indicator is stopped a second time.
