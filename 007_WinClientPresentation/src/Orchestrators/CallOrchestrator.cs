@@ -1,6 +1,7 @@
 using System.Runtime.InteropServices;
 
 using Quabelix.Logging;
+using WinUIEx;
 using Quabelix.PulseSharp.Api;
 using Quabelix.PulseSharp.Api.Domain;
 using Quabelix.PulseSharp.Internal;
