@@ -198,7 +198,7 @@ public class IdentityService : IIdentityService
         TaskCompletionSource<bool> promise = new();
 
         // Other state changes are ignored so the promise waits until the state is Connected.
-        EventHandler<RegistrationChangedEventArgs> onRegistrationChanged = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<RegistrationChangedEventArgs> onRegistrationChanged = (args) =>
                                                                            {
                                                                                if (args.State == ConnectionState.Connected)
                                                                                {
@@ -206,9 +206,9 @@ public class IdentityService : IIdentityService
                                                                                }
                                                                            };
 
-        EventHandler<RegistrationProgressedEventArgs> onRegistrationProgressed = (args) => { };
-        EventHandler<RegistrationAbortedEventArgs> onRegistrationAborted = (args) => { promise.TrySetResult(false); };
-        EventHandler<RegistrationFailedEventArgs> onRegistrationFailed = (args) => { promise.TrySetResult(false); };
+        Quabelix.PulseSharp.Internal.EventHandler<RegistrationProgressedEventArgs> onRegistrationProgressed = (args) => { };
+        Quabelix.PulseSharp.Internal.EventHandler<RegistrationAbortedEventArgs> onRegistrationAborted = (args) => { promise.TrySetResult(false); };
+        Quabelix.PulseSharp.Internal.EventHandler<RegistrationFailedEventArgs> onRegistrationFailed = (args) => { promise.TrySetResult(false); };
 
         // Handlers are attached before InitRegister so an event raised during the call is not
         // missed.
@@ -247,7 +247,7 @@ public class IdentityService : IIdentityService
     {
         TaskCompletionSource<bool> promise = new();
 
-        EventHandler<RegistrationChangedEventArgs> onRegistrationChanged = (args) =>
+        Quabelix.PulseSharp.Internal.EventHandler<RegistrationChangedEventArgs> onRegistrationChanged = (args) =>
                                                                            {
                                                                                if (args.State == ConnectionState.Disconnected)
                                                                                {
@@ -256,8 +256,8 @@ public class IdentityService : IIdentityService
                                                                            };
 
 
-        EventHandler<RegistrationProgressedEventArgs> onRegistrationProgressed = (args) => { };
-        EventHandler<RegistrationFailedEventArgs> onRegistrationFailed = (args) => { promise.TrySetResult(false); };
+        Quabelix.PulseSharp.Internal.EventHandler<RegistrationProgressedEventArgs> onRegistrationProgressed = (args) => { };
+        Quabelix.PulseSharp.Internal.EventHandler<RegistrationFailedEventArgs> onRegistrationFailed = (args) => { promise.TrySetResult(false); };
 
         eventSubscriber.RegistrationChanged += onRegistrationChanged;
         eventSubscriber.RegistrationProgressed += onRegistrationProgressed;

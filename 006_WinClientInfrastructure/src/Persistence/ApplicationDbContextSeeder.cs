@@ -25,7 +25,7 @@ public class ApplicationDbContextSeeder
         { "AutoStart", true },
 
         /* Video */
-        { "VideoQuality", VideoQuality.Sd.ToString() },
+        { "VideoQuality", VideoQuality.Medium.ToString() },
 
         /* Application */
         { "ApplicationName", "Quabelix" },
@@ -44,7 +44,7 @@ public class ApplicationDbContextSeeder
 
         /* Attendee */
         { "DisplayName", string.Empty },
-        { "MediaOption", MediaOption.ConferenceAudioVideo.ToString() },
+        { "MediaOption", MediaOption.Video.ToString() },
         { "CameraMuted", false },
         { "MicrophoneMuted", false },
         { "SearchTipDismissed", false },

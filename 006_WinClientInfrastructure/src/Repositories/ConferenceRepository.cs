@@ -82,11 +82,12 @@ public class ConferenceRepository : Repository<Conference>, IConferenceRepositor
             .ConfigureAwait(false);
         
         // A stored meeting keeps its saved data, but the caller's display name replaces Name and
-        // the media choice is reset. An unknown address is built entirely from the incoming call.
+        // the media choice is reset (null: the default from settings). An unknown address is
+        // built entirely from the incoming call.
         return conference is not null 
             ? conference.ToConferenceDto(mapper, 
                 new KeyValuePair<string, object?>("Name", incomingCall.RemoteDisplayName),
-                new KeyValuePair<string, object?>("MediaOption", MediaOption.Unspecified)) 
+                new KeyValuePair<string, object?>("MediaOption", null)) 
             : incomingCall.ToConferenceDto(mapper);
     }
 
@@ -102,7 +103,7 @@ public class ConferenceRepository : Repository<Conference>, IConferenceRepositor
 
     public async Task<ConferenceDto?> GetLinkedAsync(MeetingLinkDto meetingLink)
     {
-        VideoAddress videoAddress = meetingLink.Alias;
+        VideoAddress videoAddress = (VideoAddress)meetingLink.Alias;
         Conference? conference = await GetAsync(c => c.Address.Alias == videoAddress.Alias && c.Address.Server == videoAddress.Server)
             .ConfigureAwait(false);
 
@@ -114,7 +115,7 @@ public class ConferenceRepository : Repository<Conference>, IConferenceRepositor
                 new KeyValuePair<string, object?>("Pin", meetingLink.Pin),
                 new KeyValuePair<string, object?>("CameraMuted", meetingLink.CameraMuted),
                 new KeyValuePair<string, object?>("MicrophoneMuted", meetingLink.MicrophoneMuted),
-                new KeyValuePair<string, object?>("MediaOption", MediaOption.Unspecified),
+                new KeyValuePair<string, object?>("MediaOption", null),
                 new KeyValuePair<string, object?>("Bandwidth", meetingLink.Bandwidth))
             : meetingLink.ToConferenceDto(mapper);
     }

@@ -845,7 +845,7 @@ namespace WinClient.Infrastructure.Persistence.CompiledModels
             // Calls.ConferenceId references the Conferences primary key with
             // ReferentialAction.Cascade. Deleting a conference row therefore also deletes every
             // call that points at it.
-            var fK_Calls_Conferences_ConferenceId = new global::Microsoft.EntityFrameworkCore.Metadata.Internal.ForeignKeyConstraint("FK_Calls_Conferences_ConferenceId", callsTable, conferencesTable, new[] { conferenceIdColumn }, conferencesTable.FindUniqueConstraint("PK_Conferences")!, deleteBehavior: global::Microsoft.EntityFrameworkCore.Migrations.ReferentialAction.Cascade);
+            var fK_Calls_Conferences_ConferenceId = new global::Microsoft.EntityFrameworkCore.Metadata.Internal.ForeignKeyConstraint("FK_Calls_Conferences_ConferenceId", callsTable, conferencesTable, new[] { conferenceIdColumn }, conferencesTable.FindUniqueConstraint("PK_Conferences")!, global::Microsoft.EntityFrameworkCore.Migrations.ReferentialAction.Cascade);
             var fK_Calls_Conferences_ConferenceId_ForeignKey = global::Microsoft.EntityFrameworkCore.Metadata.Internal.RelationalModel.GetForeignKey(this, "WinClient.Domain.Entities.Base.Call", new[] { "ConferenceId" }, "WinClient.Domain.Entities.Base.Conference", new[] { "Id" });
             fK_Calls_Conferences_ConferenceId.MappedForeignKeys.Add(fK_Calls_Conferences_ConferenceId_ForeignKey);
             global::Microsoft.EntityFrameworkCore.Metadata.Internal.RelationalModel.GetOrCreateForeignKeyConstraints(fK_Calls_Conferences_ConferenceId_ForeignKey).Add(fK_Calls_Conferences_ConferenceId);

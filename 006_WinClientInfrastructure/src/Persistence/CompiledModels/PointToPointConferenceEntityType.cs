@@ -1,0 +1,39 @@
+using System;
+using System.Reflection;
+using Microsoft.EntityFrameworkCore.Metadata;
+using WinClient.Domain.Entities;
+
+#pragma warning disable 219, 612, 618
+#nullable disable
+
+namespace WinClient.Infrastructure.Persistence.CompiledModels
+{
+    /// <summary>
+    /// PointToPointConference declares no columns of its own; rows of Conferences with Type
+    /// "PointToPoint".
+    /// </summary>
+    internal class PointToPointConferenceEntityType
+    {
+        public static RuntimeEntityType Create(RuntimeModel model, RuntimeEntityType baseEntityType = null)
+        {
+            var runtimeEntityType = model.AddEntityType(
+                "WinClient.Domain.Entities.PointToPointConference",
+                typeof(PointToPointConference),
+                baseEntityType,
+                discriminatorProperty: "Type",
+                discriminatorValue: "PointToPoint");
+
+            return runtimeEntityType;
+        }
+
+        public static void CreateAnnotations(RuntimeEntityType runtimeEntityType)
+        {
+            runtimeEntityType.AddAnnotation("Relational:FunctionName", null);
+            runtimeEntityType.AddAnnotation("Relational:Schema", null);
+            runtimeEntityType.AddAnnotation("Relational:SqlQuery", null);
+            runtimeEntityType.AddAnnotation("Relational:TableName", "Conferences");
+            runtimeEntityType.AddAnnotation("Relational:ViewName", null);
+            runtimeEntityType.AddAnnotation("Relational:ViewSchema", null);
+        }
+    }
+}
