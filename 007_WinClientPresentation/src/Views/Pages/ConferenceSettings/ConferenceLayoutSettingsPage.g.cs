@@ -8,8 +8,6 @@ namespace WinClient.Presentation.Views.Pages.ConferenceSettings
     public sealed partial class ConferenceLayoutSettingsPage : 
         global::WinClient.Presentation.Views.Pages.Base.BasePage
     {
-        private readonly global::WinClient.Presentation.ViewModels.Pages.ConferenceSettings.ConferenceLayoutSettingsViewModel viewModel;
-
         /// <summary>
         /// ConferenceLayoutSettingsPage Constructor
         /// </summary>
@@ -17,9 +15,6 @@ namespace WinClient.Presentation.Views.Pages.ConferenceSettings
         {
              this.InitializeComponent();
         }
-        public override ConferenceLayoutSettingsViewModel ViewModel
-        {
-            get { return viewModel; }
-        }
+        public override ConferenceLayoutSettingsViewModel ViewModel { get; }
     }
 }

@@ -6,8 +6,6 @@ namespace WinClient.Presentation.Views.Pages.ConferenceSettings
 
     public sealed partial class ConferenceMenuSettingsPage : BasePage
     {
-        private readonly ConferenceMenuSettingsViewModel viewModel;
-        
         public ConferenceMenuSettingsPage()
         {
             InitializeComponent();
@@ -17,9 +15,6 @@ namespace WinClient.Presentation.Views.Pages.ConferenceSettings
         /// The XAML's x:Bind paths are checked against this property's type, so
         /// ConferenceMenuSettingsViewModel must expose the four commands and CanChangeLayout.
         /// </summary>
-        public override ConferenceMenuSettingsViewModel ViewModel
-        {
-            get => viewModel;
-        }
+        public override ConferenceMenuSettingsViewModel ViewModel { get; }
     }
 }

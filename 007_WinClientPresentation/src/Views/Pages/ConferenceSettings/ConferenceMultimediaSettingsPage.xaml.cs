@@ -5,8 +5,6 @@ namespace WinClient.Presentation.Views.Pages.ConferenceSettings;
 
 public sealed partial class ConferenceMultimediaSettingsPage : BasePage
 {
-    private readonly ConferenceMultimediaSettingsViewModel viewModel;
-
     public ConferenceMultimediaSettingsPage()
     {
         // Builds the XAML tree and its compiled bindings, which read ViewModel.
@@ -17,5 +15,5 @@ public sealed partial class ConferenceMultimediaSettingsPage : BasePage
     /// The covariant return type lets compiled x:Bind paths in the XAML resolve view-model members
     /// like SaveCommand.
     /// </summary>
-    public override ConferenceMultimediaSettingsViewModel ViewModel => this.viewModel;
+    public override ConferenceMultimediaSettingsViewModel ViewModel { get; }
 }

@@ -5,8 +5,6 @@ using ViewModels.Pages.ConferenceSettings;
 
 public sealed partial class ConferenceQualitySettingsPage
 {
-    private readonly ConferenceQualitySettingsViewModel _viewModel;
-
     public ConferenceQualitySettingsPage()
     {
         InitializeComponent();
@@ -16,5 +14,5 @@ public sealed partial class ConferenceQualitySettingsPage
     /// Covariant override exposes the concrete type, so the page's x:Bind paths to VideoQualities
     /// and MenuBackCommand resolve.
     /// </summary>
-    public override ConferenceQualitySettingsViewModel ViewModel => _viewModel;
+    public override ConferenceQualitySettingsViewModel ViewModel { get; }
 }

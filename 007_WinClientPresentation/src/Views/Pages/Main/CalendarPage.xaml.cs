@@ -6,12 +6,6 @@ namespace WinClient.Presentation.Views.Pages.Main
     public sealed partial class CalendarPage : global::WinClient.Presentation.Views.Pages.Base.BasePage
     {
         /// <summary>
-        /// Both the Connect button and the tapped icon bind ConnectCommand here, so they share one
-        /// behaviour.
-        /// </summary>
-        private readonly WinClient.Presentation.ViewModels.Pages.Main.CalendarViewModel __vm;
-
-        /// <summary>
         /// CalendarPage
         /// </summary>
         public CalendarPage()
@@ -21,8 +15,9 @@ namespace WinClient.Presentation.Views.Pages.Main
         }
 
         /// <summary>
-        /// The view-model.
+        /// The view-model. Both the Connect button and the tapped icon bind ConnectCommand here,
+        /// so they share one behaviour.
         /// </summary>
-        public override WinClient.Presentation.ViewModels.Pages.Main.CalendarViewModel ViewModel => __vm;
+        public override WinClient.Presentation.ViewModels.Pages.Main.CalendarViewModel ViewModel { get; }
     }
 }

@@ -30,7 +30,6 @@ public sealed partial class ConferencePage
     }
 
     public override ConferenceViewModel ViewModel { get; }
-        = App.GetRequiredService<ConferenceViewModel>();
 
     private void PageLoaded(object sender, RoutedEventArgs e)
     {

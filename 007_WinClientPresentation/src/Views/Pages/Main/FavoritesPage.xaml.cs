@@ -5,11 +5,10 @@ namespace WinClient.Presentation.Views.Pages.Main;
 
 public sealed partial class FavoritesPage : BasePage
 {
-  private readonly FavoritesViewModel      _viewModel;
   /// <summary>
   /// XAML x:Bind reads this typed property, so it needs NoFavorites, Meetings and both commands.
   /// </summary>
-  public override  FavoritesViewModel      ViewModel => _viewModel;
+  public override FavoritesViewModel ViewModel { get; }
 
   public FavoritesPage()
   {

@@ -4,8 +4,6 @@ namespace WinClient.Presentation.Views.Pages.Main;
 
 public sealed partial class JoinIncomingPage
 {
-    private readonly JoinIncomingViewModel _viewModel;
-
     public JoinIncomingPage()
     {
         InitializeComponent();
@@ -14,5 +12,5 @@ public sealed partial class JoinIncomingPage
     /// <summary>
     /// Covariant override so the page's x:Bind paths resolve against JoinIncomingViewModel members.
     /// </summary>
-    public override JoinIncomingViewModel ViewModel => _viewModel;
+    public override JoinIncomingViewModel ViewModel { get; }
 }

@@ -6,8 +6,6 @@ namespace WinClient.Presentation.Views.Pages.Main;
 
 public sealed partial class JoinMainPage : Base.BasePage
 {
-    private readonly JoinMainViewModel viewModel;
-
     public JoinMainPage()
     {
         InitializeComponent();
@@ -17,5 +15,5 @@ public sealed partial class JoinMainPage : Base.BasePage
     /// Typed override lets the page's compiled x:Bind paths reach JoinMainViewModel commands and
     /// properties.
     /// </summary>
-    public override JoinMainViewModel ViewModel => viewModel;
+    public override JoinMainViewModel ViewModel { get; }
 }

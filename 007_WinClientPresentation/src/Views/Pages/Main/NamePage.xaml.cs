@@ -19,8 +19,6 @@ namespace WinClient.Presentation.Views.Pages.Main;
 
 public sealed partial class NamePage : BasePage
 {
-    private readonly NameViewModel _viewModel;
-
     public NamePage()
     {
         // The x:Bind bindings to ViewModel are created in this call.
@@ -31,5 +29,5 @@ public sealed partial class NamePage : BasePage
     /// The XAML's x:Bind paths read through this property: Name two-way, NextCommand for both the
     /// button and Enter, and CancelCommand for the link.
     /// </summary>
-    public override NameViewModel ViewModel => _viewModel;
+    public override NameViewModel ViewModel { get; }
 }

@@ -5,8 +5,6 @@ namespace WinClient.Presentation.Views.Pages.Main
 
 	public sealed partial class RecentPage : BasePage
 	{
-		private readonly RecentViewModel viewModel;
-
 		/// <summary>
 		/// Initializes a new instance of the <see cref="RecentPage" /> class.
 		/// </summary>
@@ -19,6 +17,6 @@ namespace WinClient.Presentation.Views.Pages.Main
 		/// The override narrows the return type so x:Bind can reach NoRecents, Meetings and the
 		/// meeting commands at compile time.
 		/// </summary>
-		public override RecentViewModel ViewModel => viewModel;
+		public override RecentViewModel ViewModel { get; }
 	}
 }

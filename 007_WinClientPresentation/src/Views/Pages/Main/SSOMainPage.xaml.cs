@@ -16,8 +16,6 @@ namespace WinClient.Presentation.Views.Pages.Main;
 
 public sealed partial class SSOMainPage : BasePage
 {
-	private readonly SSOMainViewModel _vm;
-
 	public SSOMainPage()
 	{
 		this.InitializeComponent();
@@ -26,7 +24,7 @@ public sealed partial class SSOMainPage : BasePage
 	/// <summary>
 	/// Hides the base ViewModel so x:Bind paths in the XAML resolve against SSOMainViewModel.
 	/// </summary>
-	public override SSOMainViewModel ViewModel => _vm;
+	public override SSOMainViewModel ViewModel { get; }
 
 	/// <summary>
 	/// Invoked when a provider button raises the Click event, as defined in the XAML.

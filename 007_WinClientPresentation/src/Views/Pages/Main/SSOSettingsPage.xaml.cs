@@ -16,8 +16,6 @@ namespace WinClient.Presentation.Views.Pages.Main;
 
 public sealed partial class SSOSettingsPage : BasePage
 {
-	private readonly SSOSettingsViewModel _vm;
-
 	public SSOSettingsPage()
 	{
 		this.InitializeComponent();
@@ -27,7 +25,7 @@ public sealed partial class SSOSettingsPage : BasePage
 	/// Hides the base ViewModel with the concrete type so x:Bind paths compile against
 	/// SSOSettingsViewModel.
 	/// </summary>
-	public override SSOSettingsViewModel ViewModel => _vm;
+	public override SSOSettingsViewModel ViewModel { get; }
 
 	/// <summary>
 	/// Invoked when a provider button raises the Click event, as defined in the XAML.

@@ -10,8 +10,6 @@ namespace WinClient.Presentation.Views.Pages.Main;
 /// </summary>
 public sealed partial class SignInPage : BasePage
 {
-    private readonly SignInViewModel signInViewModel;
-
     /// <inheritdoc cref="SignInPage"/>>
     public SignInPage()
     {
@@ -20,5 +18,5 @@ public sealed partial class SignInPage : BasePage
     }
 
     /// <inheritdoc/>
-    public override SignInViewModel ViewModel => signInViewModel;
+    public override SignInViewModel ViewModel { get; }
 }

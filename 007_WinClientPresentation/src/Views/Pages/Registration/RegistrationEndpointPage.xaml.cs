@@ -8,8 +8,6 @@ namespace WinClient.Presentation.Views.Pages.Registration;
 
 public sealed partial class RegistrationEndpointPage : BasePage
 {
-    private readonly RegistrationEndpointViewModel _viewModel;
-
     /// <summary>
     /// InitializeComponent builds the visual tree and the x:Bind links to ViewModel, so it must run
     /// before the page is shown.
@@ -19,5 +17,5 @@ public sealed partial class RegistrationEndpointPage : BasePage
         InitializeComponent();
     }
 
-    public override RegistrationEndpointViewModel ViewModel => _viewModel;
+    public override RegistrationEndpointViewModel ViewModel { get; }
 }

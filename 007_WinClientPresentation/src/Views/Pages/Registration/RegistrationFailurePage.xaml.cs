@@ -12,14 +12,12 @@ namespace WinClient.Presentation.Views.Pages.Registration;
 
 public sealed partial class RegistrationFailurePage : BasePage
 {
-    private readonly RegistrationFailureViewModel _viewModel;
-
     public RegistrationFailurePage()
     {
         InitializeComponent();
     }
 
-    public override RegistrationFailureViewModel ViewModel => _viewModel;
+    public override RegistrationFailureViewModel ViewModel { get; }
 
     private void RegistrationFailurePageContentArea_RightTapped(object sender, RightTappedRoutedEventArgs e)
     {

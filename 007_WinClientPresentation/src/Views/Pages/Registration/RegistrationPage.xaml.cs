@@ -8,11 +8,10 @@ namespace WinClient.Presentation.Views.Pages.Registration;
 public sealed partial class RegistrationPage : BasePage
 {
     /// <summary>
-    /// Resolved from the app's service container at construction, before InitializeComponent, so
-    /// x:Bind finds it.
+    /// Set by the navigation service when the page is navigated to, before it loads, so x:Bind
+    /// finds it.
     /// </summary>
-    private readonly RegistrationViewModel _viewModel = App.GetService<RegistrationViewModel>();
-    public override RegistrationViewModel ViewModel => _viewModel;
+    public override RegistrationViewModel ViewModel { get; }
 
     public RegistrationPage()
     {

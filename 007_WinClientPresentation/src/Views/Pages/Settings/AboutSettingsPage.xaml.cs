@@ -5,13 +5,11 @@ namespace WinClient.Presentation.Views.Pages.Settings;
 
 public sealed partial class AboutSettingsPage : BasePage
 {
-	private readonly AboutSettingsViewModel viewModel;
-
 	/// <summary>
 	/// Typed as AboutSettingsViewModel so x:Bind in the XAML can reach LicenseContentLines and the
 	/// version properties.
 	/// </summary>
-	public override AboutSettingsViewModel ViewModel => viewModel;
+	public override AboutSettingsViewModel ViewModel { get; }
 
 	public AboutSettingsPage()
 	{

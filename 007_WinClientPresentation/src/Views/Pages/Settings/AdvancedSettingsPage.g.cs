@@ -7,8 +7,6 @@ namespace WinClient.Presentation.Views.Pages.Settings
     /// </summary>
     public sealed partial class AdvancedSettingsPage : global::WinClient.Presentation.Views.Pages.Base.BasePage
     {
-        private readonly global::WinClient.Presentation.ViewModels.Pages.Settings.AdvancedSettingsViewModel m_viewModel;
-
         /// <summary>
         /// AdvancedSettingsPage constructor.
         /// </summary>
@@ -21,13 +19,7 @@ namespace WinClient.Presentation.Views.Pages.Settings
         /// <summary>
         /// ViewModel.
         /// </summary>
-        public override global::WinClient.Presentation.ViewModels.Pages.Settings.AdvancedSettingsViewModel ViewModel
-        {
-            get
-            {
-                return m_viewModel;
-            }
-        }
+        public override global::WinClient.Presentation.ViewModels.Pages.Settings.AdvancedSettingsViewModel ViewModel { get; }
 
         private async void AutoStartSwitch_Toggled(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
         {

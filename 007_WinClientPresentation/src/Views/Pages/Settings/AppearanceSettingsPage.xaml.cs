@@ -6,13 +6,6 @@ namespace WinClient.Presentation.Views.Pages.Settings
     public sealed partial class AppearanceSettingsPage : global::WinClient.Presentation.Views.Pages.Base.BasePage
     {
         /// <summary>
-        /// The ViewModel override returns this field, and the page's compiled x:Bind paths
-        /// (Languages, SelectedLanguage, ElementTheme, SwitchThemeCommand) resolve against its
-        /// declared type.
-        /// </summary>
-        private readonly WinClient.Presentation.ViewModels.Pages.Settings.AppearanceSettingsViewModel __vm;
-
-        /// <summary>
         /// AppearanceSettingsPage
         /// </summary>
         public AppearanceSettingsPage()
@@ -23,8 +16,10 @@ namespace WinClient.Presentation.Views.Pages.Settings
         }
 
         /// <summary>
-        /// The view-model.
+        /// The view-model, set by the navigation service. The page's compiled x:Bind paths
+        /// (Languages, SelectedLanguage, ElementTheme, SwitchThemeCommand) resolve against its
+        /// declared type.
         /// </summary>
-        public override WinClient.Presentation.ViewModels.Pages.Settings.AppearanceSettingsViewModel ViewModel => __vm;
+        public override WinClient.Presentation.ViewModels.Pages.Settings.AppearanceSettingsViewModel ViewModel { get; }
     }
 }

@@ -6,8 +6,6 @@ namespace WinClient.Presentation.Views.Pages.Settings
     public sealed partial class DevToolsSettingsPage : global::WinClient.Presentation.Views.Pages.Base.BasePage
     {
 
-        private readonly global::WinClient.Presentation.ViewModels.Pages.Settings.DevToolsSettingsViewModel viewModel;
-
         public DevToolsSettingsPage()
         {
             InitializeComponent();
@@ -16,7 +14,7 @@ namespace WinClient.Presentation.Views.Pages.Settings
         /// <summary>
         /// Gets view model object.
         /// </summary>
-        public override global::WinClient.Presentation.ViewModels.Pages.Settings.DevToolsSettingsViewModel ViewModel => viewModel;
+        public override global::WinClient.Presentation.ViewModels.Pages.Settings.DevToolsSettingsViewModel ViewModel { get; }
     }
 
 }

@@ -5,13 +5,11 @@ namespace WinClient.Presentation.Views.Pages.Settings;
 
 public sealed partial class JoiningSettingsPage : BasePage
 {
-    private readonly JoiningSettingsViewModel viewModel;
-
     /// <summary>
     /// Covariant override gives x:Bind the concrete type, so MediaOptions, EnableDualScreen and
     /// similar paths compile.
     /// </summary>
-    public override JoiningSettingsViewModel ViewModel => viewModel;
+    public override JoiningSettingsViewModel ViewModel { get; }
 
     public JoiningSettingsPage()
     {

@@ -6,10 +6,6 @@ namespace WinClient.Presentation.Views.Pages.Settings
     public sealed partial class LanguageSettingsPage : global::WinClient.Presentation.Views.Pages.Base.BasePage
     {
         /// <summary>
-        /// Backs the ViewModel property that the page's bindings resolve against.
-        /// </summary>
-        private readonly global::WinClient.Presentation.ViewModels.Pages.Settings.LanguageSettingsViewModel _viewModel;
-        /// <summary>
         /// LanguageSettingsPage Constructor
         /// </summary>
         public LanguageSettingsPage()
@@ -24,6 +20,6 @@ namespace WinClient.Presentation.Views.Pages.Settings
         /// <value>
         /// The view model.
         /// </value>
-        public override global::WinClient.Presentation.ViewModels.Pages.Settings.LanguageSettingsViewModel ViewModel { get => this._viewModel; }
+        public override global::WinClient.Presentation.ViewModels.Pages.Settings.LanguageSettingsViewModel ViewModel { get; }
     }
 }

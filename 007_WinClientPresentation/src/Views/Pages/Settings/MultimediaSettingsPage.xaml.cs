@@ -11,8 +11,8 @@ public sealed partial class MultimediaSettingsPage
     }
 
     /// <summary>
-    /// Resolved once from the service container at construction, before any x:Bind in the page
-    /// evaluates it.
+    /// Set once by the navigation service when the page is navigated to, before any x:Bind in the
+    /// page evaluates it.
     /// </summary>
-    public override MultimediaSettingsViewModel ViewModel { get; } = BackendHelper.Resolve<MultimediaSettingsViewModel>();
+    public override MultimediaSettingsViewModel ViewModel { get; }
 }

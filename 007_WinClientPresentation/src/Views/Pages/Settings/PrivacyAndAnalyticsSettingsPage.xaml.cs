@@ -20,11 +20,7 @@ public sealed partial class PrivacyAndAnalyticsSettingsPage: BasePage
 {
     #region ViewModel
 
-    private readonly PrivacyAndAnalyticsSettingsViewModel _viewModel;
-    public override PrivacyAndAnalyticsSettingsViewModel ViewModel
-    {
-        get => _viewModel;
-    }
+    public override PrivacyAndAnalyticsSettingsViewModel ViewModel { get; }
 
     #endregion
 

@@ -5,10 +5,8 @@ namespace WinClient.Presentation.Views.Pages.Settings
     /// </summary>
     public sealed partial class RegistrationSettingsPage : global::WinClient.Presentation.Views.Pages.Base.BasePage
     {
-        private readonly global::WinClient.Presentation.ViewModels.Pages.Settings.RegistrationSettingsViewModel viewModel;
-
         public RegistrationSettingsPage() => InitializeComponent();
 
-        public override global::WinClient.Presentation.ViewModels.Pages.Settings.RegistrationSettingsViewModel ViewModel => viewModel;
+        public override global::WinClient.Presentation.ViewModels.Pages.Settings.RegistrationSettingsViewModel ViewModel { get; }
     }
 }
