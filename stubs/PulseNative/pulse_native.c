@@ -17,12 +17,17 @@
  *   there, which reports progress, state changes (connecting -> connected, ...) and the result
  *   callback. State changes made by synchronous calls (mute, lock, role, ...) queue the matching
  *   event callbacks there too, so no callback runs inside the call that caused it.
+ * - The clients of one process see each other (see "calls, PINs, presentations"): a connect to an
+ *   alias that another client registered rings it (incoming call, accept / decline / missed), a
+ *   conference started with a PIN asks later joiners for it, and sharing is announced to the others
+ *   in the conference. Each connect reports the server version (SERVER_VERSION_*) to the version
+ *   callback, whose "no" refuses it; a server written "http://host" asks the TLS-degrade callback.
  * - Errors: PULSE_ERROR_NOT_CONNECTED when there is no conference (or, for directory calls, no
  *   registration), PULSE_ERROR_NOT_ON_LIST for an unknown participant uuid,
  *   PULSE_ERROR_MISSING_REQUIRED_PARAMETER for a missing argument, PULSE_ERROR_INVALID_HANDLE for a
  *   null handle. A cancelled connect or registration ends with PULSE_ERROR_PROCESS_ABORTED.
- * - Every list handed out (participants, aliases, layout SVGs, SSO providers) is an array of
- *   pointers to entries, as MarshalExtensions.ToStructs reads by default (byRef: true).
+ * - Lists are handed out as PulseClient reads them (MarshalExtensions.ToStructs): participants as
+ *   an array of pointers to entries, aliases, layout SVGs and SSO providers as arrays of entries.
  * - pulse_ipc_* passes one line between processes over a Unix socket named after the channel,
  *   in $XDG_RUNTIME_DIR (or /tmp).
  */
@@ -195,7 +200,7 @@ typedef struct {
 } PulseStorageCallbackConfig;
 
 typedef struct { const char *name; const char *uuid; } PulseSSOProvider;
-typedef struct { int32_t num; PulseSSOProvider **providers; int32_t request_type; BOOL32 is_reconnect; } PulseSSOProviderList;
+typedef struct { int32_t num; PulseSSOProvider *providers; int32_t request_type; BOOL32 is_reconnect; } PulseSSOProviderList;
 typedef BOOL32 (*PulseIsAborted)(void *ctx);
 typedef struct {
 	PulseSSOProvider provider; const char *url; PulseIsAborted is_aborted_func; void *is_aborted_ctx;
@@ -251,7 +256,7 @@ typedef struct {
 	BOOL8 guests_can_unmute, guests_can_present;
 } PulseConferenceControlConferenceStatus;
 typedef struct { char *name; char *desc; } PulseConferenceControlLayoutSvgEntry;
-typedef struct { uint64_t list_size; PulseConferenceControlLayoutSvgEntry **list; } PulseConferenceControlLayoutSvgsResponse;
+typedef struct { uint64_t list_size; PulseConferenceControlLayoutSvgEntry *list; } PulseConferenceControlLayoutSvgsResponse;
 typedef struct {
 	const char *layout, *host_layout, *guest_layout;
 	void *enable_extended_ac, *streaming_indicator, *recording_indicator, *transcribing_indicator,
@@ -312,7 +317,16 @@ typedef struct {
 
 typedef struct { const char *alias, *host, *username, *password; BOOL32 use_sso; } PulseRegistrationRequest;
 typedef struct { int32_t type; char *alias; char *description; } PulseRegistrationAlias;
-typedef struct { PulseRegistrationAlias **list; int32_t size; } PulseRegistrationAliasList;
+typedef struct { PulseRegistrationAlias *list; int32_t size; } PulseRegistrationAliasList;
+typedef struct {
+	uint64_t timestamp; uint32_t incoming_call_id; BOOL32 cancelled;
+	const char *conference_alias, *local_alias, *remote_alias, *remote_display_name; int32_t source_type;
+} PulseRegistrationsEventIncoming; /* also the ...IncomingCancelled event */
+typedef BOOL32 (*PulseRegistrationsEventIncomingCallback)(PulseRegistrationsEventIncoming ev, void *ctx,
+	PulseAsyncOperationResultCallbackConfig *result, PulseOperationProgressCallbackConfig *progress);
+typedef struct { BOOL32 (*func)(void *ctx, const char *pin); void *user_context; } PulseSetPinCode;
+typedef BOOL32 (*PulsePinCodeRequestCallback)(int16_t guest_pin_required /* VARIANT_BOOL */, PulseSetPinCode set, void *ctx);
+typedef struct { const char *presenter_name, *presenter_uri, *presenter_uuid; } PulseConferenceEventPresentationStart;
 
 /* ---- client state ---- */
 enum slot_id {
@@ -339,7 +353,7 @@ typedef struct { int type; char *alias; char *description; } dir_entry_t;
 
 enum job_kind {
 	J_CONNECT, J_DISCONNECT, J_DROP, J_REMOTE_END, J_REGISTER, J_DEREGISTER, J_UNMUTE_APPROVAL,
-	J_EV_PARTICIPANTS, J_EV_CONF_UPDATE, J_EV_MUTE_STATE, J_EV_LAYOUT, J_EV_MESSAGE
+	J_EV_PARTICIPANTS, J_EV_CONF_UPDATE, J_EV_MUTE_STATE, J_EV_LAYOUT, J_EV_MESSAGE, J_EV_PRESENTATION
 };
 typedef struct job {
 	struct job *next; int kind; char *s[4]; int flag;
@@ -347,7 +361,8 @@ typedef struct job {
 } job_t;
 
 typedef struct client {
-	pthread_mutex_t mu; pthread_cond_t cv; pthread_t worker; int quit, free_on_exit;
+	pthread_mutex_t mu; pthread_cond_t cv; pthread_t worker; int quit, free_on_exit, refs;
+	struct client *next_client; /* the clients of this process (see "calls, PINs, presentations") */
 	job_t *head, *tail;
 	slot_t slot[S_COUNT];
 	char *user_agent; uint32_t max_bps; BOOL32 stun, turn, force_route, direct_media, direct_chat;
@@ -357,6 +372,7 @@ typedef struct client {
 	char *server, *alias, *name; participant_t me;
 	int locked, guests_muted, guests_can_unmute, layout, rotation[2]; uint32_t serial;
 	int mic_muted, cam_muted;
+	char *conf_pin; int sharing; /* host PIN of the conference (NULL: none); presentation others were told of */
 	/* media */
 	device_t dev[NDEV]; int desktop_audio, desktop_video, desktop_video_type;
 	uint64_t desktop_audio_pid, desktop_video_handle;
@@ -709,23 +725,270 @@ static void run_event(client_t *c, job_t *j)
 		PulseConferenceEventMessageReceived ev = { j->s[1], "text/plain", j->s[0], j->s[2], 1 };
 		((void (*)(uint32_t, PulseConferenceEventMessageReceived, void *))s.func)(0, ev, s.ctx);
 		return;
+	case J_EV_PRESENTATION: /* flag: started; s[0] presenter name, s[1] presenter uuid */
+		s = get_slot(c, j->flag ? S_PRES_START : S_PRES_STOP);
+		if (!s.func) return;
+		if (j->flag) {
+			PulseConferenceEventPresentationStart ev = { j->s[0], NULL, j->s[1] };
+			((void (*)(uint32_t, PulseConferenceEventPresentationStart, void *))s.func)(0, ev, s.ctx);
+		} else
+			((void (*)(uint32_t, void *))s.func)(0, s.ctx);
+		return;
 	}
 }
 
-static void run_connect(client_t *c, job_t *j) /* s: server, alias, display name */
+/* ---- calls, PINs, presentations: what the clients of one process see of each other ----
+ * A connect to an alias that another client has registered rings that client (its incoming-call
+ * callback runs on a thread of the call); accepting connects it to the same conference, declining
+ * rejects the caller, and a caller that cancels first makes it a missed call. A conference exists
+ * while a client is connected to its alias; the PIN given by the client that started it is its
+ * host PIN, asked of later joiners that bring none. A participant who shares (holds the floor or
+ * sends a desktop) is announced to the others in the conference.
+ * Locks: clients_mu before a client's lock, and no client's lock is held while taking clients_mu. */
+static pthread_mutex_t clients_mu = PTHREAD_MUTEX_INITIALIZER;
+static client_t *clients;
+static uint32_t last_call_id;
+
+enum { ANSWER_NONE, ANSWER_ACCEPTED, ANSWER_DECLINED, ANSWER_CANCELLED };
+typedef struct {
+	int refs, answer; client_t *callee; /* guarded by clients_mu */
+	PulseRegistrationsEventIncoming ev; char *server, *alias, *remote_alias, *remote_name;
+} call_t;
+
+static void client_destroy(client_t *c);
+
+static void client_unref(client_t *c)
+{
+	lock(c);
+	int last = --c->refs == 0;
+	unlock(c);
+	if (last) client_destroy(c);
+}
+
+static void call_unref(call_t *call)
+{
+	pthread_mutex_lock(&clients_mu);
+	int last = --call->refs == 0;
+	pthread_mutex_unlock(&clients_mu);
+	if (!last) return;
+	client_unref(call->callee);
+	free(call->server); free(call->alias); free(call->remote_alias); free(call->remote_name);
+	free(call);
+}
+
+/* Runs the callee's incoming-call callback; an accepted call connects the callee to the caller's conference. */
+static void *ring_main(void *arg)
+{
+	call_t *call = arg;
+	client_t *c = call->callee;
+	PulseAsyncOperationResultCallbackConfig res = { 0 };
+	PulseOperationProgressCallbackConfig prog = { 0 };
+	slot_t s = get_slot(c, S_REG_INCOMING);
+	int accepted = s.func && ((PulseRegistrationsEventIncomingCallback)s.func)(call->ev, s.ctx, &res, &prog);
+	pthread_mutex_lock(&clients_mu);
+	if (call->answer == ANSWER_NONE)
+		call->answer = accepted ? ANSWER_ACCEPTED : ANSWER_DECLINED;
+	else
+		accepted = 0; /* the caller gave up first */
+	pthread_mutex_unlock(&clients_mu);
+	lock(c);
+	if (accepted && !c->quit) {
+		if (c->state == ST_CONNECTED) { /* the call replaces the conference the callee is in */
+			c->state = ST_DISCONNECTING;
+			post(c, J_DROP);
+		}
+		job_t *j = post(c, J_CONNECT);
+		if (j) {
+			j->s[0] = strdup(call->server);
+			j->s[1] = strdup(call->alias);
+			j->flag = 1; /* a call: no PIN */
+			j->result = res;
+			j->progress = prog;
+			c->connect_pending = 1;
+			c->abort_connect = 0;
+		}
+	}
+	unlock(c);
+	call_unref(call);
+	return NULL;
+}
+
+/* Rings the client that registered the alias, when there is one. */
+static call_t *call_start(client_t *c, const char *server, const char *alias, const char *display_name)
+{
+	call_t *call = NULL;
+	pthread_t t;
+	lock(c);
+	char *remote = sdup(c->reg_state == ST_CONNECTED ? c->reg_alias : display_name);
+	unlock(c);
+	pthread_mutex_lock(&clients_mu);
+	for (client_t *o = clients; o && !call; o = o->next_client) {
+		if (o == c) continue;
+		lock(o);
+		if (o->reg_state == ST_CONNECTED && o->reg_alias && !strcasecmp(o->reg_alias, alias) && (call = calloc(1, sizeof *call))) {
+			o->refs++;
+			call->callee = o;
+			call->refs = 2; /* the caller and the ringing thread */
+			call->ev.incoming_call_id = ++last_call_id;
+		}
+		unlock(o);
+	}
+	pthread_mutex_unlock(&clients_mu);
+	if (!call) { free(remote); return NULL; }
+	call->server = strdup(server);
+	call->alias = strdup(alias);
+	call->remote_alias = remote;
+	call->remote_name = sdup(!empty(display_name) ? display_name : remote);
+	call->ev = (PulseRegistrationsEventIncoming){ now_us(), call->ev.incoming_call_id, 0, call->alias, call->alias,
+		call->remote_alias, call->remote_name, ALIAS_DEVICE };
+	if (pthread_create(&t, NULL, ring_main, call)) {
+		call->answer = ANSWER_DECLINED;
+		call->refs = 1;
+	} else
+		pthread_detach(t);
+	return call;
+}
+
+/* Waits for the callee's answer; a cancelled connect tells the callee that the call was missed. */
+static int call_wait(client_t *c, call_t *call)
+{
+	int answer, aborted;
+	do {
+		lock(c); aborted = wait_ms(c, STEP_MS, &c->abort_connect); unlock(c);
+		pthread_mutex_lock(&clients_mu);
+		if (call->answer == ANSWER_NONE && aborted) call->answer = ANSWER_CANCELLED;
+		answer = call->answer;
+		pthread_mutex_unlock(&clients_mu);
+	} while (answer == ANSWER_NONE);
+	if (answer == ANSWER_CANCELLED) {
+		slot_t s = get_slot(call->callee, S_REG_CANCELLED);
+		PulseRegistrationsEventIncoming ev = call->ev;
+		ev.cancelled = 1;
+		if (s.func) ((void (*)(PulseRegistrationsEventIncoming, void *))s.func)(ev, s.ctx);
+	}
+	call_unref(call);
+	return answer == ANSWER_ACCEPTED ? PULSE_SUCCESS : answer == ANSWER_DECLINED ? PULSE_ERROR_CALL_REJECTED : PULSE_ERROR_PROCESS_ABORTED;
+}
+
+/* The host PIN of the conference on that alias ("" when it has none), or NULL when nobody is in it. */
+static char *conference_pin(client_t *c, const char *alias)
+{
+	char *pin = NULL;
+	pthread_mutex_lock(&clients_mu);
+	for (client_t *o = clients; o && !pin; o = o->next_client) {
+		if (o == c) continue;
+		lock(o);
+		if (o->state == ST_CONNECTED && !strcasecmp(o->alias, alias)) pin = strdup(o->conf_pin ? o->conf_pin : "");
+		unlock(o);
+	}
+	pthread_mutex_unlock(&clients_mu);
+	return pin;
+}
+
+static BOOL32 set_pin(void *ctx, const char *pin)
+{
+	job_t *j = ctx;
+	free(j->s[3]);
+	j->s[3] = strdup(pin ? pin : "");
+	return 1;
+}
+
+/* Checks the joiner's PIN (asking for it when none was given): the host PIN makes a host, no PIN a guest. */
+static int pin_check(client_t *c, job_t *j, const char *need, int *role)
+{
+	*role = ROLE_HOST;
+	if (!need || !*need) return PULSE_SUCCESS;
+	if (empty(j->s[3])) {
+		slot_t s = get_slot(c, S_PIN);
+		PulseSetPinCode set = { set_pin, j };
+		if (!s.func) return PULSE_ERROR_REST_HOST_PIN_REQUIRED;
+		if (!((PulsePinCodeRequestCallback)s.func)(0, set, s.ctx)) return PULSE_ERROR_PROCESS_ABORTED;
+	}
+	if (empty(j->s[3])) *role = ROLE_GUEST;
+	return *role == ROLE_GUEST || !strcmp(j->s[3], need) ? PULSE_SUCCESS : PULSE_ERROR_REST_INVALID_PIN;
+}
+
+/* Tells the others in the conference when this client starts or stops sharing. */
+static void share_update(client_t *c)
+{
+	lock(c);
+	int now = c->state == ST_CONNECTED && (c->me.presenting || c->desktop_video);
+	if (now == c->sharing) { unlock(c); return; }
+	c->sharing = now;
+	char *alias = sdup(c->alias), *name = sdup(c->me.display_name), *uuid = strdup(c->me.uuid);
+	unlock(c);
+	pthread_mutex_lock(&clients_mu);
+	for (client_t *o = clients; o && alias; o = o->next_client) {
+		if (o == c) continue;
+		lock(o);
+		job_t *j = o->state == ST_CONNECTED && !strcasecmp(o->alias, alias) ? post(o, J_EV_PRESENTATION) : NULL;
+		if (j) { j->flag = now; j->s[0] = sdup(name); j->s[1] = strdup(uuid); }
+		unlock(o);
+	}
+	pthread_mutex_unlock(&clients_mu);
+	free(alias); free(name); free(uuid);
+}
+
+/* A joiner learns of a presentation already running in the conference. */
+static void share_catch_up(client_t *c, const char *alias)
+{
+	job_t *j = NULL;
+	pthread_mutex_lock(&clients_mu);
+	for (client_t *o = clients; o && !j; o = o->next_client) {
+		if (o == c) continue;
+		lock(o);
+		if (o->sharing && o->state == ST_CONNECTED && !strcasecmp(o->alias, alias) && (j = calloc(1, sizeof *j))) {
+			j->kind = J_EV_PRESENTATION;
+			j->flag = 1;
+			j->s[0] = sdup(o->me.display_name);
+			j->s[1] = strdup(o->me.uuid);
+		}
+		unlock(o);
+	}
+	pthread_mutex_unlock(&clients_mu);
+	if (j) { run_event(c, j); job_free(j); }
+}
+
+/* A server written as "http://host" offers no TLS: the app is asked whether to go on without it. */
+static int tls_check(client_t *c, const char **host)
+{
+	if (strncasecmp(*host, "http://", 7))
+		return PULSE_SUCCESS;
+	*host += 7;
+	slot_t s = get_slot(c, S_TLS);
+	return s.func && ((BOOL32 (*)(const char *, const char *, void *))s.func)(*host, "The server does not offer TLS", s.ctx)
+		? PULSE_SUCCESS : PULSE_ERROR_NET_SSL_CONNECT_ERROR;
+}
+
+static void run_connect(client_t *c, job_t *j) /* s: server, alias, display name, PIN; flag: an incoming call */
 {
 	const char *server = j->s[0], *alias = j->s[1];
-	int err = PULSE_ERROR_PROCESS_ABORTED, aborted;
-	char uuid[37];
+	int err = PULSE_ERROR_PROCESS_ABORTED, aborted, role = ROLE_HOST;
+	char uuid[37], *need = NULL;
+	slot_t version = get_slot(c, S_VERSION);
+	call_t *call;
 
+	lock(c); c->state = ST_CONNECTING; unlock(c);
 	emit_conf_state(c, ST_CONNECTING, SVC_CONNECTING);
 	progress(c, j, 0.1f, "Resolving %s", server);
 	lock(c); aborted = wait_ms(c, STEP_MS, &c->abort_connect); unlock(c);
 	if (aborted) goto failed;
+	if ((err = tls_check(c, &server))) goto failed;
 	if (!valid_host(server)) { err = PULSE_ERROR_NET_COULDNT_RESOLVE_HOST; goto failed; }
 	progress(c, j, 0.4f, "Connecting to %s", server);
+	err = PULSE_ERROR_PROCESS_ABORTED;
 	lock(c); aborted = wait_ms(c, STEP_MS, &c->abort_connect); unlock(c);
 	if (aborted) goto failed;
+	if (version.func && !((BOOL32 (*)(uint64_t, uint64_t, void *))version.func)(SERVER_VERSION_MAJOR, SERVER_VERSION_MINOR, version.ctx)) {
+		err = PULSE_ERROR_INFINITY_VERSION_UNSUPPORTED;
+		goto failed;
+	}
+	if (!j->flag && (call = call_start(c, server, alias, j->s[2]))) {
+		progress(c, j, 0.6f, "Calling %s", alias);
+		if ((err = call_wait(c, call))) goto failed;
+	} else if (!j->flag && (err = pin_check(c, j, need = conference_pin(c, alias), &role)))
+		goto failed;
+	err = PULSE_ERROR_PROCESS_ABORTED;
 	progress(c, j, 0.8f, "Joining %s", alias);
 	lock(c);
 	if (wait_ms(c, STEP_MS, &c->abort_connect)) { unlock(c); goto failed; }
@@ -736,7 +999,9 @@ static void run_connect(client_t *c, job_t *j) /* s: server, alias, display name
 	memset(&c->me, 0, sizeof c->me);
 	make_guid(c->me.uuid);
 	c->me.display_name = strdup(!empty(j->s[2]) ? j->s[2] : c->reg_state == ST_CONNECTED && c->reg_display ? c->reg_display : "");
-	c->me.role = ROLE_HOST;
+	c->me.role = role;
+	c->conf_pin = need ? need : sdup(j->s[3]);
+	need = NULL;
 	c->me.start_time = c->connected_at = now_us();
 	c->locked = c->guests_muted = 0;
 	c->guests_can_unmute = 1;
@@ -754,10 +1019,12 @@ static void run_connect(client_t *c, job_t *j) /* s: server, alias, display name
 	run_event(c, &ev);
 	ev.kind = J_EV_CONF_UPDATE;
 	run_event(c, &ev);
+	share_catch_up(c, alias);
 	result(c, j, PULSE_SUCCESS);
 	return;
 
 failed:
+	free(need);
 	lock(c);
 	c->state = ST_DISCONNECTED;
 	c->connect_pending = c->abort_connect = 0;
@@ -772,8 +1039,8 @@ static char *teardown(client_t *c)
 	if (c->state != ST_CONNECTED && c->state != ST_DISCONNECTING)
 		return NULL;
 	char *uuid = strdup(c->me.uuid);
-	free(c->server); free(c->alias); free(c->name); free(c->me.display_name);
-	c->server = c->alias = c->name = NULL;
+	free(c->server); free(c->alias); free(c->name); free(c->me.display_name); free(c->conf_pin);
+	c->server = c->alias = c->name = c->conf_pin = NULL;
 	memset(&c->me, 0, sizeof c->me);
 	for (int i = 0; i < NDEV; i++) c->dev[i].content_mask = 0; /* devices are disconnected when a conference ends */
 	c->desktop_audio = c->desktop_video = 0;
@@ -783,6 +1050,7 @@ static char *teardown(client_t *c)
 
 static void run_disconnect(client_t *c, job_t *j) /* J_DISCONNECT, J_DROP, J_REMOTE_END (s[0] = reason) */
 {
+	share_update(c); /* leaving ends the client's presentation */
 	if (j->kind == J_DISCONNECT) {
 		lock(c);
 		char *alias = sdup(c->alias);
@@ -838,9 +1106,9 @@ static int run_sso(client_t *c, const char *alias, const char *host)
 	if (!req.func)
 		return PULSE_ERROR_SSO_CALLBACK_NOT_REGISTERED;
 	make_guid(uuid);
-	PulseSSOProvider provider = { host, uuid }, *providers[1] = { &provider };
+	PulseSSOProvider provider = { host, uuid };
 	if (sel.func) {
-		PulseSSOProviderList list = { 1, providers, SSO_REQUEST_REGISTRATION, 0 };
+		PulseSSOProviderList list = { 1, &provider, SSO_REQUEST_REGISTRATION, 0 };
 		if (((PulseSSOProviderSelectionCallback)sel.func)(&list, sel.ctx) != 0)
 			return PULSE_ERROR_SSO_NO_IDP_CHOSEN;
 	}
@@ -876,7 +1144,9 @@ static void run_register(client_t *c, job_t *j) /* s: alias, host, username, pas
 	progress(c, j, 0.1f, "Resolving %s", host);
 	lock(c); aborted = wait_ms(c, STEP_MS, &c->abort_reg); unlock(c);
 	if (aborted) goto failed;
+	if ((err = tls_check(c, &host))) goto failed;
 	if (!valid_host(host)) { err = PULSE_ERROR_NET_COULDNT_RESOLVE_HOST; goto failed; }
+	err = PULSE_ERROR_PROCESS_ABORTED;
 	progress(c, j, 0.4f, "Registering %s", alias);
 	lock(c); aborted = wait_ms(c, STEP_MS, &c->abort_reg); unlock(c);
 	if (aborted) goto failed;
@@ -948,7 +1218,7 @@ static void run_unmute_approval(client_t *c)
 static void client_destroy(client_t *c)
 {
 	for (job_t *j = c->head, *n; j; j = n) { n = j->next; job_free(j); }
-	free(c->user_agent); free(c->server); free(c->alias); free(c->name); free(c->me.display_name);
+	free(c->user_agent); free(c->server); free(c->alias); free(c->name); free(c->me.display_name); free(c->conf_pin);
 	free(c->reg_alias); free(c->reg_host); free(c->reg_user); free(c->reg_display); free(c->sso_token);
 	for (int i = 0; i < c->ndir; i++) { free(c->dir[i].alias); free(c->dir[i].description); }
 	free(c->dir);
@@ -986,7 +1256,7 @@ static void *worker_main(void *arg)
 	int free_it = c->free_on_exit;
 	unlock(c);
 	if (free_it)
-		client_destroy(c);
+		client_unref(c);
 	return NULL;
 }
 
@@ -1014,12 +1284,17 @@ static client_t *client_new(void)
 			if (d->type == MEDIA_VIDEO) { d->width = i ? 1920 : 1280; d->height = i ? 1080 : 720; }
 		}
 	c->guests_can_unmute = 1;
+	c->refs = 1;
 	if (pthread_create(&c->worker, NULL, worker_main, c)) {
 		pthread_cond_destroy(&c->cv);
 		pthread_mutex_destroy(&c->mu);
 		free(c);
 		return NULL;
 	}
+	pthread_mutex_lock(&clients_mu);
+	c->next_client = clients;
+	clients = c;
+	pthread_mutex_unlock(&clients_mu);
 	return c;
 }
 
@@ -1068,6 +1343,10 @@ API void pulse_free(void *client)
 	client_t *c = client;
 	if (!c)
 		return;
+	pthread_mutex_lock(&clients_mu);
+	for (client_t **pp = &clients; *pp; pp = &(*pp)->next_client)
+		if (*pp == c) { *pp = c->next_client; break; }
+	pthread_mutex_unlock(&clients_mu);
 	lock(c);
 	c->quit = 1;
 	pthread_cond_broadcast(&c->cv);
@@ -1079,7 +1358,7 @@ API void pulse_free(void *client)
 	}
 	unlock(c);
 	pthread_join(c->worker, NULL);
-	client_destroy(c);
+	client_unref(c); /* a ringing call may still hold the client */
 }
 
 API int32_t pulse_connect_with_rest_async(void *client, PulseRestConnectionConfig connection_params,
@@ -1096,7 +1375,8 @@ API int32_t pulse_connect_with_rest_async(void *client, PulseRestConnectionConfi
 	if (!j) { unlock(c); return PULSE_ERROR_GENERIC; }
 	j->s[0] = strdup(connection_params.server_address);
 	j->s[1] = strdup(connection_params.conference_name);
-	j->s[2] = sdup(connection_params.display_name); /* the PIN is not checked: no conference here asks for one */
+	j->s[2] = sdup(connection_params.display_name);
+	j->s[3] = sdup(connection_params.pin_code);
 	j->result = result_callback_config;
 	j->progress = progress_callback_config;
 	c->state = ST_CONNECTING;
@@ -1373,7 +1653,7 @@ API void pulse_conference_control_free_participant_list(PulseConferenceEventPart
 	free(b);
 }
 
-typedef struct { PulseConferenceControlLayoutSvgsResponse hdr; PulseConferenceControlLayoutSvgEntry *items[NLAYOUTS]; } svg_block_t;
+typedef struct { PulseConferenceControlLayoutSvgsResponse hdr; PulseConferenceControlLayoutSvgEntry items[NLAYOUTS]; } svg_block_t;
 
 API int32_t pulse_conference_control_layout_svgs(void *client, PulseConferenceControlLayoutSvgsResponse **response)
 {
@@ -1392,11 +1672,8 @@ API int32_t pulse_conference_control_layout_svgs(void *client, PulseConferenceCo
 				k += snprintf(svg + k, sizeof svg - (size_t)k, "<rect x=\"%d\" y=\"%d\" width=\"%d\" height=\"%d\" rx=\"2\"/>",
 					col * 160 / cols + 2, r * 90 / rows + 2, 160 / cols - 4, 90 / rows - 4);
 		snprintf(svg + k, sizeof svg - (size_t)k, "</svg>");
-		b->items[i] = calloc(1, sizeof *b->items[i]);
-		if (b->items[i]) {
-			b->items[i]->name = strdup(layouts[i].name);
-			b->items[i]->desc = strdup(svg);
-		}
+		b->items[i].name = strdup(layouts[i].name);
+		b->items[i].desc = strdup(svg);
 	}
 	b->hdr.list_size = NLAYOUTS;
 	b->hdr.list = b->items;
@@ -1409,8 +1686,7 @@ API void pulse_conference_control_free_layout_svgs_response(PulseConferenceContr
 	if (!ptr || !ptr->list)
 		return;
 	svg_block_t *b = (svg_block_t *)((char *)ptr->list - offsetof(svg_block_t, items));
-	for (int i = 0; i < NLAYOUTS; i++)
-		if (b->items[i]) { free(b->items[i]->name); free(b->items[i]->desc); free(b->items[i]); }
+	for (int i = 0; i < NLAYOUTS; i++) { free(b->items[i].name); free(b->items[i].desc); }
 	free(b);
 }
 
@@ -1525,21 +1801,18 @@ API int32_t pulse_participant_control_clearbuzz(void *client, const char *target
 	PARTICIPANT_END(c);
 }
 
-API int32_t pulse_participant_control_take_floor(void *client, const char *target_participant_uuid)
+static int32_t set_floor(client_t *c, const char *target_participant_uuid, int take)
 {
-	client_t *c = client;
 	PARTICIPANT_BEGIN(c, target_participant_uuid);
-	p->presenting = 1;
-	PARTICIPANT_END(c);
+	p->presenting = take;
+	post(c, J_EV_PARTICIPANTS);
+	unlock(c);
+	share_update(c);
+	return PULSE_SUCCESS;
 }
 
-API int32_t pulse_participant_control_release_floor(void *client, const char *target_participant_uuid)
-{
-	client_t *c = client;
-	PARTICIPANT_BEGIN(c, target_participant_uuid);
-	p->presenting = 0;
-	PARTICIPANT_END(c);
-}
+API int32_t pulse_participant_control_take_floor(void *client, const char *target_participant_uuid) { return set_floor(client, target_participant_uuid, 1); }
+API int32_t pulse_participant_control_release_floor(void *client, const char *target_participant_uuid) { return set_floor(client, target_participant_uuid, 0); }
 
 API int32_t pulse_participant_control_preferred_aspect_ratio_from_size(void *client, const char *target_participant_uuid,
 	uint32_t width, uint32_t height)
@@ -1882,6 +2155,7 @@ API int32_t pulse_device_session_connect_desktop_video_input(void *client, uint6
 	c->desktop_video_handle = handle;
 	c->desktop_video_type = type;
 	unlock(c);
+	share_update(c);
 	return PULSE_SUCCESS;
 }
 
@@ -1892,15 +2166,18 @@ API int32_t pulse_device_session_disconnect_desktop_video_input(void *client)
 	lock(c);
 	c->desktop_video = 0;
 	unlock(c);
+	share_update(c);
 	return PULSE_SUCCESS;
 }
 
-/* Rendering surfaces: the stand-in only keeps their size; nothing is drawn. */
+/* Rendering surfaces: the stand-in only keeps their size (none until resized, when created with
+ * a size of 0 or less, as the app does); nothing is drawn. */
 API void *pulse_device_session_create_video_handle(void *client, int32_t media_content, int32_t width, int32_t height, uint64_t color)
 {
 	client_t *c = client;
-	if (!c || media_content < 0 || media_content >= CONTENT_MAX || width <= 0 || height <= 0)
+	if (!c || media_content < 0 || media_content >= CONTENT_MAX)
 		return NULL;
+	if (width <= 0 || height <= 0) width = height = 0;
 	vhandle_t *h = calloc(1, sizeof *h);
 	if (!h) return NULL;
 	h->content = media_content;
@@ -2185,7 +2462,7 @@ static int lock_registered(client_t *c)
 	return PULSE_SUCCESS;
 }
 
-typedef struct { PulseRegistrationAliasList hdr; int n; PulseRegistrationAlias *items[]; } alias_block_t;
+typedef struct { PulseRegistrationAliasList hdr; int n; PulseRegistrationAlias items[]; } alias_block_t;
 
 /* Case-insensitive substring match on alias or description; a limit of 0 or less means no limit. */
 API int32_t pulse_registrations_query_alias(void *client, const char *query, int32_t device_alias_limit,
@@ -2205,12 +2482,10 @@ API int32_t pulse_registrations_query_alias(void *client, const char *query, int
 		int limit = e->type == ALIAS_DEVICE ? device_alias_limit : service_alias_limit;
 		if (!(contains_nocase(e->alias, query) || contains_nocase(e->description, query)) || (limit > 0 && *count >= limit))
 			continue;
-		PulseRegistrationAlias *a = calloc(1, sizeof *a);
-		if (!a) continue;
+		PulseRegistrationAlias *a = &b->items[b->n++];
 		a->type = e->type;
 		a->alias = strdup(e->alias);
 		a->description = sdup(e->description);
-		b->items[b->n++] = a;
 		(*count)++;
 	}
 	unlock(c);
@@ -2225,7 +2500,7 @@ API void pulse_registration_alias_list_free(PulseRegistrationAliasList *ptr)
 	if (!ptr || !ptr->list)
 		return;
 	alias_block_t *b = (alias_block_t *)((char *)ptr->list - offsetof(alias_block_t, items));
-	for (int i = 0; i < b->n; i++) { free(b->items[i]->alias); free(b->items[i]->description); free(b->items[i]); }
+	for (int i = 0; i < b->n; i++) { free(b->items[i].alias); free(b->items[i].description); }
 	free(b);
 }
 

@@ -120,14 +120,15 @@ internal delegate void PulseConferenceEventConferenceUpdateCallback(
     ref PulseConferenceControlConferenceStatus @event,
     nint user_context);
 
+// [In]: the library owns the event; copying it back would free its uuid string.
 internal delegate void PulseConferenceEventParticipantCreateCallback(
     uint room_id,
-    ref PulseConferenceEventParticipant @event,
+    [In] ref PulseConferenceEventParticipant @event,
     nint user_context);
 
 internal delegate void PulseConferenceEventParticipantDeleteCallback(
     uint room_id,
-    ref PulseConferenceEventParticipant @event,
+    [In] ref PulseConferenceEventParticipant @event,
     nint user_context);
 
 internal delegate void PulseConferenceEventParticipantListUpdatedCallback(
