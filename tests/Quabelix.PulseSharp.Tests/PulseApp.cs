@@ -9,9 +9,10 @@ using P = Quabelix.PulseSharp.Internal;
 namespace Quabelix.PulseSharp.Tests;
 
 /// <summary>
-/// One app's Pulse objects, built as 003's AddPulse registers them (one shared PulseClient) and set
-/// up as MeetingOrchestrator.InitAsync does; JoinAsync and RegisterAsync wait on the events as
-/// MeetingOrchestrator.JoinAsync and IdentityService do, with a time-out.
+/// One app's Pulse objects: one shared PulseClient and its facades as 003's AddPulse registers them,
+/// set up as MeetingOrchestrator.InitAsync does, with the version check ShellViewModel answers.
+/// JoinAsync and RegisterAsync wait on the events as MeetingOrchestrator.JoinAsync and
+/// IdentityService do, with a time-out.
 /// </summary>
 internal sealed class PulseApp : IDisposable
 {
@@ -19,14 +20,16 @@ internal sealed class PulseApp : IDisposable
 
     public PulseApp()
     {
-        Client = new PulseClient(new MsExtLoggerFactory(NullLoggerFactory.Instance));
+        var loggerFactory = new MsExtLoggerFactory(NullLoggerFactory.Instance);
+        Client = new PulseClient(loggerFactory);
         Connection = new PulseConnection(Client);
         DataSession = new PulseDataSession(Client);
         Devices = new PulseDeviceManager(Client);
         Conference = new PulseConferenceController(Client);
         Directory = new PulseDirectory(Client);
-        Interceptor = new PulseEventInterceptor(Client, DataSession, new MsExtLoggerFactory(NullLoggerFactory.Instance));
+        Interceptor = new PulseEventInterceptor(Client, DataSession, loggerFactory);
         Events = new PulseEventSubscriber(Interceptor);
+        Events.Version += e => e.ServerVersion.Major >= 37;
         Connection.Setup(infinity: true, media: true);
     }
 
@@ -40,14 +43,14 @@ internal sealed class PulseApp : IDisposable
     public PulseEventSubscriber Events { get; }
 
     /// <summary>
-    /// Connects and returns the state that ended the attempt: Connected, or the failure's event name.
+    /// Connects; returns "Connected", "Aborted", "Rejected" or the failure's error type.
     /// </summary>
     public async Task<string> JoinAsync(string alias, string? pin = null, string name = "Alice", string server = "pulse.example.com")
     {
         var outcome = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
         P.EventHandler<ConnectionChangedEventArgs> changed = e => { if (e.State == ConnectionState.Connected) outcome.TrySetResult("Connected"); };
         P.EventHandler<ConnectionAbortedEventArgs> aborted = e => outcome.TrySetResult("Aborted");
-        P.EventHandler<ConnectionFailedEventArgs> failed = e => outcome.TrySetResult("Failed: " + e.ErrorMessage);
+        P.EventHandler<ConnectionFailedEventArgs> failed = e => outcome.TrySetResult(e.ErrorType.ToString());
         P.EventHandler<ConnectionRejectedEventArgs> rejected = e => outcome.TrySetResult("Rejected");
         Events.ConnectionChanged += changed;
         Events.ConnectionAborted += aborted;
@@ -56,9 +59,7 @@ internal sealed class PulseApp : IDisposable
         try
         {
             var result = Connection.InitOpen(new SipConnection(server, alias, name, pin, false, true));
-            if (!result)
-                return "Refused: " + result.ErrorMessage;
-            return await outcome.Task.WaitAsync(Timeout);
+            return result ? await outcome.Task.WaitAsync(Timeout) : result.Error.ToString();
         }
         finally
         {
@@ -70,7 +71,25 @@ internal sealed class PulseApp : IDisposable
     }
 
     /// <summary>
-    /// Registers with user name and password and waits for the Connected registration state.
+    /// Leaves as MeetingOrchestrator.LeaveAsync does: true once disconnected.
+    /// </summary>
+    public async Task<bool> LeaveAsync()
+    {
+        var outcome = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+        P.EventHandler<ConnectionChangedEventArgs> changed = e => { if (e.State == ConnectionState.Disconnected) outcome.TrySetResult(true); };
+        Events.ConnectionChanged += changed;
+        try
+        {
+            return Connection.InitClose() && await outcome.Task.WaitAsync(Timeout);
+        }
+        finally
+        {
+            Events.ConnectionChanged -= changed;
+        }
+    }
+
+    /// <summary>
+    /// Registers with user name and password and waits until the registration is connected.
     /// </summary>
     public async Task RegisterAsync(string alias, string userName, string host = "pulse.example.com")
     {
@@ -92,6 +111,11 @@ internal sealed class PulseApp : IDisposable
             Events.RegistrationFailed -= failed;
         }
     }
+
+    /// <summary>
+    /// The local participant as the participant list reports it.
+    /// </summary>
+    public ConferenceParticipant Self() => Conference.GetParticipants().Result.Single(p => p.IsLocal);
 
     public void Dispose() => Interceptor.Dispose();
 }

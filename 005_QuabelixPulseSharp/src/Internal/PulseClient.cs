@@ -796,9 +796,9 @@ namespace Quabelix.PulseSharp.Internal
         /// <summary>
         /// An aborted prompt refuses the connection; a declined one joins without a PIN.
         /// </summary>
-        private bool OnPinCodeRequest(bool guestPinRequired, PulseSetPinCode setPinCode, nint userContext) => Guard(() =>
+        private bool OnPinCodeRequest(short guestPinRequired, PulseSetPinCode setPinCode, nint userContext) => Guard(() =>
         {
-            var response = Wait(PinCodeRequested?.Invoke(new PinCodeRequestedEventArgs(guestPinRequired)));
+            var response = Wait(PinCodeRequested?.Invoke(new PinCodeRequestedEventArgs(guestPinRequired != 0)));
             return response is { Abort: false } && setPinCode.func(setPinCode.user_context, response.Accept ? response.PinCode : string.Empty);
         }, false);
 

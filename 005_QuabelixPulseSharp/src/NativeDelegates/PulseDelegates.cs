@@ -62,12 +62,12 @@ internal delegate void
 #region Call
 
 /// <summary>
-/// Guest flag is marshalled as a VARIANT_BOOL (two bytes, true is -1), not the default four-byte
-/// BOOL.
+/// Guest flag is a VARIANT_BOOL (two bytes, true is -1), not the default four-byte BOOL; it is
+/// taken as a short because .NET marshals VariantBool only on Windows.
 /// </summary>
 internal delegate
     bool PulsePinCodeRequestCallback(
-        [MarshalAs(UnmanagedType.VariantBool)] bool guest_pin_required,
+        short guest_pin_required,
         PulseSetPinCode pin_set_pin_code,
         nint user_context);
 
