@@ -840,7 +840,7 @@ static call_t *call_start(client_t *c, const char *server, const char *alias, co
 	call->remote_alias = remote;
 	call->remote_name = sdup(!empty(display_name) ? display_name : remote);
 	call->ev = (PulseRegistrationsEventIncoming){ now_us(), call->ev.incoming_call_id, 0, call->alias, call->alias,
-		call->remote_alias, call->remote_name, ALIAS_DEVICE };
+		call->remote_alias, call->remote_name, 0 /* the caller is a device */ };
 	if (pthread_create(&t, NULL, ring_main, call)) {
 		call->answer = ANSWER_DECLINED;
 		call->refs = 1;

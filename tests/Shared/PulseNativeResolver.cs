@@ -6,14 +6,17 @@ namespace WinClient.Tests.Shared;
 
 /// <summary>
 /// Points 005's DllImports ("pexpulse.dll") at the native stand-in that the PulseNative project
-/// copies beside the test assembly. Linked into every test project that runs the Pulse wrapper.
+/// copies beside the test assembly (where there is none, the default search applies). Linked into
+/// every test project that runs the Pulse wrapper.
 /// </summary>
 internal static class PulseNativeResolver
 {
+#pragma warning disable CA2255 // a test assembly's module initializer is the intended use here
     [ModuleInitializer]
     internal static void Register() =>
         NativeLibrary.SetDllImportResolver(typeof(Quabelix.PulseSharp.Internal.PulseClient).Assembly, Resolve);
+#pragma warning restore CA2255
 
     private static nint Resolve(string name, Assembly assembly, DllImportSearchPath? searchPath) =>
-        name == "pexpulse.dll" ? NativeLibrary.Load(Path.Combine(AppContext.BaseDirectory, "pexpulse.dll")) : 0;
+        name == "pexpulse.dll" && NativeLibrary.TryLoad(Path.Combine(AppContext.BaseDirectory, name), out var handle) ? handle : 0;
 }
