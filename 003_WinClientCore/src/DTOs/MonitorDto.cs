@@ -1,4 +1,5 @@
 using System.Drawing;
+using WinClient.Domain.Enums;
 
 namespace WinClient.Core.DTOs;
 
@@ -23,4 +24,9 @@ public class MonitorDto : DisplayDto
     /// Full monitor size: X is the width, Y the height.
     /// </summary>
     public Point ScreenSize { get; set; }
+
+    /// <summary>
+    /// How the monitor's picture is rotated.
+    /// </summary>
+    public Orientation Orientation { get; set; }
 }

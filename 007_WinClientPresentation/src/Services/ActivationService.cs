@@ -127,7 +127,7 @@ public class ActivationService : IActivationService
 
         if (!populated)
         {
-			window.Content = ResolvePage<T>() ?? new Frame();
+			window.Content = (UIElement?)ResolvePage<T>() ?? new Frame();
 		}
 
         // The window is shown only if every eligible non-deferred handler returns true.

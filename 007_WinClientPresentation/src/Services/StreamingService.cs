@@ -8,7 +8,6 @@ using CommunityToolkit.WinUI;
 using Windows.Graphics.Imaging;
 using Microsoft.Graphics.Canvas;
 using Microsoft.Graphics.Canvas.UI;
-using WinClient.Infrastructure.Extensions;
 
 namespace WinClient.Presentation.Services
 {

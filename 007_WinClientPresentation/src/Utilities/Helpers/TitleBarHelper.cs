@@ -86,7 +86,7 @@ public static class TitleBarHelper
     /// <param name="leftPaddingColumn">Left padding column of the title bar.</param>
     /// <param name="rightPaddingColumn">Right padding column of the title bar.</param>
     /// <param name="interactiveElements">UI elements to be marked as interactive.</param>
-    public static void SetInteractiveRegions(Window window, Grid titleBar, ColumnDefinition leftPaddingColumn, ColumnDefinition rightPaddingColumn, FrameworkElement[] interactiveElements)
+    public static void SetInteractiveRegions(this Window window, Grid titleBar, ColumnDefinition leftPaddingColumn, ColumnDefinition rightPaddingColumn, params FrameworkElement[] interactiveElements)
     {
         if (window.ExtendsContentIntoTitleBar == true)
         {
@@ -124,7 +124,7 @@ public static class TitleBarHelper
     /// Unsets the position of the caption buttons.
     /// </summary>
     /// <param name="window">Window containing the title bar.</param>
-    public static void UnsetInteractiveRegions(Window window)
+    public static void UnsetInteractiveRegions(this Window window)
     {
         var nonClientInputSrc = InputNonClientPointerSource.GetForWindowId(window.AppWindow.Id);
         // Clears only when passthrough regions are currently set.

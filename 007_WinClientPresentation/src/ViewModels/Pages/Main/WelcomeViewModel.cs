@@ -1,17 +1,18 @@
 using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
+using Quabelix.Logging;
 using WinClient.Core.Configuration;
 using WinClient.Core.Contracts.Visuals;
 using WinClient.Core.Messages;
-using WinClient.Infrastructure.Logging;
 using WinClient.Presentation.Utilities.Middleware;
 using WinClient.Presentation.ViewModels.Pages.Base;
-using WinClient.Presentation.ViewModels.Pages.Join;
 using WinClient.Presentation.ViewModels.Pages.Registration;
 #pragma warning disable CS1998 // async without await
 
 namespace WinClient.Presentation.ViewModels.Pages.Main;
+
+using Settings = global::WinClient.Core.Configuration.Settings;
 
 public partial class WelcomeViewModel : BasePageViewModel
 {

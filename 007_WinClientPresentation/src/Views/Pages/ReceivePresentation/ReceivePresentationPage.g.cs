@@ -1,3 +1,6 @@
+using CommunityToolkit.Mvvm.Messaging;
+using WinUIEx;
+
 namespace WinClient.Presentation.Views.Pages.ReceivePresentation
 {
     /// <summary>
