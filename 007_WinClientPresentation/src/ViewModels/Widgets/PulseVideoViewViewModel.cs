@@ -97,11 +97,17 @@ public class PulseVideoViewViewModel : IAsyncDisposable
     private bool IsSizeValid(int width, int height)
         => width > 0 && height > 0 && swapChainPanel != null;
 
-    private Task<nint> AcquireHandleAsync(int width, int height)
-        => meetingOrchestrator.AcquireVideoHandleAsync(videoType, width, height, (ulong)CommunityToolkit.WinUI.Helpers.ColorHelper.ToInt(backgroundColor));
+    // The orchestrator keeps one surface per video type (created on its own background colour) and
+    // hands out its handle; the view sizes it.
+    private async Task<nint> AcquireHandleAsync(int width, int height)
+    {
+        await meetingOrchestrator.AcquireVideoHandleAsync(videoType).ConfigureAwait(false);
+        meetingOrchestrator.ResizeVideoHandle(videoType, width, height);
+        return meetingOrchestrator.GetVideoHandle(videoType);
+    }
 
     private Task ResizeHandleAsync(int width, int height)
-        => meetingOrchestrator.ResizeVideoHandleAsync(videoType, width, height);
+        => Task.FromResult(meetingOrchestrator.ResizeVideoHandle(videoType, width, height));
 
     private Task ReleaseHandleAsync()
     {

@@ -47,7 +47,7 @@ public partial class AppearanceSettingsViewModel : BasePageViewModel
         // The fields are assigned directly rather than through the generated properties, so
         // building the page never fires the language-change handler or its restart dialog.
         var currentLanguage = this.languageSelectorService.Language;
-        elementTheme = this.themeSelectorService.Theme;
+        elementTheme = this.themeSelectorService.Theme.ParseEnum<ElementTheme>();
         selectedLanguage = new SelectOptionDto(currentLanguage.DisplayName, currentLanguage.Tag);
 
         this.localizationService.GetAvailableLanguages().ForEach(lang => Languages.Add(new SelectOptionDto(lang.DisplayName, lang.Tag)));
@@ -61,7 +61,7 @@ public partial class AppearanceSettingsViewModel : BasePageViewModel
         if (ElementTheme != param)
         {
             ElementTheme = param;
-            themeSelectorService.SetThemeAsync(param);
+            themeSelectorService.SetThemeAsync(param.ParseEnum<VisualTheme>());
         }
     }
 
