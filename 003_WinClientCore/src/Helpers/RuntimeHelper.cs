@@ -10,8 +10,10 @@ public static class RuntimeHelper
         {
             int length = 0;
             // A zero length and no buffer only ask for the needed size. Any return other than
-            // 15700 counts as a packaged install.
-            return NativeHelper.Execute(() => NativeMethods.GetCurrentPackageFullName(ref length, null!)) != 15700L;
+            // 15700 counts as a packaged install. Packages exist only on Windows (kernel32); elsewhere
+            // (the Linux build and tests) the app counts as unpackaged.
+            return OperatingSystem.IsWindows()
+                && NativeHelper.Execute(() => NativeMethods.GetCurrentPackageFullName(ref length, null!)) != 15700L;
         }
     }
 

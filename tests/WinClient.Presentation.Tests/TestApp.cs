@@ -1,0 +1,157 @@
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using Microsoft.Data.Sqlite;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using Microsoft.Extensions.Hosting.Internal;
+using Microsoft.UI.Xaml;
+using Quabelix.PulseSharp.Api;
+using WinClient.Core;
+using WinClient.Core.Configuration;
+using WinClient.Core.Contracts;
+using WinClient.Core.Contracts.Identity;
+using WinClient.Core.Contracts.Orchestrators;
+using WinClient.Core.Contracts.Services;
+using WinClient.Core.Contracts.Visuals;
+using WinClient.Infrastructure;
+using WinClient.Infrastructure.Persistence;
+using WinClient.Infrastructure.Tests;
+using WinClient.Presentation.Activation;
+using WinClient.Presentation.Managers;
+
+namespace WinClient.Presentation.Tests;
+
+/// <summary>
+/// The program's services as Startup and App (004) build them, on a temporary data folder: the
+/// shipped appsettings files and the database configuration source, AddUI, AddApplication and
+/// AddInfrastructure, then App's registrations; the build validates every registration
+/// (ValidateOnBuild). StartAsync runs the first-run activation handlers (vault password, migration,
+/// seed) as ActivationService does and initialises the engine as InfinityActivationHandler does.
+/// Linux has no Windows credential vault, DPAPI, windows, app notifications, device-access or sound
+/// APIs, so these are in-test: IVaultStore and ICredentialStore (kept in memory), IAppResolver and
+/// INotificationManager (not reached), IPrivacyService (devices allowed, notifications off, so calls
+/// ring as in-app dialogs), IMainInteractionService (answered through Dialogs) and IAudioService
+/// (silent ring).
+/// </summary>
+internal sealed class TestApp : IDisposable
+{
+    public static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
+
+    /// <summary>
+    /// A launch as App.OnLaunched passes it (a WinRT object that cannot be created here; its type is
+    /// what the handlers gate on).
+    /// </summary>
+    public static readonly LaunchActivatedEventArgs Launch = (LaunchActivatedEventArgs)RuntimeHelpers.GetUninitializedObject(typeof(LaunchActivatedEventArgs));
+
+    private readonly ServiceProvider provider;
+
+    public TestApp(string environment = "Production")
+    {
+        Root = Directory.CreateTempSubdirectory("winclient-").FullName;
+        string dataFolder = Path.Combine(Root, "Data");
+        Directory.CreateDirectory(dataFolder);
+        var hostEnvironment = new HostingEnvironment { EnvironmentName = environment, ApplicationName = "WinClient.Portal", ContentRootPath = AppContext.BaseDirectory };
+
+        // Startup.ConfigureAppConfiguration on the host's default sources.
+        IConfigurationRoot configuration = new ConfigurationBuilder()
+            .SetBasePath(AppContext.BaseDirectory)
+            .AddJsonFile("appsettings.json", optional: false)
+            .AddJsonFile($"appsettings.{environment}.json", optional: true)
+            .Add(new ApplicationDbContextConfigurationSource(hostEnvironment, dataFolder, Vault))
+            .Build();
+        // Startup.GetSettings: the unpackaged settings, on the temporary folder.
+        var localSettings = configuration.GetRequiredSection(nameof(LocalSettings)).Get<FolderSettings>()!;
+        localSettings.Folder = dataFolder;
+
+        var services = new ServiceCollection().AddSingleton<IHostEnvironment>(hostEnvironment);
+        services.AddUI(configuration);
+        services.AddApplication(configuration);
+        services.AddInfrastructure(configuration, hostEnvironment, localSettings);
+
+        // App's own registrations.
+        services.AddSingleton(InTest<IAppResolver>.Create().Service);
+        services.AddSingleton(InTest<INotificationManager>.Create().Service);
+        services.AddSingleton<INativeWindowTracker, NativeWindowTracker>();
+        services.AddSingleton<INativeWindowWatcher, NativeWindowWatcher>();
+
+        // In-test stand-ins (the last registration is the one resolved).
+        services.AddSingleton<LocalSettings>(localSettings);
+        services.AddSingleton<IVaultStore>(Vault);
+        services.AddSingleton<ICredentialStore>(Credentials);
+        services.AddSingleton(Dialogs.Service);
+        services.AddSingleton(InTest<IPrivacyService>.Create((name, _) => name == nameof(IPrivacyService.IsDeviceAccessGranted)).Service);
+        services.AddSingleton(InTest<IAudioService>.Create((_, _) => InTest<ICallSound>.Create((_, _) => null).Service).Service);
+
+        provider = services.BuildServiceProvider(new ServiceProviderOptions { ValidateOnBuild = true, ValidateScopes = true });
+    }
+
+    public string Root { get; }
+
+    public InTestVault Vault { get; } = new();
+
+    public InTestCredentialStore Credentials { get; } = new();
+
+    /// <summary>
+    /// The main window's dialogs; tests set the answers they need.
+    /// </summary>
+    public InTest<IMainInteractionService> Dialogs { get; } = InTest<IMainInteractionService>.Create();
+
+    public IServiceProvider Services => provider;
+
+    public T Get<T>() where T : notnull => provider.GetRequiredService<T>();
+
+    public static async Task<TestApp> StartAsync(string environment = "Production")
+    {
+        var app = new TestApp(environment);
+
+        // ActivationService.LaunchAsync: the stored version tells a first install.
+        await app.Get<IVersionSelectorService>().InitializeAsync();
+        foreach (IActivationHandler handler in app.Get<IEnumerable<IActivationHandler>>()
+            .Where(h => h is VaultActivationHandler or MigrationActivationHandler or SeedActivationHandler))
+        {
+            Assert.True(handler.CanHandle(Launch) && await handler.HandleAsync(Launch), handler.GetType().Name);
+        }
+
+        // InfinityActivationHandler, and the server version check that ShellViewModel answers.
+        await app.Get<IMeetingOrchestrator>().InitAsync(true, true);
+        app.Get<PulseEventSubscriber>().Version += e => e.ServerVersion.Major >= 37;
+        return app;
+    }
+
+    public void Dispose()
+    {
+        provider.Dispose();
+        SqliteConnection.ClearAllPools();
+        Directory.Delete(Root, recursive: true);
+    }
+
+    private sealed class FolderSettings : LocalSettings
+    {
+        public string Folder { get; set; } = string.Empty;
+
+        public override string ApplicationDataFolderPath => Folder;
+    }
+}
+
+/// <summary>
+/// An in-test implementation of T: events may be subscribed (nothing raises them), every call goes
+/// to Answer, which by default fails the test as not reached.
+/// </summary>
+internal class InTest<T> : DispatchProxy where T : class
+{
+    public Func<string, object?[], object?> Answer { get; set; } =
+        (name, _) => throw new NotSupportedException($"{typeof(T).Name}.{name} is not reached in these tests.");
+
+    public T Service => (T)(object)this;
+
+    public static InTest<T> Create(Func<string, object?[], object?>? answer = null)
+    {
+        var proxy = (InTest<T>)(object)Create<T, InTest<T>>();
+        proxy.Answer = answer ?? proxy.Answer;
+        return proxy;
+    }
+
+    protected override object? Invoke(MethodInfo? method, object?[]? args) =>
+        method!.IsSpecialName && (method.Name.StartsWith("add_") || method.Name.StartsWith("remove_")) ? null : Answer(method.Name, args ?? []);
+}
