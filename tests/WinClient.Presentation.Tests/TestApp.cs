@@ -28,11 +28,11 @@ namespace WinClient.Presentation.Tests;
 /// AddInfrastructure, then App's registrations; the build validates every registration
 /// (ValidateOnBuild). StartAsync runs the first-run activation handlers (vault password, migration,
 /// seed) as ActivationService does and initialises the engine as InfinityActivationHandler does.
-/// Linux has no Windows credential vault, DPAPI, windows, app notifications, device-access or sound
-/// APIs, so these are in-test: IVaultStore and ICredentialStore (kept in memory), IAppResolver and
-/// INotificationManager (not reached), IPrivacyService (devices allowed, notifications off, so calls
-/// ring as in-app dialogs), IMainInteractionService (answered through Dialogs) and IAudioService
-/// (silent ring).
+/// Linux has no Windows credential vault, DPAPI, app notifications or device-access APIs, and WinUI
+/// objects cannot be created here, so these are in-test: IVaultStore and ICredentialStore (kept in
+/// memory), IAppResolver, INotificationManager and ISplashService (not reached), IPrivacyService
+/// (camera and microphone allowed, notifications and launch at sign-in not) and
+/// IMainInteractionService (answered through Dialogs).
 /// </summary>
 internal sealed class TestApp : IDisposable
 {
@@ -80,8 +80,13 @@ internal sealed class TestApp : IDisposable
         services.AddSingleton<IVaultStore>(Vault);
         services.AddSingleton<ICredentialStore>(Credentials);
         services.AddSingleton(Dialogs.Service);
-        services.AddSingleton(InTest<IPrivacyService>.Create((name, _) => name == nameof(IPrivacyService.IsDeviceAccessGranted)).Service);
-        services.AddSingleton(InTest<IAudioService>.Create((_, _) => InTest<ICallSound>.Create((_, _) => null).Service).Service);
+        services.AddSingleton(InTest<ISplashService>.Create().Service);
+        services.AddSingleton(InTest<IPrivacyService>.Create((name, _) => name switch
+        {
+            nameof(IPrivacyService.IsDeviceAccessGranted) => true,
+            nameof(IPrivacyService.IsNotificationAccessGranted) => false,
+            _ => Task.FromResult(false),
+        }).Service);
 
         provider = services.BuildServiceProvider(new ServiceProviderOptions { ValidateOnBuild = true, ValidateScopes = true });
     }
@@ -104,19 +109,26 @@ internal sealed class TestApp : IDisposable
     public static async Task<TestApp> StartAsync(string environment = "Production")
     {
         var app = new TestApp(environment);
-
-        // ActivationService.LaunchAsync: the stored version tells a first install.
         await app.Get<IVersionSelectorService>().InitializeAsync();
-        foreach (IActivationHandler handler in app.Get<IEnumerable<IActivationHandler>>()
-            .Where(h => h is VaultActivationHandler or MigrationActivationHandler or SeedActivationHandler))
-        {
-            Assert.True(handler.CanHandle(Launch) && await handler.HandleAsync(Launch), handler.GetType().Name);
-        }
+        await app.FirstRunAsync();
 
         // InfinityActivationHandler, and the server version check that ShellViewModel answers.
         await app.Get<IMeetingOrchestrator>().InitAsync(true, true);
         app.Get<PulseEventSubscriber>().Version += e => e.ServerVersion.Major >= 37;
         return app;
+    }
+
+    /// <summary>
+    /// The first-run handlers in ActivationService's order, each behind its own gate (the version
+    /// selector must be initialised, as ActivationService.LaunchAsync does first).
+    /// </summary>
+    public async Task FirstRunAsync()
+    {
+        foreach (IActivationHandler handler in Get<IEnumerable<IActivationHandler>>()
+            .Where(h => h is VaultActivationHandler or MigrationActivationHandler or SeedActivationHandler))
+        {
+            Assert.True(handler.CanHandle(Launch) && await handler.HandleAsync(Launch), handler.GetType().Name);
+        }
     }
 
     public void Dispose()

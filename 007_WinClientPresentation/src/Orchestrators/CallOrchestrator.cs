@@ -190,7 +190,7 @@ public class CallOrchestrator : ICallOrchestrator, IDisposable
     /// <summary>
     /// Focus is tested by comparing the main window handle with the foreground window handle.
     /// </summary>
-    private bool ShouldSendNotification() => privacyService.IsNotificationAccessGranted() && !IsWindowFocused();
+    private bool ShouldSendNotification() => !IsWindowFocused() && privacyService.IsNotificationAccessGranted();
 
     private bool IsWindowFocused() => appResolver.MainWindow!.GetWindowHandle() == NativeHelper.Execute(NativeMethods.GetForegroundWindow);
 
