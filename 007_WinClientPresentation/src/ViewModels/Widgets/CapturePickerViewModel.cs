@@ -61,6 +61,12 @@ public partial class CapturePickerViewModel : BaseViewModel
   [ObservableProperty]
   private bool captureSound;
 
+  /// <summary>
+  /// Follows the conference's camera mute.
+  /// </summary>
+  [ObservableProperty]
+  private bool conferenceCameraMuted;
+
   #endregion
 
   #region Constructor
@@ -142,7 +148,7 @@ public partial class CapturePickerViewModel : BaseViewModel
       using var buffer = bitmap.ToSoftwareBitmap();
       var source = new Microsoft.UI.Xaml.Media.Imaging.SoftwareBitmapSource();
       await source.SetBitmapAsync(buffer);
-      param.MonitorSurface.Source = source;
+      ((Microsoft.UI.Xaml.Controls.Image)param.MonitorSurface).Source = source;
 
       Logger.LogApplication(
         "Snapshot captured for monitor \"{0}\"",
@@ -169,7 +175,7 @@ public partial class CapturePickerViewModel : BaseViewModel
         using var iconBuffer = await image.ToSoftwareBitmapAsync();
         var iconSource = new Microsoft.UI.Xaml.Media.Imaging.SoftwareBitmapSource();
         await iconSource.SetBitmapAsync(iconBuffer);
-        param.WindowIcon.Source = iconSource;
+        ((Microsoft.UI.Xaml.Controls.Image)param.WindowIcon).Source = iconSource;
 
         Logger.LogApplication(
           "Snapshot captured for icon of window \"{0}\"",
@@ -200,7 +206,7 @@ public partial class CapturePickerViewModel : BaseViewModel
       using var buffer = bitmap.ToSoftwareBitmap();
       var source = new Microsoft.UI.Xaml.Media.Imaging.SoftwareBitmapSource();
       await source.SetBitmapAsync(buffer);
-      param.WindowSurface.Source = source;
+      ((Microsoft.UI.Xaml.Controls.Image)param.WindowSurface).Source = source;
 
       Logger.LogApplication(
         "Snapshot captured for window \"{0}\"",
@@ -233,6 +239,25 @@ public partial class CapturePickerViewModel : BaseViewModel
       _ = toastService.DisplayInfoMessageAsync(
         ResourceExtensions.GetLocalized("SouceNotAvailable_WindowTitle"));
     }
+  }
+
+  #endregion
+
+  #region Public Methods
+
+  /// <summary>
+  /// A new meeting starts with nothing picked.
+  /// </summary>
+  public void OnConferenceChanged(ConferenceDto? conference)
+  {
+    SharingOption = SharingOption.None;
+    SelectedMonitor = null!;
+    SelectedWindow = null!;
+  }
+
+  public void OnCameraMutedChanged(bool cameraMuted)
+  {
+    ConferenceCameraMuted = cameraMuted;
   }
 
   #endregion

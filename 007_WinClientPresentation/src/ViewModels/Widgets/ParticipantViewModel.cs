@@ -8,6 +8,7 @@ using Quabelix.Logging;
 using Quabelix.PulseSharp.Api.Domain;
 using Quabelix.PulseSharp.Api.Domain.Enums;
 using Quabelix.PulseSharp.Internal.Extensions;
+using WinClient.Core.DTOs;
 using WinClient.Core.Extensions;
 using WinClient.Core.Models;
 using WinClient.Domain.Enums;
@@ -40,6 +41,18 @@ public partial class ParticipantViewModel : BaseViewModel, IDisposable
     }
 
     public int ParticipantCount => MeetingParticipants.Count;
+
+    /// <summary>
+    /// A new meeting starts with empty lists and no self participant.
+    /// </summary>
+    public void OnConferenceChanged(ConferenceDto? conference)
+    {
+        SelectedParticipant = null;
+        SelfParticipant = null;
+        WaitingParticipants.Clear();
+        HandRaisedParticipants.Clear();
+        MeetingParticipants.Clear();
+    }
 
     public void RefreshParticipants(IList<ParticipantModel> participants)
     {
@@ -92,11 +105,11 @@ public partial class ParticipantViewModel : BaseViewModel, IDisposable
         bool guestsMuted, bool guestsCanUnmute, bool chatEnabled)
     {
         // When directMedia is set the session is treated as a guest. A guest is never given
-        // standard-conference or virtual-reception controls, so tone entry, tone sending and
+        // point-to-point (standard) or multipoint (virtual-reception) controls, so tone entry, tone sending and
         // layout stay off.
         var guest = directMedia;
-        var standardConference = conferenceType == ConferenceType.Standard && !guest;
-        var virtualReception = conferenceType == ConferenceType.VirtualReception && !guest;
+        var standardConference = conferenceType == ConferenceType.PointToPoint && !guest;
+        var virtualReception = conferenceType == ConferenceType.MultiPoint && !guest;
         // Before the local participant has been found, selfHost is false, so every host-only
         // control stays disabled.
         var selfHost = SelfParticipant?.IsHost ?? false;
@@ -113,8 +126,8 @@ public partial class ParticipantViewModel : BaseViewModel, IDisposable
         CanAllowParticipantsUnmute = selfHost && virtualReception;
         AllowParticipantsUnmute = selfHost && virtualReception && guestsCanUnmute;
         CanChangeLayout = virtualReception;
-        // Chat needs chat to be enabled and the connection to pass the Full check.
-        CanChat = chatEnabled && connectionType.Is(ConnectionType.Full);
+        // Chat needs chat to be enabled and a full conference connection (not waiting room, IVR, ...).
+        CanChat = chatEnabled && connectionType.Is(ConnectionType.Conference);
     }
 
     public void RefreshSpeakerParticipants(IEnumerable<SpeakerParticipant> participants)
@@ -255,6 +268,11 @@ public partial class ParticipantViewModel : BaseViewModel, IDisposable
     [ObservableProperty] private bool allowParticipantsUnmute;
     [ObservableProperty] private bool canChangeLayout;
     [ObservableProperty] private bool canChat;
+
+    /// <summary>
+    /// Set by the conference when it enters or leaves full screen.
+    /// </summary>
+    [ObservableProperty] private bool pagePresenterVisible = true;
 
     #endregion
 }

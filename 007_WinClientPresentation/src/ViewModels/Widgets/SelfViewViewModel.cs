@@ -18,11 +18,25 @@ public partial class SelfViewViewModel : BaseViewModel
     private bool blurred;
 
     /// <summary>
+    /// Set by the conference when it enters or leaves full screen.
+    /// </summary>
+    [ObservableProperty]
+    private bool pagePresenterVisible = true;
+
+    /// <summary>
     /// Initializes a new instance of the <see cref="SelfViewViewModel" /> class. 
     /// </summary>
     /// <param name="loggerFactory">The logger factory for this view model.</param>
     public SelfViewViewModel(ILoggerFactory loggerFactory) : base(loggerFactory)
     {
+    }
+
+    /// <summary>
+    /// Called once the devices are connected: the self view reads its state again.
+    /// </summary>
+    public void UpdatePreview()
+    {
+        OnPropertyChanged(string.Empty);
     }
 
     /// <summary>

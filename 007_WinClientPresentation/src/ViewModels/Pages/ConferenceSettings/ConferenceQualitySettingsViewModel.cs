@@ -1,6 +1,10 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using System.Collections.ObjectModel;
+using Quabelix.Logging;
+using WinClient.Core.Contracts.Repositories;
+using WinClient.Core.Contracts.Services;
+using WinClient.Core.Contracts.Visuals;
 using WinClient.Core.Contracts.Orchestrators;
 using WinClient.Core.DTOs;
 using WinClient.Core.Extensions;
@@ -11,11 +15,32 @@ using WinClient.Presentation.ViewModels.Pages.Base;
 
 namespace WinClient.Presentation.ViewModels.Pages.ConferenceSettings;
 
+using Settings = global::WinClient.Core.Configuration.Settings;
+
 public partial class ConferenceQualitySettingsViewModel : SettingsBasePageViewModel
 {
     private readonly IMeetingOrchestrator meetingOrchestrator;
 
     public ObservableCollection<SelectOptionDto> VideoQualities { get; } = [];
+
+    public ConferenceQualitySettingsViewModel(ISettingsRepository settingsRepository,
+        IConferenceSettingsNavigationService navigationService,
+        IMainInteractionService interactionService,
+        ILoggerFactory loggerFactory,
+        IMeetingOrchestrator meetingOrchestrator,
+        Settings settings)
+        : base(settingsRepository, navigationService, interactionService, loggerFactory)
+    {
+        this.meetingOrchestrator = meetingOrchestrator;
+
+        foreach (var option in Enum.GetValues<VideoQuality>())
+        {
+            AddOption(option);
+        }
+
+        // The stored quality shows as selected; selecting it saves and applies the same value.
+        SelectedVideoQuality = VideoQualities.FirstOrDefault(o => o.Value.Equals(settings.VideoQuality));
+    }
 
     [ObservableProperty]
     public partial SelectOptionDto? SelectedVideoQuality { get; set; }

@@ -5,30 +5,17 @@ using Microsoft.Extensions.Options;
 using Microsoft.UI;
 using Quabelix.PulseSharp.Api.Domain.Enums;
 using WinClient.Core.Configuration;
-using WinClient.Core.Contracts.Diagnostics;
-using WinClient.Core.Contracts.Notification;
-using WinClient.Core.Contracts.Orchestrator;
 using WinClient.Core.Contracts.Repositories;
-using WinClient.Core.Contracts.WinUI;
 using WinClient.Core.DTOs;
 using WinClient.Core.Exceptions;
 using WinClient.Core.Extensions;
 using WinClient.Core.Messages;
-using WinClient.Core.UseCase.Bootstrapper;
-using WinClient.Core.UseCase.SplashScreen;
 using WinClient.Domain.Entities;
 using WinClient.Domain.Enums;
-using WinClient.Presentation.Bootstrapper;
 using WinClient.Presentation.Utilities;
 using WinClient.Presentation.Utilities.Extensions;
-using WinClient.Presentation.ViewModels.Dialogs.Content;
 using WinClient.Presentation.ViewModels.Pages.Base;
-using WinClient.Presentation.ViewModels.Panels;
-using WinClient.Presentation.ViewModels.Panels.Ext;
-using WinClient.Presentation.ViewModels.Panels.Grid;
-using WinClient.Presentation.ViewModels.Panels.Stage;
 using WinClient.Presentation.Views.Pages;
-using Conference = WinClient.Domain.Entities.Conference;
 
 namespace WinClient.Presentation.ViewModels.Pages.Main;
 
@@ -43,7 +30,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel, IRecipient<Re
     /// </summary>
     private async Task ToggleMicrophoneMutedDesktopAsync()
     {
-        if (SelectedMediaOption != MediaOption.None && SelectedMicrophoneDevice?.IsActive() == true)
+        if (SelectedMediaOption != MediaOption.Preso && SelectedMicrophoneDevice?.IsActive() == true)
             await deviceOrchestrator.ToggleDeviceMutedAsync(SelectedMicrophoneDevice.Uid, true);
     }
     /// <summary>
@@ -52,7 +39,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel, IRecipient<Re
     /// </summary>
     private async Task UnmuteMicrophoneMobileAsync()
     {
-        if (SelectedMediaOption != MediaOption.None && SelectedMicrophoneDevice?.IsMuted() == true && ParticipantViewModel.SelfParticipant?.CanUnmute == true)
+        if (SelectedMediaOption != MediaOption.Preso && SelectedMicrophoneDevice?.IsMuted() == true && ParticipantViewModel.SelfParticipant?.CanUnmute == true)
             await deviceOrchestrator.ToggleDeviceMutedAsync(SelectedMicrophoneDevice.Uid, false);
     }
     /// <summary>
@@ -67,75 +54,32 @@ public partial class ConferenceViewModel : PulseBasePageViewModel, IRecipient<Re
             await global::Windows.System.Launcher.LaunchUriAsync(linkUrl);
     }
     /// <summary>
-    /// Releases the local video first, then the presentation video.
+    /// Releases the local video first, then the main and presentation videos.
     /// </summary>
     public async Task ReleaseVideoAsync()
     {
-        await ReleaseVideoAsync(VideoType.Local);
+        await ReleaseVideoAsync(VideoType.SelfPrimary);
+        await ReleaseVideoAsync(VideoType.Main);
         await ReleaseVideoAsync(VideoType.Preso);
     }
     /// <summary>
-    /// Only the WebRtc mode uses the camera. The microphone and speaker are connected in both Both
-    /// and WebRtc.
+    /// Only the Video option uses the camera. The microphone and speaker are connected for both Video
+    /// and Audio.
     /// </summary>
     private async Task ConnectCameraDeviceAsync()
     {
-        if (SelectedMediaOption.Is(MediaOption.WebRtc))
+        if (SelectedMediaOption.Is(MediaOption.Video))
             await ConnectDeviceAsync(SelectedCameraDevice, CameraMuted);
     }
     private async Task ConnectMicrophoneDeviceAsync()
     {
-        if (SelectedMediaOption.IsOneOf(MediaOption.Both, MediaOption.WebRtc))
+        if (SelectedMediaOption.IsOneOf(MediaOption.Video, MediaOption.Audio))
             await ConnectDeviceAsync(SelectedMicrophoneDevice, MicrophoneMuted);
     }
     private async Task ConnectSpeakerDeviceAsync()
     {
-        if (SelectedMediaOption.IsOneOf(MediaOption.Both, MediaOption.WebRtc))
+        if (SelectedMediaOption.IsOneOf(MediaOption.Video, MediaOption.Audio))
             await ConnectDeviceAsync(SelectedSpeakerDevice);
-    }
-    /// <summary>
-    /// Async void, so callers cannot await it and any exception other than
-    /// DeviceNotAvailableException is not returned to them. When the repository returns no devices,
-    /// the current lists and selections stay as they are.
-    /// </summary>
-    public async void ReloadMediaDevicesAsync()
-    {
-        await serviceProvider.RunInScopeAsync<IDeviceRepository>(async repo =>
-                                                                 {
-                                                                     var devices = await repo.GetAllAsync();
-                                                                     if (devices.HasAny())
-                                                                     {
-                                                                         var cameraDevices = devices.GetAll(MediaType.Camera);
-                                                                         var microphoneDevices = devices.GetAll(MediaType.Microphone);
-                                                                         var speakerDevices = devices.GetAll(MediaType.Speaker);
-
-                                                                         CameraDevices = cameraDevices.ToObservableRangeCollection();
-                                                                         MicrophoneDevices = microphoneDevices.ToObservableRangeCollection();
-                                                                         SpeakerDevices = speakerDevices.ToObservableRangeCollection();
-
-                                                                         // Each list's first device becomes the selection, so
-                                                                         // any earlier choice is replaced on reload. An empty
-                                                                         // list yields null.
-                                                                         SelectedCameraDevice = cameraDevices.FirstOrDefault();
-                                                                         SelectedMicrophoneDevice = microphoneDevices.FirstOrDefault();
-                                                                         SelectedSpeakerDevice = speakerDevices.FirstOrDefault();
-                                                                         // The devices connect one after another in a fixed
-                                                                         // order. A DeviceNotAvailableException stops the
-                                                                         // remaining connections, ends the conference and
-                                                                         // shows an error bar.
-                                                                         try
-                                                                         {
-                                                                             await ConnectCameraDeviceAsync();
-                                                                             await ConnectMicrophoneDeviceAsync();
-                                                                             await ConnectSpeakerDeviceAsync();
-                                                                         }
-                                                                         catch (DeviceNotAvailableException e)
-                                                                         {
-                                                                             WeakReferenceMessenger.Default.Send(new ForceEndConferenceMessage());
-                                                                             InteractionService.DisplayInfoBar(WinClient.Presentation.Utilities.Extensions.ResourceExtensions.GetLocalized("Conference_ConnectDevicesFailedMessage"), $"{e.Message}. {WinClient.Presentation.Utilities.Extensions.ResourceExtensions.GetLocalized("Conference_ConnectDevicesFailedMessage")}", InfoBarSeverity.Error);
-                                                                         }
-                                                                     }
-                                                                 });
     }
     /// <summary>
     /// Always applies the main rotation first. The presentation rotation is applied only while this
@@ -146,10 +90,10 @@ public partial class ConferenceViewModel : PulseBasePageViewModel, IRecipient<Re
     {
         var mainAction = message.MainOrientation switch
         {
-            Orientation.Landscape => MeetingAction.MainOrientationLandscape,
-            Orientation.Portrait => MeetingAction.MainOrientationPortrait,
-            Orientation.LandscapeFlipped => MeetingAction.MainOrientationLandscapeFlipped,
-            Orientation.PortraitFlipped => MeetingAction.MainOrientationPortraitFlipped,
+            Orientation.Landscape => MeetingAction.RotateMain0,
+            Orientation.Portrait => MeetingAction.RotateMain90,
+            Orientation.LandscapeFlipped => MeetingAction.RotateMain180,
+            Orientation.PortraitFlipped => MeetingAction.RotateMain270,
             _ => throw new OrientationNotSupportedException(message.MainOrientation)
         };
         await meetingOrchestrator.ExecuteActionAsync(mainAction);
@@ -158,10 +102,10 @@ public partial class ConferenceViewModel : PulseBasePageViewModel, IRecipient<Re
         {
             var presoAction = message.PresoOrientation switch
             {
-                Orientation.Landscape => MeetingAction.PresoOrientationLandscape,
-                Orientation.Portrait => MeetingAction.PresoOrientationPortrait,
-                Orientation.LandscapeFlipped => MeetingAction.PresoOrientationLandscapeFlipped,
-                Orientation.PortraitFlipped => MeetingAction.PresoOrientationPortraitFlipped,
+                Orientation.Landscape => MeetingAction.RotatePresentation0,
+                Orientation.Portrait => MeetingAction.RotatePresentation90,
+                Orientation.LandscapeFlipped => MeetingAction.RotatePresentation180,
+                Orientation.PortraitFlipped => MeetingAction.RotatePresentation270,
                 _ => throw new OrientationNotSupportedException(message.PresoOrientation)
             };
             await meetingOrchestrator.ExecuteActionAsync(presoAction);

@@ -4,18 +4,14 @@ using Windows.System;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Quabelix.PulseSharp;
-using Quabelix.PulseSharp.Constants.Participant;
 using WinClient.Core.Contracts.Visuals;
 using WinClient.Core.Messages;
 using WinClient.Core.Models;
 using WinClient.Domain.Enums;
-using WinClient.Presentation.ViewModels.Controls.Conference;
 using WinClient.Presentation.ViewModels.Pages.Base;
 using WinClient.Presentation.Utilities.Middleware;
-using WinClient.Presentation.Views.Controls.Presentation;
 using WinClient.Presentation.Utilities.Extensions;
 using WinClient.Core.Exceptions;
-using WinClient.Core.Utilities.Extensions;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace WinClient.Presentation.ViewModels.Pages.Main;
@@ -62,14 +58,14 @@ public partial class ConferenceViewModel :
 	{
 		if (!MeetingLocked)
 		{
-			if (await meetingOrchestrator.ExecuteActionAsync(MeetingAction.LockMeeting))
+			if (await meetingOrchestrator.ExecuteActionAsync(MeetingAction.Lock))
 			{
 				MeetingLocked = true;
 			}
 		}
 		else
 		{
-			if (await meetingOrchestrator.ExecuteActionAsync(MeetingAction.UnlockMeeting))
+			if (await meetingOrchestrator.ExecuteActionAsync(MeetingAction.Unlock))
 			{
 				MeetingLocked = false;
 			}

@@ -18,15 +18,13 @@ using WinClient.Core.Contracts.Orchestrators;
 using WinClient.Core.Contracts.Repositories;
 using WinClient.Core.Contracts.Services;
 using WinClient.Core.DTOs;
-using WinClient.Core.Enums;
 using WinClient.Core.Extensions;
-using WinClient.Core.Managers;
 using WinClient.Core.Messages;
 using WinClient.Core.Models;
-using WinClient.Domain.Options;
+using WinClient.Domain.Enums;
 using WinClient.Presentation.Utilities;
+using WinClient.Presentation.Utilities.Extensions;
 using WinClient.Presentation.Utilities.Middleware;
-using WinClient.Presentation.ViewModels.Dialogs;
 using WinClient.Presentation.ViewModels.Pages.Base;
 using WinClient.Presentation.ViewModels.Widgets;
 using Task = System.Threading.Tasks.Task;
@@ -54,6 +52,7 @@ public partial class ConferenceViewModel :
         // OnViewLoadedAsync reads this field.
         conference = (ConferenceDto)parameter;
         SelectedMediaOption = conference.MediaOption;
+        OnConferenceChanged(conference);
     }
 
     [InterceptMessage]
@@ -110,12 +109,6 @@ public partial class ConferenceViewModel :
     public void Receive(ConferenceStatisticsOpenedMessage message)
     {
         StatisticsOpened = true;
-    }
-
-    [InterceptMessage]
-    public async void Receive(OrientationChangedMessage message)
-    {
-        await meetingOrchestrator.UpdateOrientationAsync(message.Orientation);
     }
 
     public void Dispose()
@@ -258,10 +251,10 @@ public partial class ConferenceViewModel :
                 conferenceType: conference.Type,
                 connectionType: connectionType,
                 directMedia: conferenceStatus.DirectMedia,
-                isStarted: conferenceStatus.Started,
-                isGuestsMuted: conferenceStatus.GuestsMuted,
-                isGuestsCanUnmute: conferenceStatus.GuestsCanUnmute,
-                isChatEnabled: await meetingOrchestrator.GetChatEnabledAsync().ConfigureAwait(true)
+                started: conferenceStatus.Started,
+                guestsMuted: conferenceStatus.GuestsMuted,
+                guestsCanUnmute: conferenceStatus.GuestsCanUnmute,
+                chatEnabled: await meetingOrchestrator.GetChatEnabledAsync().ConfigureAwait(true)
             );
 
             // OR-assignment so a presentation already reported by a PresentationStarted event
@@ -379,24 +372,356 @@ public partial class ConferenceViewModel :
                     {
                         // A revoked device keeps its selection; only its state is set to Revoke,
                         // so the UI can show it as unavailable.
-                        SelectedCameraDevice.State = Domain.Enums.DeviceState.Revoke;
+                        SelectedCameraDevice.State = Domain.Enums.DeviceState.Revoked;
                         OnPropertyChanged(nameof(CameraDeviceState));
                     }
                     break;
                 case Domain.Enums.DeviceType.Microphone:
                     if (SelectedMicrophoneDevice?.Uid == args.Uid)
                     {
-                        SelectedMicrophoneDevice.State = Domain.Enums.DeviceState.Revoke;
+                        SelectedMicrophoneDevice.State = Domain.Enums.DeviceState.Revoked;
                         OnPropertyChanged(nameof(MicrophoneDeviceState));
                     }
                     break;
                 case Domain.Enums.DeviceType.Speaker:
                     if (SelectedSpeakerDevice?.Uid == args.Uid)
                     {
-                        SelectedSpeakerDevice.State = Domain.Enums.DeviceState.Revoke;
+                        SelectedSpeakerDevice.State = Domain.Enums.DeviceState.Revoked;
                     }
                     break;
             }
         });
+    }
+
+    private Task DeviceOrchestrator_DeviceBusyAsync(DeviceBusyEventArgs args)
+    {
+        return DispatchAsync(() =>
+        {
+            switch (args.Type)
+            {
+                case DeviceType.Camera:
+                {
+                    // Only the currently selected device is marked, and the Uid must match. For
+                    // speakers, no property-change notification is raised.
+                    if (SelectedCameraDevice?.Uid == args.Uid)
+                    {
+                        SelectedCameraDevice.State = DeviceState.Busy;
+                        OnPropertyChanged(nameof(CameraDeviceState));
+                    }
+                    break;
+                }
+                case DeviceType.Microphone:
+                {
+                    if (SelectedMicrophoneDevice?.Uid == args.Uid)
+                    {
+                        SelectedMicrophoneDevice.State = DeviceState.Busy;
+                        OnPropertyChanged(nameof(MicrophoneDeviceState));
+                    }
+                    break;
+                }
+                case DeviceType.Speaker:
+                {
+                    if (SelectedSpeakerDevice?.Uid == args.Uid)
+                    {
+                        SelectedSpeakerDevice.State = DeviceState.Busy;
+                    }
+                    break;
+                }
+                default:
+                {
+                    break;
+                }
+            }
+        });
+    }
+
+    private Task DeviceOrchestrator_DeviceFaultedAsync(DeviceFaultedEventArgs args)
+    {
+        return DispatchAsync(() =>
+        {
+            switch (args.Type)
+            {
+                case DeviceType.Camera:
+                {
+                    // A fault marks the selected device as Warning rather than Busy. Notifications
+                    // follow the same rules as for busy devices.
+                    if (SelectedCameraDevice?.Uid == args.Uid)
+                    {
+                        SelectedCameraDevice.State = DeviceState.Error;
+                        OnPropertyChanged(nameof(CameraDeviceState));
+                    }
+                    break;
+                }
+                case DeviceType.Microphone:
+                {
+                    if (SelectedMicrophoneDevice?.Uid == args.Uid)
+                    {
+                        SelectedMicrophoneDevice.State = DeviceState.Error;
+                        OnPropertyChanged(nameof(MicrophoneDeviceState));
+                    }
+                    break;
+                }
+                case DeviceType.Speaker:
+                {
+                    if (SelectedSpeakerDevice?.Uid == args.Uid)
+                    {
+                        SelectedSpeakerDevice.State = DeviceState.Error;
+                    }
+                    break;
+                }
+                default:
+                {
+                    break;
+                }
+            }
+        });
+    }
+
+    /// <summary>
+    /// The timer callback is async void, so an exception from the statistics call is not observed
+    /// by the caller. A null result skips the refresh.
+    /// </summary>
+    private async void StatisticsTimerTicked(object? state)
+    {
+        MediaStatistics? statistics = await meetingOrchestrator.GetMediaStatisticsAsync();
+        if (statistics != null)
+        {
+            await DispatchAsync(() => StatisticsViewModel.RefreshStatistics(statistics));
+        }
+    }
+
+    private void OnConnectionChanged(ConnectionChangedEventArgs args)
+    {
+        _ = DispatchAsync(() =>
+        {
+            ConnectionState = args.State;
+            connectionType = args.Type;
+        });
+
+        // Only a disconnect that arrives while LeaveCommand is not running is treated as
+        // unexpected. Without the IsRunning check, the disconnect raised by our own LeaveAsync
+        // would show the toast and call Leave a second time.
+        if (args.State == ConnectionState.Disconnected && !LeaveCommand.IsRunning)
+        {
+            // the disconnect did not originate by calling LeaveAsync()
+            // navigate back to Welcome page and notify the user:
+            _ = toastService.DisplayInfoMessageAsync("Conference_DisconnectedMessage".GetLocalized());
+            // Passing true makes LeaveAsync send ConferenceLeavedMessage, so the shell returns to
+            // the Welcome page.
+            _ = DispatchAsync(() => LeaveCommand.ExecuteAsync(true));
+        }
+    }
+
+    private void OnConferenceUpdated(ConferenceUpdatedEventArgs args)
+    {
+        _ = DispatchAsync(async () =>
+        {
+            MeetingLocked = args.Status.Locked;
+            GuestsMuted = args.Status.GuestsMuted;
+            GuestsCanUnmute = args.Status.GuestsCanUnmute;
+
+            // conference and meetingOrchestrator must be non-null here. The chat flag is awaited
+            // inside the dispatched lambda, so RefreshControls runs after that await.
+            ParticipantViewModel.RefreshControls(
+                conferenceType: conference!.Type,
+                connectionType: connectionType,
+                directMedia: args.Status.DirectMedia,
+                started: args.Status.Started,
+                guestsMuted: args.Status.GuestsMuted,
+                guestsCanUnmute: args.Status.GuestsCanUnmute,
+                chatEnabled: await meetingOrchestrator!.GetChatEnabledAsync()
+            );
+        });
+    }
+
+    private void OnLayoutUpdated(LayoutUpdatedEventArgs args)
+    {
+        _ = DispatchAsync(() =>
+        {
+            Layout = args.Layout.HostLayout;
+        });
+    }
+
+    private void OnMessageReceived(MessageReceivedEventArgs args)
+    {
+        // The sender is looked up off the dispatcher in the current participant list. Messages
+        // from a sender not yet in that list are dropped. SingleOrDefault throws if two
+        // participants share a Uid.
+        var participant = ParticipantViewModel.MeetingParticipants.SingleOrDefault(p => p.Uid == args.SenderUid);
+        if (participant != null)
+        {
+            _ = DispatchAsync(() =>
+            {
+                if (args.Direct)
+                {
+                    ChatViewModel.AddOneMessage(participant.Uid, participant.Uid, participant.Name, args.Message, sentSelf: false);
+                }
+                else
+                {
+                    ChatViewModel.AddAllMessage(participant.Uid, participant.Name, args.Message, sentSelf: false);
+                }
+
+                // A message counts as unread only while the chat panel is collapsed. An expanded
+                // panel clears the flag on every incoming message.
+                ChatUnread = !ChatExpanded;
+            });
+        }
+    }
+
+    private void OnRemoteDisconnected(RemoteDisconnectedEventArgs args)
+    {
+        _ = toastService.DisplayInfoMessageAsync(args.Reason);
+        _ = DispatchAsync(() => LeaveCommand.ExecuteAsync(true));
+    }
+
+    private void OnPresentationStarted(PresentationStartedEventArgs args)
+    {
+        _ = DispatchAsync(() =>
+        {
+            // An incoming presentation ends our own outgoing share first, so only one presentation
+            // is active at a time.
+            if (SendPresentationStarted)
+            {
+                StopSharingCommand.Execute(null);
+            }
+
+            ReceivePresentationStarted = true;
+        });
+    }
+
+    private void OnPresentationStopped(PresentationStoppedEventArgs args)
+    {
+        _ = DispatchAsync(() =>
+        {
+            // All receive-presentation view flags are reset so a later presentation opens in the
+            // default, non-expanded, attached state.
+            ReceivePresentationStarted = false;
+            ReceivePresentationExpanded = false;
+            ReceivePresentationDetached = false;
+        });
+    }
+
+    private Task OnParticipantsUpdatedAsync(ParticipantsUpdatedEventArgs args)
+    {
+        // The participant models are built off the UI thread and only the list refresh is
+        // dispatched. They use the current GuestsCanUnmute value.
+        var activeParticipants = args.Participants
+                                     .Where(p => p.IsActive)
+                                     .Select(p => meetingOrchestrator.ToParticipant(p, GuestsCanUnmute))
+                                     .ToList();
+        // The chat list leaves out the local participant and anyone without direct chat support.
+        var chatParticipants = args.Participants
+                                   .Where(p => !p.IsLocal && p.SupportsDirectChat)
+                                   .Select(p => meetingOrchestrator.ToParticipant(p, GuestsCanUnmute))
+                                   .ToList();
+
+        return DispatchAsync(() =>
+        {
+            ParticipantViewModel.RefreshParticipants(activeParticipants);
+            ChatViewModel.RefreshConversations(chatParticipants);
+        });
+    }
+
+    private Task OnSpeakerParticipantsUpdatedAsync(SpeakerParticipantsUpdatedEventArgs args)
+    {
+        return DispatchAsync(() =>
+        {
+            ParticipantViewModel.RefreshSpeakerParticipants(args.Participants);
+        });
+    }
+
+    private Task OnParticipantRefreshedAsync(ParticipantRefreshedEventArgs args)
+    {
+        // we want to listen for very specific property changes
+        if (HandRaised != args.Participant.BuzzTime.HasValue)
+        {
+            return DispatchAsync(() => HandRaised = args.Participant.BuzzTime.HasValue);
+        }
+        else if (ChatViewModel.OneModeEnabled != args.Participant.SupportsDirectChat)
+        {
+            return DispatchAsync(() => ChatViewModel.OneModeEnabled = args.Participant.SupportsDirectChat);
+        }
+
+        return Task.CompletedTask;
+    }
+
+    private Task OnParticipantCreatedAsync(ParticipantCreatedEventArgs args)
+    {
+        return DispatchAsync(() =>
+        {
+            // append information line to chat list
+            ParticipantModel? participant = ParticipantViewModel.MeetingParticipants.SingleOrDefault(p => p.Uid == args.Uid);
+            if (participant != null)
+            {
+                ChatViewModel.AddInformation(participant.Uid, participant.Name, added: true);
+            }
+        });
+    }
+
+    private Task OnParticipantDeletedAsync(ParticipantDeletedEventArgs args)
+    {
+        return DispatchAsync(() =>
+        {
+            // append information line to chat list
+            ParticipantModel? participant = ParticipantViewModel.MeetingParticipants.SingleOrDefault(p => p.Uid == args.Uid);
+            if (participant != null)
+            {
+                ChatViewModel.AddInformation(participant.Uid, participant.Name, added: false);
+            }
+        });
+    }
+
+    private Task OnRoomPreTransferredAsync(RoomPreTransferredEventArgs args)
+    {
+        return InteractionService.DisplayRoomTransferDialogAsync(args.RoomName);
+    }
+
+    private void OnRoomPostTransferred(RoomPostTransferredEventArgs e)
+    {
+
+    }
+
+    /// <summary>
+    /// The dispatch is awaited with ConfigureAwait(false), so the dialog call may continue on a
+    /// thread-pool thread. The returned bool is the user's answer, and the dialog is built with OK
+    /// and Cancel buttons.
+    /// </summary>
+    private async Task<bool> OnAudioUnmuteApprovalRequestedAsync(AudioUnmuteApprovalRequestedEventArgs args)
+    {
+        await DispatchAsync(() =>
+        {
+            // The preview swap is reset on the UI thread before the dialog opens.
+            PreviewSwapped = false;
+        }).ConfigureAwait(false);
+
+        string? title = "Conference_AudioUnmuteModalTitle".GetLocalized();
+        string? message = "Conference_AudioUnmuteModalDescription".GetLocalized();
+
+        return await InteractionService.DisplayConfirmDialogAsync(title, message, DialogButton.OKCancel);
+    }
+
+    private void OnAudioMuteStateChanged(AudioMuteStateChangedEventArgs args)
+    {
+        ParticipantModel? selfParticipant = ParticipantViewModel.SelfParticipant;
+        if (selfParticipant != null)
+        {
+            _ = DispatchAsync(() =>
+            {
+                selfParticipant.IsServerAudioMuted = args.ServerMuted;
+                // Both the participant's client-muted flag and MicrophoneMuted take the reported
+                // client state, so the toolbar follows mutes made elsewhere.
+                selfParticipant.IsClientAudioMuted = MicrophoneMuted = args.ClientMuted;
+            });
+        }
+
+        // display the Toast notification for _All Muted_ by participants
+        if (args.ServerMuted)
+        {
+            string? title = "Microphone_MuteErrorTitle".GetLocalized();
+            string? message = "Microphone_MuteErrorSubtitle".GetLocalized();
+            // The subtitle is appended only when guests may unmute themselves. For example, with
+            // GuestsCanUnmute false, only the title is shown.
+            _ = toastService.DisplayInfoMessageAsync(title + (GuestsCanUnmute ? " " + message : string.Empty));
+        }
     }
 }

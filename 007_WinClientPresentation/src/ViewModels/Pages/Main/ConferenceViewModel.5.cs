@@ -189,94 +189,47 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     private bool CanResize() => ConnectionState == ConnectionState.Connected;
 
     /// <summary>
-    /// A null device is skipped without error, so connecting with nothing selected does nothing.
-    /// The result of the selection is discarded.
+    /// Async void, so callers cannot await it and any exception other than
+    /// DeviceNotAvailableException is not returned to them. When the repository returns no devices,
+    /// the current lists and selections stay as they are.
     /// </summary>
-    private async Task ConnectDeviceAsync(DeviceModel? selectedDevice, bool? muted = null)
+    public async void ReloadMediaDevicesAsync()
     {
-        if (selectedDevice is not null)
-        {
-            _ = await deviceOrchestrator.SelectDeviceAsync(selectedDevice.Uid, muted);
-        }
-    }
+        await serviceProvider.RunInScopeAsync<IDeviceRepository>(async repo =>
+                                                                 {
+                                                                     var devices = await repo.GetAllAsync();
+                                                                     if (devices.HasAny())
+                                                                     {
+                                                                         var cameraDevices = devices.GetAll(MediaType.Camera);
+                                                                         var microphoneDevices = devices.GetAll(MediaType.Microphone);
+                                                                         var speakerDevices = devices.GetAll(MediaType.Speaker);
 
-    /// <summary>
-    /// Same null rule as connecting: no selected device means nothing is deselected.
-    /// </summary>
-    private async Task DisconnectDeviceAsync(DeviceModel? selectedDevice)
-    {
-        if (selectedDevice is not null)
-        {
-            _ = await deviceOrchestrator.DeselectDeviceAsync(selectedDevice.Uid);
-        }
-    }
+                                                                         CameraDevices = cameraDevices.ToObservableRangeCollection();
+                                                                         MicrophoneDevices = microphoneDevices.ToObservableRangeCollection();
+                                                                         SpeakerDevices = speakerDevices.ToObservableRangeCollection();
 
-    private Task ReleaseVideoAsync(VideoType videoType) => meetingOrchestrator.ReleaseVideoHandleAsync(videoType);
-
-    /// <summary>
-    /// Clears the detached-presentation flag first, then stops an outgoing share only when one was
-    /// started; with nothing shared it completes at once.
-    /// </summary>
-    private Task ConcludeConferenceAsync()
-    {
-        ReceivePresentationDetached = false;
-        return SendPresentationStarted
-            ? StopSharingCommand.ExecuteAsync(null)
-            : Task.CompletedTask;
-    }
-
-    /// <summary>
-    /// Terminate runs before the upsert, so the stored attended meeting always carries its
-    /// terminated state. Save happens only after the upsert completes; if either call throws, the
-    /// exception surfaces through ReleaseVideosAsync's Task.WhenAll.
-    /// </summary>
-    private async Task PersistConferenceAsync()
-    {
-        conference.Terminate();
-        _ = await conferenceRepo.UpsertAttendedAsync(conference)
-                                .ConfigureAwait(false);
-        _ = await conferenceRepo.SaveChangesAsync()
-                                .ConfigureAwait(false);
-    }
-
-    /// <summary>
-    /// While reconnecting, leave is asked to disconnect immediately rather than gracefully. The
-    /// event data session is closed only after LeaveAsync finishes.
-    /// </summary>
-    private async Task DisconnectConferenceAsync()
-    {
-        bool immediateDisconnect = ConnectionState == ConnectionState.Reconnecting;
-        await meetingOrchestrator.LeaveAsync(immediateDisconnect);
-        await meetingOrchestrator.CloseSessionAsync(DataSessionType.Event);
-    }
-
-    /// <summary>
-    /// Builds the local participant from local state: name comes from the conference display name,
-    /// which must be set by now, and client audio/video count as muted unless the device is Active.
-    /// Every other flag starts false and CanUnmute starts true.
-    /// </summary>
-    private ParticipantModel ToSelfParticipantModel(Quabelix.PulseSharp.Api.Domain.ParticipantInfo participant) => new(participant.Uid)
-    {
-        IsCurrent = true,
-        Name = conference.DisplayName!,
-        IsHost = participant.Role == ConferenceRole.Host,
-        IsServerAudioMuted = false,
-        IsClientAudioMuted = MicrophoneDeviceState is not DeviceState.Active,
-        IsVideoMuted = CameraDeviceState is not DeviceState.Active,
-        NeedsPresentationInMix = false,
-        IsPresenting = false,
-        IsSpeaking = false,
-        HandRaised = false,
-        Spotlighted = false,
-        IsWaiting = false,
-        CanUnmute = true
-    };
-
-    private void Dispose(bool disposing)
-    {
-        if (disposing)
-        {
-            statisticsTimer?.Dispose();
-        }
+                                                                         // Each list's first device becomes the selection, so
+                                                                         // any earlier choice is replaced on reload. An empty
+                                                                         // list yields null.
+                                                                         SelectedCameraDevice = cameraDevices.FirstOrDefault();
+                                                                         SelectedMicrophoneDevice = microphoneDevices.FirstOrDefault();
+                                                                         SelectedSpeakerDevice = speakerDevices.FirstOrDefault();
+                                                                         // The devices connect one after another in a fixed
+                                                                         // order. A DeviceNotAvailableException stops the
+                                                                         // remaining connections, ends the conference and
+                                                                         // shows an error bar.
+                                                                         try
+                                                                         {
+                                                                             await ConnectCameraDeviceAsync();
+                                                                             await ConnectMicrophoneDeviceAsync();
+                                                                             await ConnectSpeakerDeviceAsync();
+                                                                         }
+                                                                         catch (DeviceNotAvailableException e)
+                                                                         {
+                                                                             WeakReferenceMessenger.Default.Send(new ForceEndConferenceMessage());
+                                                                             InteractionService.DisplayInfoBar(WinClient.Presentation.Utilities.Extensions.ResourceExtensions.GetLocalized("Conference_ConnectDevicesFailedMessage"), $"{e.Message}. {WinClient.Presentation.Utilities.Extensions.ResourceExtensions.GetLocalized("Conference_ConnectDevicesFailedMessage")}", InfoBarSeverity.Error);
+                                                                         }
+                                                                     }
+                                                                 });
     }
 }

@@ -278,17 +278,6 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     }
 
     [InterceptProperty]
-    partial void OnDialPadOpenedChanged(bool value)
-    {
-        if (DialPadOpened is false)
-        {
-            // Closing the dial pad clears the selected participant, so reopening it starts with no
-            // participant selected.
-            ParticipantViewModel.SelectedParticipant = null;
-        }
-    }
-
-    [InterceptProperty]
     partial void OnPreviewSwappedChanged(bool value)
     {
         // The overlay preview and the IsMediumStreamInPrimary option are both set on the
@@ -309,40 +298,6 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
             // chosen above when swapped.
             options.Preview.IsMediumStreamInPrimary = PreviewSwapped;
         });
-    }
-
-    [InterceptProperty]
-    partial void OnSettingsOpenedChanged(bool value)
-    {
-        // The settings page receives a snapshot of the current call state; later changes to these
-        // properties do not reach the options object already passed.
-        var options = new ConferenceSettingsOptionsDto
-        {
-            Layout = Layout,
-            IsHost = ParticipantViewModel.SelfParticipant?.IsHost ?? false,
-            PresentationInMix = ParticipantViewModel.SelfParticipant.NeedsPresentationInMix,
-            CameraMuted = CameraMuted,
-            MicrophoneMuted = MicrophoneMuted,
-            MediaOption = SelectedMediaOption,
-            CanChangeLayout = ParticipantViewModel.CanChangeLayout,
-        };
-
-        _ = SettingsNavigationService.NavigateToAsync<ConferenceMenuSettingsViewModel>(options, true);
-    }
-
-    [InterceptProperty]
-    partial void OnStatisticsOpenedChanged(bool value)
-    {
-        if (StatisticsOpened)
-        {
-            // Due time 0 makes the first statistics tick fire at once, then every 1000 ms while
-            // the panel stays open.
-            statisticsTimer = new System.Threading.Timer(StatisticsTimerTicked, null, 0, (int)TimeSpan.FromSeconds(1).TotalMilliseconds);
-        }
-        else
-        {
-            statisticsTimer.DisposeAsync();
-        }
     }
 
     [InterceptProperty]

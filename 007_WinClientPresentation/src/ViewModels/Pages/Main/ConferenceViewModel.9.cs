@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.Messaging;
+using Quabelix.PulseSharp.Api.Domain.Enums;
 using WinClient.Core.Contracts;
 using WinClient.Core.Contracts.Visuals;
 using WinClient.Core.DTOs;
@@ -26,15 +27,15 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     /// Only an explicit true from the dialog disconnects; false or null, a dismissed dialog, leaves
     /// everyone connected.
     /// </summary>
-    private partial async Task DisconnectParticipantsAsync()
+    private async Task DisconnectParticipantsAsync()
     {
         var answer = await InteractionService.DisplayDismissibleConfirmDialogAsync(
             title: "Conference_DisconnectParticipantsModalTitle".GetLocalized(),
-            message: "Conference_DisconnectParticipantsModalDescription".GetLocalized(), dialogButton: DialogButton.OKCancel).ConfigureAwait(false);
+            description: "Conference_DisconnectParticipantsModalDescription".GetLocalized(), buttons: DialogButton.OKCancel).ConfigureAwait(false);
 
         if (answer == true)
         {
-            await meetingOrchestrator.ExecuteActionAsync(MeetingAction.DisconnectParticipants);
+            await meetingOrchestrator.ExecuteActionAsync(MeetingAction.DisconnectAll);
         }
     }
 
@@ -42,11 +43,11 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     /// GuestsMuted acts as a toggle and is changed only when the orchestrator reports success, so a
     /// failed action keeps the old state and shows no toast.
     /// </summary>
-    private partial async Task MuteAllParticipantsAsync()
+    private async Task MuteAllParticipantsAsync()
     {
         if (GuestsMuted == false)
         {
-            var muted = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.MuteGuests);
+            var muted = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.MuteAll);
             if (muted)
             {
                 GuestsMuted = true;
@@ -55,7 +56,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         else
         {
-            var unmuted = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.UnmuteGuests);
+            var unmuted = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.UnmuteAll);
             if (unmuted)
             {
                 GuestsMuted = false;
@@ -68,11 +69,11 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     /// Like the mute toggle, GuestsCanUnmute follows the orchestrator result and stays unchanged on
     /// failure.
     /// </summary>
-    private partial async Task AllowUnmuteGuestsAsync()
+    private async Task AllowUnmuteGuestsAsync()
     {
         if (GuestsCanUnmute == false)
         {
-            var started = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.LetGuestsUnmute);
+            var started = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.AllowToUnmuteAll);
             if (started)
             {
                 GuestsCanUnmute = true;
@@ -80,7 +81,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         else
         {
-            var stopped = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.RemoveGuestsUnmute);
+            var stopped = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.DisallowToUnmuteAll);
             if (stopped)
             {
                 GuestsCanUnmute = false;
@@ -92,7 +93,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     /// Lowers every raised hand in turn and stops at the first failure, so hands after a failed one
     /// stay raised and no retry happens.
     /// </summary>
-    private partial async Task AllCamerasMutedAsync()
+    private async Task AllCamerasMutedAsync()
     {
         // HandRaisedParticipants is enumerated across awaits, so if it is changed while a call is
         // pending the enumeration may throw.
@@ -104,6 +105,32 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
                 break;
             }
         }
+    }
+
+    /// <summary>
+    /// An optional delay lets a failure toast show before the page goes.
+    /// </summary>
+    private async Task LeaveConferenceAsync(TimeSpan? delay = null, bool redirect = true)
+    {
+        if (delay is { } wait)
+        {
+            await Task.Delay(wait).ConfigureAwait(true);
+        }
+
+        await DisconnectConferenceAsync(redirect).ConfigureAwait(true);
+    }
+
+    private void MakeCallEndedUnexpectedlyToast()
+    {
+        _ = toastService.DisplayErrorMessageAsync("Conference_DisconnectedMessage".GetLocalized());
+    }
+
+    /// <summary>
+    /// With no selected device there is nothing to mute.
+    /// </summary>
+    private Task ToggleDeviceMutedAsync(DeviceModel? device, bool muted)
+    {
+        return device is null ? Task.CompletedTask : deviceOrchestrator.ToggleDeviceMutedAsync(device.Uid, muted);
     }
 
     /// <summary>
@@ -131,9 +158,9 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     }
 
     /// <summary>
-    /// async void message handler: exceptions here are not observed by the sender.
+    /// async void property hook: exceptions here are not observed by the setter.
     /// </summary>
-    public async void Receive(SendPresentationStoppedMessage message)
+    async partial void OnSendPresentationStartedChanged(bool value)
     {
         if (SendPresentationStarted)
         {
@@ -155,7 +182,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
     }
 
-    public async void Receive(ReceivePresentationClosedMessage message)
+    async partial void OnReceivePresentationDetachedChanged(bool value)
     {
         // A detached presentation is reopened in its own window, marked swapped and expanded
         // before activation.
@@ -175,7 +202,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
     }
 
-    public async void Receive(ConferencePreviewSwappedMessage message)
+    async partial void OnPreviewSwappedChanged(bool value)
     {
         // The main window is deactivated before the preview opens; the options snapshot treats a
         // missing self participant as not host.
@@ -199,7 +226,99 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
             // The preview is closed before the main window is reactivated.
             activationService.Deactivate<ConferencePreviewWindow>();
 
-            await activationService.ActivateAsync<MainWindow>();
+            await activationService.ActivateAsync<MainWindow>(null);
+        }
+    }
+
+    /// <summary>
+    /// A null device is skipped without error, so connecting with nothing selected does nothing.
+    /// The result of the selection is discarded.
+    /// </summary>
+    private async Task ConnectDeviceAsync(DeviceModel? selectedDevice, bool? muted = null)
+    {
+        if (selectedDevice is not null)
+        {
+            await deviceOrchestrator.SelectDeviceAsync(selectedDevice.Uid, muted);
+        }
+    }
+
+    /// <summary>
+    /// Same null rule as connecting: no selected device means nothing is deselected.
+    /// </summary>
+    private async Task DisconnectDeviceAsync(DeviceModel? selectedDevice)
+    {
+        if (selectedDevice is not null)
+        {
+            await deviceOrchestrator.DeselectDeviceAsync(selectedDevice.Uid);
+        }
+    }
+
+    private Task ReleaseVideoAsync(VideoType videoType) => meetingOrchestrator.ReleaseVideoHandleAsync(videoType);
+
+    /// <summary>
+    /// Clears the detached-presentation flag first, then stops an outgoing share only when one was
+    /// started; with nothing shared it completes at once.
+    /// </summary>
+    private Task ConcludeConferenceAsync()
+    {
+        ReceivePresentationDetached = false;
+        return SendPresentationStarted
+            ? StopSharingCommand.ExecuteAsync(null)
+            : Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// Terminate runs before the upsert, so the stored attended meeting always carries its
+    /// terminated state. Save happens only after the upsert completes; if either call throws, the
+    /// exception surfaces through ReleaseVideosAsync's Task.WhenAll.
+    /// </summary>
+    private async Task PersistConferenceAsync()
+    {
+        conference.Terminate();
+        await conferenceRepo.UpsertAttendedAsync(conference)
+                                .ConfigureAwait(false);
+        _ = await conferenceRepo.SaveChangesAsync()
+                                .ConfigureAwait(false);
+    }
+
+    /// <summary>
+    /// While reconnecting, leave is asked to disconnect immediately rather than gracefully. The
+    /// event data session is closed only after LeaveAsync finishes.
+    /// </summary>
+    private async Task DisconnectConferenceAsync()
+    {
+        bool immediateDisconnect = ConnectionState == ConnectionState.Reconnecting;
+        await meetingOrchestrator.LeaveAsync(immediateDisconnect);
+        await meetingOrchestrator.CloseSessionAsync(DataSessionType.Self | DataSessionType.Main | DataSessionType.Presentation | DataSessionType.Sharing);
+    }
+
+    /// <summary>
+    /// Builds the local participant from local state: name comes from the conference display name,
+    /// which must be set by now, and client audio/video count as muted unless the device is Active.
+    /// Every other flag starts false and CanUnmute starts true.
+    /// </summary>
+    private ParticipantModel ToSelfParticipantModel(Quabelix.PulseSharp.Api.Domain.ParticipantInfo participant) => new(participant.Uid)
+    {
+        IsCurrent = true,
+        Name = conference.DisplayName!,
+        IsHost = participant.Role == ConferenceRole.Host,
+        IsServerAudioMuted = false,
+        IsClientAudioMuted = MicrophoneDeviceState is not DeviceState.Active,
+        IsVideoMuted = CameraDeviceState is not DeviceState.Active,
+        NeedsPresentationInMix = false,
+        IsPresenting = false,
+        IsSpeaking = false,
+        HandRaised = false,
+        Spotlighted = false,
+        IsWaiting = false,
+        CanUnmute = true
+    };
+
+    private void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            statisticsTimer?.Dispose();
         }
     }
 }

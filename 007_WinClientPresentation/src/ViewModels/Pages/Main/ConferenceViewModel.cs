@@ -7,7 +7,11 @@ using Quabelix.Logging;
 using Quabelix.PulseSharp.Api;
 using Quabelix.PulseSharp.Api.Domain.Enums;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.UI.Windowing;
 using WinClient.Core.Contracts.Orchestrators;
 using WinClient.Core.Contracts.Repositories;
 using WinClient.Core.Contracts.Services;
@@ -18,8 +22,8 @@ using WinClient.Core.Extensions;
 using WinClient.Core.Messages;
 using WinClient.Core.Models;
 using WinClient.Domain.Enums;
-using WinClient.Presentation.Extensions;
 using WinClient.Presentation.ViewModels.Pages.Base;
+using WinClient.Presentation.ViewModels.Pages.ConferenceSettings;
 using WinClient.Presentation.ViewModels.Widgets;
 using Windows.Graphics;
 
@@ -90,7 +94,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         // The three video handles are read once here and never refreshed in this class.
         selfPrimaryHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfPrimary);
         mainVideoHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.Main);
-        presoVideoHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.PresoVideo);
+        presoVideoHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.Preso);
 
         SettingsNavigationService = settingsNavigationService;
 
@@ -108,6 +112,37 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     }
 
     public IConferenceSettingsNavigationService SettingsNavigationService { get; }
+
+    /// <summary>
+    /// The title bar shows while the main window is not full screen (ShellViewModel.FullScreen).
+    /// </summary>
+    private bool TitleBarVisible => serviceProvider.GetRequiredService<IAppResolver>().MainWindow.PresenterKind != AppWindowPresenterKind.FullScreen;
+
+    /// <summary>
+    /// The log calls of this class write through the view model's logger with named properties.
+    /// </summary>
+    private ConferenceLog LoggerName => new(Logger);
+
+    private readonly record struct ConferenceLog(ILogger Logger)
+    {
+        public void LogDebug(string message) => Logger.Debug().Message(message).Write();
+
+        public void LogInformation(string message, KeyValuePair<string, object?>[]? properties = null) => Write(Logger.Info(), null, message, properties);
+
+        public void LogError(string message, KeyValuePair<string, object?>[] properties) => Write(Logger.Error(), null, message, properties);
+
+        public void LogError(Exception exception, string message, KeyValuePair<string, object?>[]? properties = null) => Write(Logger.Error(), exception, message, properties);
+
+        private static void Write(ILoggingOperation operation, Exception? exception, string message, KeyValuePair<string, object?>[]? properties)
+        {
+            foreach (var (name, value) in properties ?? [])
+            {
+                operation.Add(name, value!);
+            }
+
+            (exception is null ? operation : operation.Exception(exception)).Message(message).Write();
+        }
+    }
     
     [ObservableProperty]
     [NotifyPropertyChangedFor(nameof(CameraDeviceState))]
@@ -270,28 +305,28 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     /// The full-size and minimized self views share the same camera and media conditions and differ
     /// only in SelfViewExpanded, so at most one of the two is active at a time.
     /// </summary>
-    public bool SelfPrimaryActive => SelfViewExpanded && CameraDeviceState.Is(DeviceState.Disabled) && SelectedMediaOption.Is(MediaOption.Default);
+    public bool SelfPrimaryActive => SelfViewExpanded && CameraDeviceState.Is(DeviceState.Active) && SelectedMediaOption.Is(MediaOption.Video);
 
-    public bool SelfPrimaryMinimizedActive => !SelfViewExpanded && CameraDeviceState.Is(DeviceState.Disabled) && SelectedMediaOption.Is(MediaOption.Default);
+    public bool SelfPrimaryMinimizedActive => !SelfViewExpanded && CameraDeviceState.Is(DeviceState.Active) && SelectedMediaOption.Is(MediaOption.Video);
 
     /// <summary>
     /// The main video only shows in the main area when no presentation is being received and the
     /// preview is not swapped into it.
     /// </summary>
-    public bool MainVideoActive => !ReceivePresentationStarted && !PreviewSwapped && SelectedMediaOption.Is(MediaOption.Default);
+    public bool MainVideoActive => !ReceivePresentationStarted && !PreviewSwapped && SelectedMediaOption.Is(MediaOption.Video);
 
     /// <summary>
     /// With a presentation under the default option, the presentation fills the main area unless it
     /// is expanded without a swap. Example: Expanded=true, Swapped=false gives
     /// PresoMainActive=false and MainFloatActive=true.
     /// </summary>
-    public bool PresoMainActive => ReceivePresentationStarted && SelectedMediaOption.Is(MediaOption.Default) && (!ReceivePresentationExpanded || ReceivePresentationSwapped);
+    public bool PresoMainActive => ReceivePresentationStarted && SelectedMediaOption.Is(MediaOption.Video) && (!ReceivePresentationExpanded || ReceivePresentationSwapped);
 
     /// <summary>
     /// The presentation's own view hides while detached, and when expanded it shows only if not
     /// swapped. This mirrors the swap rule in PresoMainActive.
     /// </summary>
-    public bool PresoVideoActive => ReceivePresentationStarted && !ReceivePresentationDetached && SelectedMediaOption.Is(MediaOption.Default) && (!ReceivePresentationExpanded || !ReceivePresentationSwapped);
+    public bool PresoVideoActive => ReceivePresentationStarted && !ReceivePresentationDetached && SelectedMediaOption.Is(MediaOption.Video) && (!ReceivePresentationExpanded || !ReceivePresentationSwapped);
 
     /// <summary>
     /// MainFloatActive and PresoFloatActive need opposite Swapped values, so at most one floating
@@ -301,7 +336,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
 
     public bool PresoFloatActive => ReceivePresentationExpanded && ReceivePresentationSwapped && !ReceivePresentationDetached;
     
-    public bool PresoOnlyActive => ReceivePresentationStarted && SelectedMediaOption.IsOneOf(MediaOption.PresoOnly, MediaOption.PresoOnlyScaled);
+    public bool PresoOnlyActive => ReceivePresentationStarted && SelectedMediaOption.Is(MediaOption.Preso);
 
     #region Partial/Magic Methods
 
@@ -318,27 +353,20 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     /// </summary>
     partial void OnConnectionStateChanged(ConnectionState connectionState)
     {
-        if (connectionState.In(ConnectionState.Failed, ConnectionState.Ended))
-        {
-            MainDispatcherQueue.TryEnqueue(() => StopNotificationSoundAndVibration());
-        }
-        
-        // Only Failed is logged, toasted and followed by an automatic leave; Ended just stops the
-        // sounds.
-        if (connectionState.Is(ConnectionState.Failed))
+        // Only a disconnect that our own leave did not cause is logged, toasted and followed by an
+        // automatic leave.
+        if (connectionState.Is(ConnectionState.Disconnected) && !LeaveCommand.IsRunning)
         {
             LoggerName.LogError("Conference unexpectedly ended", [
-                new("Conference.Server", conference.ServerAddress),
-                new("Conference.Number", conference.ConferenceAlias),
-                new("Conference.ParticipantName", conference.ParticipantName),
-                new("Conference.ParticipantUuid", conference.ParticipantUuid),
-                new("Conference.ConferenceBaseUrl", conference.ConferenceBaseUrl)
+                new("Conference.Server", conference.Server),
+                new("Conference.Number", conference.Alias),
+                new("Conference.ParticipantName", conference.DisplayName)
             ]);
             
             MakeCallEndedUnexpectedlyToast();
             // The leave is fire-and-forget with a one-second delay, and its task is not observed
             // here.
-            _ = LeaveConferenceAsync(1.Seconds());
+            _ = LeaveConferenceAsync(TimeSpan.FromSeconds(1));
         }
     }
 
@@ -353,12 +381,54 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     /// </summary>
     partial void OnSelectedMediaOptionChanged(MediaOption selectedMediaOption)
     {
-        if (selectedMediaOption.In(MediaOption.PresoOnly, MediaOption.PresoOnlyScaled))
+        if (selectedMediaOption.Is(MediaOption.Preso))
         {
-            if (CapturePickerViewModel.CapturePickerNavigationService.IsCapturePickerVisible)
+            if (SendPresentationInitiated)
             {
-                NavigationService.CloseCapturePicker();
+                SendPresentationInitiated = false;
             }
+        }
+    }
+
+    partial void OnDialPadOpenedChanged(bool value)
+    {
+        if (DialPadOpened is false)
+        {
+            // Closing the dial pad clears the selected participant, so reopening it starts with no
+            // participant selected.
+            ParticipantViewModel.SelectedParticipant = null;
+        }
+    }
+
+    partial void OnSettingsOpenedChanged(bool value)
+    {
+        // The settings page receives a snapshot of the current call state; later changes to these
+        // properties do not reach the options object already passed.
+        var options = new ConferenceSettingsOptionsDto
+        {
+            Layout = Layout,
+            IsHost = ParticipantViewModel.SelfParticipant?.IsHost ?? false,
+            PresentationInMix = ParticipantViewModel.SelfParticipant?.NeedsPresentationInMix ?? false,
+            CameraMuted = CameraMuted,
+            MicrophoneMuted = MicrophoneMuted,
+            MediaOption = SelectedMediaOption,
+            CanChangeLayout = ParticipantViewModel.CanChangeLayout,
+        };
+
+        _ = SettingsNavigationService.NavigateToAsync<ConferenceMenuSettingsViewModel>(options, true);
+    }
+
+    partial void OnStatisticsOpenedChanged(bool value)
+    {
+        if (StatisticsOpened)
+        {
+            // Due time 0 makes the first statistics tick fire at once, then every 1000 ms while
+            // the panel stays open.
+            statisticsTimer = new System.Threading.Timer(StatisticsTimerTicked, null, 0, (int)TimeSpan.FromSeconds(1).TotalMilliseconds);
+        }
+        else
+        {
+            statisticsTimer.DisposeAsync();
         }
     }
 
@@ -382,7 +452,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
 
         resizeSelfPrimaryTask = Task.Run(() =>
         {
-            ActiveMeeting.AudioAndVideoService.ResizeSelfPrimary(size.Width, size.Height);
+            meetingOrchestrator.ResizeVideoHandle(VideoType.SelfPrimary, size.Width, size.Height);
         });
 
         resizeSelfPrimaryTask.ContinueWith(_ =>
@@ -406,7 +476,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
 
         resizeMainVideoTask = Task.Run(() =>
         {
-            ActiveMeeting.AudioAndVideoService.ResizeMainVideo(size.Width, size.Height);
+            meetingOrchestrator.ResizeVideoHandle(VideoType.Main, size.Width, size.Height);
         });
 
         resizeMainVideoTask.ContinueWith(_ =>
@@ -430,7 +500,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
 
         resizePresoVideoTask = Task.Run(() =>
         {
-            ActiveMeeting.AudioAndVideoService.ResizePresoVideo(size.Width, size.Height);
+            meetingOrchestrator.ResizeVideoHandle(VideoType.Preso, size.Width, size.Height);
         });
 
         resizePresoVideoTask.ContinueWith(_ =>
@@ -452,20 +522,16 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         {
             // The window's double-precision size is truncated to int, so 800.7 x 600.2 becomes 800
             // x 600; all three views get the same size.
-            ActiveMeeting.AudioAndVideoService.ResizeSelfPrimary((int)e.NewSize.Width, (int)e.NewSize.Height);
-            ActiveMeeting.AudioAndVideoService.ResizeMainVideo((int)e.NewSize.Width, (int)e.NewSize.Height);
-            ActiveMeeting.AudioAndVideoService.ResizePresoVideo((int)e.NewSize.Width, (int)e.NewSize.Height);
+            meetingOrchestrator.ResizeVideoHandle(VideoType.SelfPrimary, (int)e.NewSize.Width, (int)e.NewSize.Height);
+            meetingOrchestrator.ResizeVideoHandle(VideoType.Main, (int)e.NewSize.Width, (int)e.NewSize.Height);
+            meetingOrchestrator.ResizeVideoHandle(VideoType.Preso, (int)e.NewSize.Width, (int)e.NewSize.Height);
         });
 
         await resizeTask;
 
         resizeTask = null;
 
-        // The textures are read after the await, so these logs show the sizes after the resize.
-        // Texture may be null, which logs as an empty value.
-        LoggerName.LogDebug($"ResizeSelfPrimary | Height: {ActiveMeeting.AudioAndVideoService.SelfPrimaryGpuTexture.Texture?.Height}, Width: {ActiveMeeting.AudioAndVideoService.SelfPrimaryGpuTexture.Texture?.Width}");
-        LoggerName.LogDebug($"ResizeMainVideo | Height: {ActiveMeeting.AudioAndVideoService.MainVideoGpuTexture.Texture?.Height}, Width: {ActiveMeeting.AudioAndVideoService.MainVideoGpuTexture.Texture?.Width}");
-        LoggerName.LogDebug($"ResizePreso | Height: {ActiveMeeting.AudioAndVideoService.PresoVideoGpuTexture.Texture?.Height}, Width: {ActiveMeeting.AudioAndVideoService.PresoVideoGpuTexture.Texture?.Width}");
+        LoggerName.LogDebug($"ResizeSelfPrimary, ResizeMainVideo, ResizePreso | Height: {(int)e.NewSize.Height}, Width: {(int)e.NewSize.Width}");
     }
 
     /// <summary>
@@ -476,9 +542,9 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     [RelayCommand]
     private void ToggleFullScreen()
     {
-        var visible = MainViewModel.TitleBarVisible;
+        var visible = TitleBarVisible;
 
-        MainViewModel.TitleBarVisible = !visible;
+        Messenger.Send(new FullScreenSwitchedMessage(visible));
 
         SelfViewViewModel.PagePresenterVisible = visible;
         ParticipantViewModel.PagePresenterVisible = visible;
@@ -495,7 +561,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     /// Leave is only possible while connecting or connected; after Failed or Ended the command is
     /// disabled.
     /// </summary>
-    private bool CanLeaveConference() => connectionState.IsOneOf(ConnectionState.InProgress, ConnectionState.Synchronized, ConnectionState.Synchronizing);
+    private bool CanLeaveConference() => connectionState.IsOneOf(ConnectionState.Connecting, ConnectionState.Connected, ConnectionState.Reconnecting);
 
     [RelayCommand(CanExecute = nameof(CanLeaveConference))]
     private async Task LeaveAsync(bool requestedByUser)
@@ -505,19 +571,14 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         if (requestedByUser)
         {
             LoggerName.LogInformation("Conference leaved by User", [
-                new("Conference.Server", conference.ServerAddress),
-                new("Conference.Number", conference.ConferenceAlias),
-                new("Conference.ParticipantName", conference.ParticipantName),
-                new("Conference.ParticipantUuid", conference.ParticipantUuid),
-                new("Conference.ConferenceBaseUrl", conference.ConferenceBaseUrl)
+                new("Conference.Server", conference.Server),
+                new("Conference.Number", conference.Alias),
+                new("Conference.ParticipantName", conference.DisplayName)
             ]);
         }
 
-        await LeaveConferenceAsync();
-        
-        // The page closes only after LeaveConferenceAsync completes. If it throws, the page stays
-        // open.
-        NavigationService.CloseConference();
+        // The page closes (back to Recent) only when the leave was asked with a redirect.
+        await LeaveConferenceAsync(redirect: requestedByUser);
     }
 
     [RelayCommand]
@@ -525,31 +586,29 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         MicrophoneMuted = !MicrophoneMuted;
 
-        powerService.Allow();
+        _ = ToggleDeviceMutedAsync(SelectedMicrophoneDevice, MicrophoneMuted);
 
         LoggerName.LogDebug($"Microphone has been {(MicrophoneMuted ? "muted" : "unmuted")} by User");
     }
 
     /// <summary>
-    /// This acts only when the microphone reports Disabled. It unmutes the device and allows power,
-    /// and failures are logged, not rethrown.
+    /// This acts only when the microphone is active. It mutes the device without changing the user's
+    /// MicrophoneMuted choice, and failures are logged, not rethrown.
     /// </summary>
     [RelayCommand]
     private async Task TemporarilyMuteAudioAsync()
     {
-        if (MicrophoneDeviceState.Is(DeviceState.Disabled))
+        if (MicrophoneDeviceState.Is(DeviceState.Active))
         {
             try
             {
-                await deviceOrchestrator.SetAudioDeviceMutedAsync(false);
+                await ToggleDeviceMutedAsync(SelectedMicrophoneDevice, true);
 
-                powerService.Allow();
-
-                LoggerName.LogDebug("Microphone has been temporarily unmuted");
+                LoggerName.LogDebug("Microphone has been temporarily muted");
             }
             catch (Exception ex)
             {
-                LoggerName.LogError(ex, "Microphone cannot be temporarily unmuted");
+                LoggerName.LogError(ex, "Microphone cannot be temporarily muted");
             }
         }
     }
@@ -563,15 +622,13 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         {
             try
             {
-                await deviceOrchestrator.SetAudioDeviceMutedAsync(true);
+                await ToggleDeviceMutedAsync(SelectedMicrophoneDevice, false);
 
-                powerService.Restore();
-
-                LoggerName.LogDebug("Microphone has been temporarily muted");
+                LoggerName.LogDebug("Microphone has been temporarily unmuted");
             }
             catch (Exception ex)
             {
-                LoggerName.LogError(ex, "Microphone cannot be temporarily muted");
+                LoggerName.LogError(ex, "Microphone cannot be temporarily unmuted");
             }
         }
     }
@@ -583,7 +640,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         // awaited.
         CameraMuted = !CameraMuted;
 
-        deviceOrchestrator.SetVideoDeviceMutedAsync(CameraMuted);
+        _ = ToggleDeviceMutedAsync(SelectedCameraDevice, CameraMuted);
 
         LoggerName.LogDebug($"Video has been {(CameraMuted ? "muted" : "unmuted")} by User");
     }
@@ -606,7 +663,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
 
         if (ReceivePresentationSwapped)
         {
-            var dispatcherQueueTimer = MainDispatcherQueue.CreateTimer();
+            var dispatcherQueueTimer = DispatcherQueue.GetForCurrentThread().CreateTimer();
 
             dispatcherQueueTimer.Interval = new TimeSpan(0, 0, userInterval);
             dispatcherQueueTimer.IsRepeating = false;
@@ -652,42 +709,41 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         // sending never started, because otherwise StopSharingAsync owns closing it.
         if (SendPresentationInitiated)
         {
-            await ActiveMeeting.PulseControllerSubscriber.PresentationImpl.OpenPresentUdpAsync();
+            await meetingOrchestrator.OpenSessionAsync(DataSessionType.Presentation);
         }
         else if (!SendPresentationStarted)
         {
-            await ActiveMeeting.PulseControllerSubscriber.PresentationImpl.CloseUdpAsync();
+            await meetingOrchestrator.CloseSessionAsync(DataSessionType.Presentation);
         }
     }
 
     [RelayCommand]
     private async Task StartSharingAsync(DisplayDto display)
     {
-        // Capture starts before sending, and sending uses the display's video size.
-        await ActiveMeeting.AudioAndVideoService.StartCaptureAsync(display.Adapter, display.Output);
+        // The desktop of the chosen display is sent over the presentation session opened when
+        // sharing was initiated; the capture picker closes once it is sent.
+        await ConnectSelfViewAsync(display);
 
-        await ActiveMeeting.PulseControllerSubscriber.PresentationImpl.StartSendingAsync(display.VideoWidth, display.VideoHeight);
-
-        NavigationService.CloseCapturePicker();
+        SendPresentationInitiated = false;
     }
 
     [RelayCommand]
     private async Task StopSharingAsync()
     {
-        await ActiveMeeting.PulseControllerSubscriber.PresentationImpl.StopSendingAsync();
+        await meetingOrchestrator.DisconnectDesktopAsync();
 
-        // While a presentation is being received, capture and the UDP channel stay open and the
-        // media option is reset to Default instead.
+        // While a presentation is being received, the presentation session stays open and the
+        // media option is reset to Video instead.
         if (!ReceivePresentationStarted)
         {
-            await ActiveMeeting.AudioAndVideoService.StopCaptureAsync();
-
-            await ActiveMeeting.PulseControllerSubscriber.PresentationImpl.CloseUdpAsync();
+            await meetingOrchestrator.CloseSessionAsync(DataSessionType.Presentation);
         }
         else
         {
-            SelectedMediaOption = MediaOption.Default;
+            SelectedMediaOption = MediaOption.Video;
         }
+
+        PreviewSwapped = false;
 
         // This is cleared even on the receiving path, and only after the stop calls succeed.
         SendPresentationStarted = false;
@@ -704,7 +760,8 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await ActiveMeeting.PulseControllerSubscriber.PublicImpl.SendDtmfAsync(digits);
+            // Tones go to the participant selected on the dial pad, or to the call.
+            await meetingOrchestrator.SendDtmfAsync(new string(digits.Select(d => (char)d).ToArray()), ParticipantViewModel.SelectedParticipant?.Uid);
         }
         catch (Exception ex)
         {
@@ -715,7 +772,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     [RelayCommand]
     private async Task ToggleHandRaisedAsync()
     {
-        await ActiveMeeting.PulseControllerSubscriber.RequestImpl.ToggleHandAsync(!HandRaised);
+        await OnRaiseHandAsync();
     }
 
     [RelayCommand]
@@ -723,12 +780,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await ActiveMeeting.PulseControllerSubscriber.ConfigurationImpl.SetMeetingLockedAsync(!MeetingLocked);
-        }
-        catch (LockingNotSupportedException)
-        {
-            LoggerName.LogDebug("Locking meeting by Host is not supported by the Conferencing Node");
-            SafeMakeOperationNotPermittedToast();
+            await OnLockMeetingAsync();
         }
         catch (Exception ex)
         {
@@ -743,7 +795,12 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.AdmitAllParticipantsAsync();
+            // Waiting participants are admitted one by one; the list is copied because admitted
+            // participants leave it.
+            foreach (var participant in ParticipantViewModel.WaitingParticipants.ToList())
+            {
+                await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.Admit, participant.Uid);
+            }
         }
         catch (Exception ex)
         {
@@ -756,7 +813,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.LowerHandAllParticipantsAsync();
+            await AllCamerasMutedAsync();
         }
         catch (Exception ex)
         {
@@ -769,7 +826,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.DisconnectAllParticipantsAsync();
+            await DisconnectParticipantsAsync();
         }
         catch (Exception ex)
         {
@@ -782,17 +839,12 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            // The flag flips optimistically, so the UI responds at once, and is flipped back if
-            // the call fails.
-            GuestsMuted = !GuestsMuted;
-            
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.MuteUnmuteAudioAllGuestParticipantsAsync(GuestsMuted);
+            // GuestsMuted follows the meeting only when the action succeeds.
+            await MuteAllParticipantsAsync();
         }
         catch (Exception ex)
         {
             LoggerName.LogError(ex, "Muting audio for all participants cannot be performed");
-
-            GuestsMuted = !GuestsMuted;
         }
     }
 
@@ -801,17 +853,11 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            GuestsCanUnmute = !GuestsCanUnmute;
-
-            // The API takes the opposite value: when guests can unmute, false is sent.
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.SetCanMuteAudioAllGuestParticipantsAsync(!GuestsCanUnmute);
+            await AllowUnmuteGuestsAsync();
         }
         catch (Exception ex)
         {
             LoggerName.LogError(ex, "Allowing/Dissallowing all participants to unmute their audio cannot be performed");
-
-            // This rollback restores the value that was shown before the toggle.
-            GuestsCanUnmute = !GuestsCanUnmute;
         }
     }
 
@@ -820,7 +866,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         // A null participant looks up a null id; if no matching participant is found, the command
         // does nothing.
-        var p = ActiveMeeting.PulseControllerSubscriber.Participants.GetParticipant(participant?.ParticipantId);
+        var p = ParticipantViewModel.WaitingParticipants.FirstOrDefault(w => w.Uid == participant?.Uid);
 
         if (p is null)
         {
@@ -829,7 +875,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
 
         try
         {
-            await p.AdmitParticipantAsync();
+            await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.Admit, p.Uid);
         }
         catch (Exception ex)
         {
@@ -842,7 +888,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.DisconnectParticipantAsync(participant);
+            await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.Disconnect, participant!.Uid);
         }
         catch (Exception ex)
         {
@@ -862,11 +908,11 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         {
             // The local flag changes only after the server call succeeds, so a failure leaves the
             // shown state unchanged.
-            var muteVideo = !participant.VideoMuted;
+            var muteVideo = !participant.IsVideoMuted;
 
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.MuteUnmuteParticipanVideoAsync(participant, muteVideo);
+            await meetingOrchestrator.ExecuteActionAsync(muteVideo ? ParticipantAction.MuteVideo : ParticipantAction.UnmuteVideo, participant.Uid);
 
-            participant.VideoMuted = muteVideo;
+            participant.IsVideoMuted = muteVideo;
         }
         catch (Exception ex)
         {
@@ -885,11 +931,11 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         try
         {
             // Like video, the audio flag is written back only on success.
-            var muteAudio = !participant.AudioMuted;
+            var muteAudio = !participant.IsServerAudioMuted;
 
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.MuteUnmuteParticipantAudioAsync(participant, muteAudio);
+            await meetingOrchestrator.ExecuteActionAsync(muteAudio ? ParticipantAction.MuteAudio : ParticipantAction.UnmuteAudio, participant.Uid);
 
-            participant.AudioMuted = muteAudio;
+            participant.IsServerAudioMuted = muteAudio;
         }
         catch (Exception ex)
         {
@@ -902,7 +948,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.LowerHandParticipantAsync(participant);
+            await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.LowerHand, participant!.Uid);
         }
         catch (Exception ex)
         {
@@ -916,9 +962,9 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         try
         {
             // With a null participant the dereference throws inside the try, so it is only logged.
-            var spotlight = !participant!.Spotlight;
+            var spotlight = !participant!.Spotlighted;
 
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.SpotlightParticipantAsync(participant!, spotlight);
+            await meetingOrchestrator.ExecuteActionAsync(spotlight ? ParticipantAction.Spotlight : ParticipantAction.Unspotlight, participant!.Uid);
         }
         catch (Exception ex)
         {
@@ -931,7 +977,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.MakeParticipantHostAsync(participant);
+            await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.MakeHost, participant!.Uid);
         }
         catch (Exception ex)
         {
@@ -944,7 +990,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await ActiveMeeting.PulseControllerSubscriber.ParticipantImpl.MakeParticipantGuestAsync(participant);
+            await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.MakeGuest, participant!.Uid);
         }
         catch (Exception ex)
         {
@@ -957,12 +1003,12 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            var message = await ActiveMeeting.PulseControllerSubscriber.PublicImpl.SendUnicodeMessageAsync(messageText);
+            var sent = await meetingOrchestrator.SendMessageAsync(messageText!);
 
-            // Only a message returned by the send is added to the local chat history.
-            if (message is not null)
+            // Only a message the send accepted is added to the local chat history.
+            if (sent && ParticipantViewModel.SelfParticipant is { } self)
             {
-                ActiveMeeting.TextMessagingService.NewTextMessage(message);
+                ChatViewModel.AddAllMessage(self.Uid, self.Name, messageText!, sentSelf: true);
             }
         }
         catch (Exception ex)
@@ -976,14 +1022,14 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            var participant = ActiveMeeting.PulseControllerSubscriber.Participants.GetParticipant(item.ParticipantId);
+            var participant = ParticipantViewModel.MeetingParticipants.FirstOrDefault(p => p.Uid == item.ParticipantId);
 
-            // If the participant is not found, Source is passed as null.
-            var message = await ActiveMeeting.PulseControllerSubscriber.PublicImpl.SendUnicodeMessageAsync(item.MessageText, participant?.Source);
+            // If the participant is not found, the message goes to everyone.
+            var sent = await meetingOrchestrator.SendMessageAsync(item.MessageText!, participant?.Uid);
 
-            if (message is not null)
+            if (sent && ParticipantViewModel.SelfParticipant is { } self)
             {
-                ActiveMeeting.TextMessagingService.NewTextMessage(message);
+                ChatViewModel.AddOneMessage(item.ParticipantId, self.Uid, self.Name, item.MessageText!, sentSelf: true);
             }
         }
         catch (Exception ex)
@@ -997,21 +1043,13 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            // Links whose absolute URI matches the product name or the UriType.None text are
-            // treated as None. A null uri falls through to GetUriType.
-            var uriType = uri?.AbsoluteUri switch
-            {
-                var value when settings.AppConfiguration.ProductName.Value.In(UriType.None.ToDescriptiveText(), value) => UriType.None,
-                _ => UriExtensions.GetUriType(uri)
-            };
-
-            // Links classified as None are ignored without an error.
-            if (uriType.In(UriType.None))
+            // A null uri is ignored without an error; any other link opens after the user confirms.
+            if (uri is null)
             {
                 return;
             }
 
-            await MainDispatcherQueue.EnqueueAsync(() => activationService.ProcessActivationUri());
+            await ShowPopupAsync(uri);
         }
         catch (Exception ex)
         {
@@ -1042,21 +1080,12 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         // The audio device is muted before capture starts, so a user-muted microphone is never
         // live while devices come up.
-        if (MicrophoneMuted)
-        {
-            await deviceOrchestrator.SetAudioDeviceMutedAsync(true);
-        }
-        
-        await ActiveMeeting.AudioAndVideoService.StartCaptureIfNotRunningAsync();
+        await ConnectMicrophoneDeviceAsync();
 
-        // The camera is set before its mute state is applied, so the mute applies to the newly
-        // selected device.
-        await deviceOrchestrator.SetVideoDeviceAsync(SelectedCameraDevice?.Id);
-        await deviceOrchestrator.SetVideoDeviceMutedAsync(CameraMuted);
-        await deviceOrchestrator.SetAudioDeviceAsync(SelectedMicrophoneDevice?.Id);
-        
-        // This speaker call is synchronous and not awaited, unlike the other device calls.
-        deviceOrchestrator.SetSpeakerDevice(SelectedSpeakerDevice?.Id);
+        // The camera is selected with its mute state, so the mute applies to the newly selected
+        // device.
+        await ConnectCameraDeviceAsync();
+        await ConnectSpeakerDeviceAsync();
 
         LoggerName.LogDebug("Devices have been connected");
 
@@ -1069,9 +1098,8 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         // The camera is cleared and then muted, and the microphone is cleared. The speaker is left
         // as it is.
-        await deviceOrchestrator.SetVideoDeviceAsync(null);
-        await deviceOrchestrator.SetVideoDeviceMutedAsync(true);
-        await deviceOrchestrator.SetAudioDeviceAsync(null);
+        await DisconnectDeviceAsync(SelectedCameraDevice);
+        await DisconnectDeviceAsync(SelectedMicrophoneDevice);
 
         LoggerName.LogDebug("Devices have been disconnected");
     }
@@ -1079,14 +1107,8 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     [RelayCommand]
     private async Task ReleaseVideosAsync()
     {
-        await deviceOrchestrator.SetVideoDeviceAsync(null);
-        await deviceOrchestrator.SetVideoDeviceMutedAsync(true);
-
-        // Turn off suppression when closed
-        await deviceOrchestrator.SetNoiseSuppressionAsync(false);
-
-        // Capture stops after the devices are released and noise suppression is turned off.
-        await ActiveMeeting.AudioAndVideoService.StopCaptureAsync();
+        // The video containers are handed back before the page clears them.
+        await ReleaseVideoAsync();
 
         LoggerName.LogDebug("Video has been released");
     }
@@ -1096,10 +1118,9 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         // The current CameraMuted value is reapplied after a switch, so the new camera keeps the
         // user's mute state.
-        await deviceOrchestrator.SetVideoDeviceAsync(SelectedCameraDevice?.Id);
-        await deviceOrchestrator.SetVideoDeviceMutedAsync(CameraMuted);
+        await ConnectDeviceAsync(SelectedCameraDevice, CameraMuted);
 
-        LoggerName.LogDebug($"Camera device has been picked by User ({SelectedCameraDevice?.Id})");
+        LoggerName.LogDebug($"Camera device has been picked by User ({SelectedCameraDevice?.Uid})");
     }
 
     [RelayCommand]
@@ -1109,27 +1130,22 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         {
             // Errors here are logged and swallowed, so the previous microphone selection stays
             // shown even if the switch failed.
-            await deviceOrchestrator.SetAudioDeviceAsync(SelectedMicrophoneDevice?.Id);
+            await ConnectDeviceAsync(SelectedMicrophoneDevice, MicrophoneMuted);
 
-            LoggerName.LogDebug($"Microphone has been picked by User ({SelectedMicrophoneDevice?.Id})");
+            LoggerName.LogDebug($"Microphone has been picked by User ({SelectedMicrophoneDevice?.Uid})");
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, $"Microphone picking cannot be performed ({SelectedMicrophoneDevice?.Id})");
+            LoggerName.LogError(ex, $"Microphone picking cannot be performed ({SelectedMicrophoneDevice?.Uid})");
         }
     }
 
     [RelayCommand]
     private async Task PickSpeakerDeviceAsync()
     {
-        // SetSpeakerDevice is synchronous, so it runs on the thread pool to keep the UI thread
-        // free.
-        await Task.Run(() =>
-        {
-            deviceOrchestrator.SetSpeakerDevice(SelectedSpeakerDevice?.Id);
-        });
+        await ConnectDeviceAsync(SelectedSpeakerDevice);
 
-        LoggerName.LogDebug($"Speaker has been picked by User ({SelectedSpeakerDevice?.Id})");
+        LoggerName.LogDebug($"Speaker has been picked by User ({SelectedSpeakerDevice?.Uid})");
     }
 
     [RelayCommand]
@@ -1150,8 +1166,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
             defaultApplicationUri = new Uri($"ms-settings:privacy");
         }
 
-        // The activation runs on the main dispatcher queue.
-        await MainDispatcherQueue.EnqueueAsync(() => activationService.ProcessActivationUri(defaultApplicationUri));
+        await global::Windows.System.Launcher.LaunchUriAsync(defaultApplicationUri);
     }
 
     #endregion
