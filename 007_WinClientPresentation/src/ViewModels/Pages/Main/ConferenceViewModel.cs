@@ -721,29 +721,26 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     private async Task StartSharingAsync(DisplayDto display)
     {
         // The desktop of the chosen display is sent over the presentation session opened when
-        // sharing was initiated; the capture picker closes once it is sent.
+        // sharing was initiated; the capture picker view closes itself (its toggle command).
         await ConnectSelfViewAsync(display);
-
-        SendPresentationInitiated = false;
     }
 
     [RelayCommand]
     private async Task StopSharingAsync()
     {
-        await meetingOrchestrator.DisconnectDesktopAsync();
-
         // While a presentation is being received, the presentation session stays open and the
         // media option is reset to Video instead.
         if (!ReceivePresentationStarted)
         {
-            await meetingOrchestrator.CloseSessionAsync(DataSessionType.Presentation);
+            await DisconnectSelfViewAsync();
         }
         else
         {
-            SelectedMediaOption = MediaOption.Video;
-        }
+            await meetingOrchestrator.DisconnectDesktopAsync();
 
-        PreviewSwapped = false;
+            SelectedMediaOption = MediaOption.Video;
+            PreviewSwapped = false;
+        }
 
         // This is cleared even on the receiving path, and only after the stop calls succeed.
         SendPresentationStarted = false;
