@@ -498,18 +498,8 @@ public partial class ConferenceViewModel :
             connectionType = args.Type;
         });
 
-        // Only a disconnect that arrives while LeaveCommand is not running is treated as
-        // unexpected. Without the IsRunning check, the disconnect raised by our own LeaveAsync
-        // would show the toast and call Leave a second time.
-        if (args.State == ConnectionState.Disconnected && !LeaveCommand.IsRunning)
-        {
-            // the disconnect did not originate by calling LeaveAsync()
-            // navigate back to Welcome page and notify the user:
-            _ = toastService.DisplayInfoMessageAsync("Conference_DisconnectedMessage".GetLocalized());
-            // Passing true makes LeaveAsync send ConferenceLeavedMessage, so the shell returns to
-            // the Welcome page.
-            _ = DispatchAsync(() => LeaveCommand.ExecuteAsync(true));
-        }
+        // An unexpected disconnect (one our own LeaveCommand did not cause) is handled when the
+        // state arrives, in OnConnectionStateChanged.
     }
 
     private void OnConferenceUpdated(ConferenceUpdatedEventArgs args)
