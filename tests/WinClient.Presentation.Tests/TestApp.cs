@@ -1,5 +1,4 @@
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -14,6 +13,7 @@ using WinClient.Core.Contracts.Identity;
 using WinClient.Core.Contracts.Orchestrators;
 using WinClient.Core.Contracts.Services;
 using WinClient.Core.Contracts.Visuals;
+using WinClient.Core.Extensions;
 using WinClient.Infrastructure;
 using WinClient.Infrastructure.Persistence;
 using WinClient.Infrastructure.Tests;
@@ -39,10 +39,9 @@ internal sealed class TestApp : IDisposable
     public static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
 
     /// <summary>
-    /// A launch as App.OnLaunched passes it (a WinRT object that cannot be created here; its type is
-    /// what the handlers gate on).
+    /// A launch, made as EulaViewModel makes one for ActivationService.InitiateAsync.
     /// </summary>
-    public static readonly LaunchActivatedEventArgs Launch = (LaunchActivatedEventArgs)RuntimeHelpers.GetUninitializedObject(typeof(LaunchActivatedEventArgs));
+    public static readonly LaunchActivatedEventArgs Launch = (LaunchActivatedEventArgs)typeof(LaunchActivatedEventArgs).CreateInstance();
 
     private readonly ServiceProvider provider;
 
