@@ -1,7 +1,10 @@
 // Stand-in for Win2D (Microsoft.Graphics.Canvas), a renderer no registry here serves. Plain: devices,
 // bitmaps, swap chains and drawing sessions keep their sizes and pixels, and nothing reaches the screen.
+using System.Runtime.InteropServices.WindowsRuntime;
 using Windows.Foundation;
 using Windows.Graphics.DirectX;
+using Windows.Graphics.DirectX.Direct3D11;
+using Windows.Graphics.Imaging;
 using Windows.UI;
 
 namespace Microsoft.Graphics.Canvas;
@@ -12,7 +15,7 @@ public interface ICanvasResourceCreator
     CanvasDevice Device { get; }
 }
 
-public sealed class CanvasDevice : ICanvasResourceCreator, IDisposable
+public sealed partial class CanvasDevice : ICanvasResourceCreator, IDirect3DDevice
 {
     private static readonly Lazy<CanvasDevice> shared = new(() => new CanvasDevice());
 
@@ -27,6 +30,10 @@ public sealed class CanvasDevice : ICanvasResourceCreator, IDisposable
     public bool IsDeviceLost(int hresult) => unchecked((uint)hresult) is 0x887A0005 or 0x887A0006 or 0x887A0007 or 0x887A0020;
 
     public void RaiseDeviceLost() => DeviceLost?.Invoke(this, null);
+
+    public void Trim()
+    {
+    }
 
     public void Dispose()
     {
@@ -60,6 +67,15 @@ public sealed class CanvasBitmap : ICanvasResourceCreator, IDisposable
         }
 
         return new CanvasBitmap(resourceCreator.Device, (byte[])bytes.Clone(), widthInPixels, heightInPixels, format);
+    }
+
+    /// <summary>Copies a Direct3D surface (e.g. a capture frame) into a bitmap, through SoftwareBitmap.</summary>
+    public static CanvasBitmap CreateFromDirect3D11Surface(ICanvasResourceCreator resourceCreator, IDirect3DSurface surface)
+    {
+        using SoftwareBitmap bitmap = SoftwareBitmap.CreateCopyFromSurfaceAsync(surface, BitmapAlphaMode.Premultiplied).AsTask().GetAwaiter().GetResult();
+        byte[] bytes = new byte[bitmap.PixelWidth * bitmap.PixelHeight * 4];
+        bitmap.CopyToBuffer(bytes.AsBuffer());
+        return new CanvasBitmap(resourceCreator.Device, bytes, bitmap.PixelWidth, bitmap.PixelHeight, DirectXPixelFormat.B8G8R8A8UIntNormalized);
     }
 
     public byte[] GetPixelBytes() => (byte[])pixels.Clone();

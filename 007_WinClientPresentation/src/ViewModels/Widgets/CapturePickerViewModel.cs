@@ -142,7 +142,7 @@ public partial class CapturePickerViewModel : BaseViewModel
       using var buffer = bitmap.ToSoftwareBitmap();
       var source = new Microsoft.UI.Xaml.Media.Imaging.SoftwareBitmapSource();
       await source.SetBitmapAsync(buffer);
-      param.MonitorSurface.Source = source;
+      ((Microsoft.UI.Xaml.Controls.Image)param.MonitorSurface).Source = source;
 
       Logger.LogApplication(
         "Snapshot captured for monitor \"{0}\"",
@@ -169,7 +169,7 @@ public partial class CapturePickerViewModel : BaseViewModel
         using var iconBuffer = await image.ToSoftwareBitmapAsync();
         var iconSource = new Microsoft.UI.Xaml.Media.Imaging.SoftwareBitmapSource();
         await iconSource.SetBitmapAsync(iconBuffer);
-        param.WindowIcon.Source = iconSource;
+        ((Microsoft.UI.Xaml.Controls.Image)param.WindowIcon).Source = iconSource;
 
         Logger.LogApplication(
           "Snapshot captured for icon of window \"{0}\"",
@@ -200,7 +200,7 @@ public partial class CapturePickerViewModel : BaseViewModel
       using var buffer = bitmap.ToSoftwareBitmap();
       var source = new Microsoft.UI.Xaml.Media.Imaging.SoftwareBitmapSource();
       await source.SetBitmapAsync(buffer);
-      param.WindowSurface.Source = source;
+      ((Microsoft.UI.Xaml.Controls.Image)param.WindowSurface).Source = source;
 
       Logger.LogApplication(
         "Snapshot captured for window \"{0}\"",

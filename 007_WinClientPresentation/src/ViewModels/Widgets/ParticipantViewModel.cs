@@ -92,11 +92,11 @@ public partial class ParticipantViewModel : BaseViewModel, IDisposable
         bool guestsMuted, bool guestsCanUnmute, bool chatEnabled)
     {
         // When directMedia is set the session is treated as a guest. A guest is never given
-        // standard-conference or virtual-reception controls, so tone entry, tone sending and
+        // point-to-point (standard) or multipoint (virtual-reception) controls, so tone entry, tone sending and
         // layout stay off.
         var guest = directMedia;
-        var standardConference = conferenceType == ConferenceType.Standard && !guest;
-        var virtualReception = conferenceType == ConferenceType.VirtualReception && !guest;
+        var standardConference = conferenceType == ConferenceType.PointToPoint && !guest;
+        var virtualReception = conferenceType == ConferenceType.MultiPoint && !guest;
         // Before the local participant has been found, selfHost is false, so every host-only
         // control stays disabled.
         var selfHost = SelfParticipant?.IsHost ?? false;
@@ -113,8 +113,8 @@ public partial class ParticipantViewModel : BaseViewModel, IDisposable
         CanAllowParticipantsUnmute = selfHost && virtualReception;
         AllowParticipantsUnmute = selfHost && virtualReception && guestsCanUnmute;
         CanChangeLayout = virtualReception;
-        // Chat needs chat to be enabled and the connection to pass the Full check.
-        CanChat = chatEnabled && connectionType.Is(ConnectionType.Full);
+        // Chat needs chat to be enabled and a full conference connection (not waiting room, IVR, ...).
+        CanChat = chatEnabled && connectionType.Is(ConnectionType.Conference);
     }
 
     public void RefreshSpeakerParticipants(IEnumerable<SpeakerParticipant> participants)

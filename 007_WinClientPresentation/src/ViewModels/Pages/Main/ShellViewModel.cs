@@ -139,8 +139,8 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
         /// item changes.
         /// </summary>
         public bool PreFlight =>
-            NavigationService.HasPage<JoinMainPage, JoinMainViewModel>() ||
-            NavigationService.HasPage<JoinIncomingPage, JoinIncomingViewModel>();
+            NavigationService.HasPage<JoinMainPage>() ||
+            NavigationService.HasPage<JoinIncomingPage>();
         public IMainNavigationService NavigationService { get; }
         public IMainInteractionService InteractionService { get; }
         public IMainToastService ToastService { get; }
@@ -307,7 +307,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
         [InterceptCommand]
         private Task OnMenuSettingsAsync()
         {
-            return activationService.ActivateAsync<SettingsWindow>(new SettingsActivatedEventArgs());
+            return activationService.ActivateAsync<SettingsWindow>(new SettingsActivatedEventArgs(false));
         }
 
         [RelayCommand]
@@ -583,7 +583,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
             await LoadingService.StartBusyIndicatorAsync();
 
             var requiredService = serviceProvider.GetRequiredService<IIdentityService>();
-            if (await requiredService.SignOutAsync(interactive: true))
+            if (await requiredService.SignOutAsync(true))
             {
                 Messenger.Send(new AuthenticationChangedMessage(false));
                 if (!settings.AllowUnregisteredMode)
@@ -742,12 +742,12 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
         /// </summary>
         private async Task<string> OnSSOTokenRequestAsync(SsoTokenRequestEventArgs args)
         {
-            var identityService = serviceProvider.GetRequiredService<IIdentityService>();
-            // Get() can either log the user in interactively using a WebView, or non-interactively using the refresh-token if it is available
-            // GetOrLoginAsync() only logs the user in interactively
-            string? token = await identityService.GetAsync();
-
-            await InteractionService.DisplayLoadingDialogAsync("SSO_IdpLoadingModalTitle".GetLocalized());
+            // The provider's page opens in the browser; its quabelix-auth:// callback reaches this
+            // instance through the line channel (Bootstrapper.HandleSSORequest). The loading dialog
+            // shows meanwhile: cancelling it aborts the wait, and it is closed once the line is read.
+            string? token = await meetingOrchestrator.RequestSSOTokenAsync(args.Url,
+                () => InteractionService.DisplayLoadingDialogAsync("SSO_IdpLoadingModalTitle".GetLocalized()),
+                () => InteractionService.CloseDialogAsync());
 
             // No token means sign-in did not complete, so the client is unregistered. The toast
             // and the sign-out notification follow only if the account is still signed out
@@ -766,8 +766,6 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
                     }
                 });
             }
-
-            await InteractionService.CloseDialogAsync();
 
             return token ?? string.Empty;
         }
