@@ -265,9 +265,10 @@ namespace WinClient.Portal
             // Only request the shutdown of the Shell ViewModel:
             // a) After others have requested shutdown
             // b) If the app has not been declined shutdown previously
+            // c) If the main window was built (not while only the licence agreement is shown)
             if (canShutdown)
             {
-                canShutdown &= IsWindowReady<MainWindow>() && await startup.GetService<ShellViewModel>().RequestCloseAsync().ConfigureAwait(true);
+                canShutdown &= !IsWindowReady<MainWindow>() || await startup.GetService<ShellViewModel>().RequestCloseAsync().ConfigureAwait(true);
             }
 
             if (canShutdown)

@@ -43,8 +43,6 @@ public partial class RegistrationFailureViewModel : PulseBasePageViewModel
         this.settings = settings;
 
         FormViewModel = formViewModel;
-
-        RegisterEvents();
     }
 
     public RegistrationFormViewModel FormViewModel { get; }

@@ -23,8 +23,9 @@ public partial class SuccessNotSSOViewModel : BasePageViewModel
         // Not awaited, so navigation can start before the onboarded message has been handled.
         SendMessageAsync(new UserOnboardedMessage(true));
 
-        // After setup completes the user lands on the recent list.
-        return NavigateToAsync<RecentViewModel>();
+        // Without single sign-on the welcome page follows: register with user name and password
+        // (the registration wizard) or skip to the recent list.
+        return NavigateToAsync<WelcomeViewModel>();
     }
     #endregion
 }
