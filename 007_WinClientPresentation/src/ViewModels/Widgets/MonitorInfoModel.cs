@@ -5,9 +5,10 @@ using WinClient.Core.DTOs;
 namespace WinClient.Presentation.ViewModels.Widgets
 {
     /// <summary>
-    /// Dependency object so monitor data and its preview can be bound from XAML.
+    /// A control (the capture picker places it in each monitor tile) so monitor data and its preview
+    /// can be bound from XAML.
     /// </summary>
-    public class MonitorInfoModel : DependencyObject
+    public class MonitorInfoModel : Microsoft.UI.Xaml.Controls.UserControl
     {
         public static readonly DependencyProperty MonitorInfoProperty = DependencyProperty.Register(nameof(MonitorInfo), typeof(MonitorDto), typeof(MonitorInfoModel), new PropertyMetadata(null));
         public static readonly DependencyProperty MonitorSurfaceProperty = DependencyProperty.Register(nameof(MonitorSurface), typeof(Microsoft.UI.Xaml.UIElement), typeof(MonitorInfoModel), new PropertyMetadata(null));

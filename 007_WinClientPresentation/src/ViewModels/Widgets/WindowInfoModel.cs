@@ -5,10 +5,10 @@ using WinClient.Core.DTOs;
 namespace WinClient.Presentation.ViewModels.Widgets
 {
     /// <summary>
-    /// Dependency object so window data, preview and icon can be bound from XAML; all three default
-    /// to null until set.
+    /// A control (the capture picker places it in each window row) so window data, preview and icon
+    /// can be bound from XAML; all three default to null until set.
     /// </summary>
-    public class WindowInfoModel : DependencyObject
+    public class WindowInfoModel : Microsoft.UI.Xaml.Controls.UserControl
     {
         public static readonly DependencyProperty WindowInfoProperty = DependencyProperty.Register(nameof(WindowInfo), typeof(WindowDto), typeof(WindowInfoModel), new PropertyMetadata(null));
         public static readonly DependencyProperty WindowSurfaceProperty = DependencyProperty.Register(nameof(WindowSurface), typeof(Microsoft.UI.Xaml.UIElement), typeof(WindowInfoModel), new PropertyMetadata(null));
