@@ -61,6 +61,12 @@ public partial class CapturePickerViewModel : BaseViewModel
   [ObservableProperty]
   private bool captureSound;
 
+  /// <summary>
+  /// Follows the conference's camera mute.
+  /// </summary>
+  [ObservableProperty]
+  private bool conferenceCameraMuted;
+
   #endregion
 
   #region Constructor
@@ -233,6 +239,25 @@ public partial class CapturePickerViewModel : BaseViewModel
       _ = toastService.DisplayInfoMessageAsync(
         ResourceExtensions.GetLocalized("SouceNotAvailable_WindowTitle"));
     }
+  }
+
+  #endregion
+
+  #region Public Methods
+
+  /// <summary>
+  /// A new meeting starts with nothing picked.
+  /// </summary>
+  public void OnConferenceChanged(ConferenceDto? conference)
+  {
+    SharingOption = SharingOption.None;
+    SelectedMonitor = null!;
+    SelectedWindow = null!;
+  }
+
+  public void OnCameraMutedChanged(bool cameraMuted)
+  {
+    ConferenceCameraMuted = cameraMuted;
   }
 
   #endregion

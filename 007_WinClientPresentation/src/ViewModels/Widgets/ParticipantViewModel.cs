@@ -8,6 +8,7 @@ using Quabelix.Logging;
 using Quabelix.PulseSharp.Api.Domain;
 using Quabelix.PulseSharp.Api.Domain.Enums;
 using Quabelix.PulseSharp.Internal.Extensions;
+using WinClient.Core.DTOs;
 using WinClient.Core.Extensions;
 using WinClient.Core.Models;
 using WinClient.Domain.Enums;
@@ -40,6 +41,18 @@ public partial class ParticipantViewModel : BaseViewModel, IDisposable
     }
 
     public int ParticipantCount => MeetingParticipants.Count;
+
+    /// <summary>
+    /// A new meeting starts with empty lists and no self participant.
+    /// </summary>
+    public void OnConferenceChanged(ConferenceDto? conference)
+    {
+        SelectedParticipant = null;
+        SelfParticipant = null;
+        WaitingParticipants.Clear();
+        HandRaisedParticipants.Clear();
+        MeetingParticipants.Clear();
+    }
 
     public void RefreshParticipants(IList<ParticipantModel> participants)
     {
@@ -255,6 +268,11 @@ public partial class ParticipantViewModel : BaseViewModel, IDisposable
     [ObservableProperty] private bool allowParticipantsUnmute;
     [ObservableProperty] private bool canChangeLayout;
     [ObservableProperty] private bool canChat;
+
+    /// <summary>
+    /// Set by the conference when it enters or leaves full screen.
+    /// </summary>
+    [ObservableProperty] private bool pagePresenterVisible = true;
 
     #endregion
 }
