@@ -14,10 +14,10 @@ namespace WinClient.Presentation.Converters
             nameof(Control),
             typeof(MediaControl),
             typeof(MediaOptionToMediaControlVisibilityConverter),
-            new MicrosoftWUX.PropertyMetadata(MediaControl.None));
+            new MicrosoftWUX.PropertyMetadata(MediaControl.Camera));
 
         /// <summary>
-        /// Defaults to MediaControl.None, which is visible only while the option is Active.
+        /// Defaults to MediaControl.Camera, which is visible only with the Video option.
         /// </summary>
         public MediaControl Control
         {
@@ -36,13 +36,13 @@ namespace WinClient.Presentation.Converters
         {
             if (value is MediaOption mediaOption)
             {
-                // Active shows the control for None, Relay or Microsoft. Broadcasting shows it
-                // only for Microsoft. Every other state collapses it.
+                // Video shows every control. Audio shows the microphone and speaker, presentation
+                // only the speaker.
                 return mediaOption switch
                 {
-                    MediaOption.Active => new MediaControl[] { MediaControl.None, MediaControl.Relay, MediaControl.Microsoft }.Contains(Control) ? MicrosoftWUX.Visibility.Visible : MicrosoftWUX.Visibility.Collapsed,
-                    MediaOption.Broadcasting => new MediaControl[] { MediaControl.Microsoft }.Contains(Control) ? MicrosoftWUX.Visibility.Visible : MicrosoftWUX.Visibility.Collapsed,
-                    MediaOption.Idle => MicrosoftWUX.Visibility.Collapsed,
+                    MediaOption.Video => MicrosoftWUX.Visibility.Visible,
+                    MediaOption.Audio => new MediaControl[] { MediaControl.Microphone, MediaControl.Speaker }.Contains(Control) ? MicrosoftWUX.Visibility.Visible : MicrosoftWUX.Visibility.Collapsed,
+                    MediaOption.Preso => new MediaControl[] { MediaControl.Speaker }.Contains(Control) ? MicrosoftWUX.Visibility.Visible : MicrosoftWUX.Visibility.Collapsed,
                     _ => MicrosoftWUX.Visibility.Collapsed
                 };
             }
