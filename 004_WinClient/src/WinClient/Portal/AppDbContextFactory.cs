@@ -23,8 +23,10 @@ namespace WinClient.Portal
         public ApplicationDbContext CreateDbContext(string[] args)
         {
             // Both files are required; a missing development file makes design-time tooling fail
-            // rather than fall back to defaults.
+            // rather than fall back to defaults. The tools run from the startup project's folder,
+            // where the shipped files are (the base directory would be the tools' own).
             var configuration = new ConfigurationBuilder()
+                                    .SetBasePath(Directory.GetCurrentDirectory())
                                     .AddJsonFile("appsettings.json", optional: false)
                                     .AddJsonFile("appsettings.Development.json", optional: false)
                                     .Build();
