@@ -580,7 +580,7 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
     return await dispatcherQueue.EnqueueAsync(async () =>
     {
       var contentPanel = (StackPanel)XamlReader.Load(
-        "\r\n<StackPanel\r\n    xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\"\r\n    xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\"\r\n    xmlns:components=\"using:WinClient.Presentation.Components\">\r\n    <components:Icon\r\n        Margin=\"0 0 0 10\"\r\n        HorizontalAlignment=\"Center\"\r\n        Size=\"Medium\"\r\n        Type=\"Alert\" />\r\n    <TextBlock \r\n        TextWrapping=\"Wrap\"\r\n        Style=\"{StaticResource H4HeadingStyle}\"\r\n        Foreground=\"{StaticResource Shades90}\"\r\n        Text=\"" +
+        "\r\n<StackPanel\r\n    xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\"\r\n    xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\"\r\n    xmlns:components=\"using:WinClient.Presentation.Components\">\r\n    <components:Icon\r\n        Margin=\"0 0 0 10\"\r\n        HorizontalAlignment=\"Center\"\r\n        Size=\"Medium\"\r\n        Type=\"Alert\" />\r\n    <TextBlock \r\n        TextWrapping=\"Wrap\"\r\n        Style=\"{StaticResource H4HeadingStyle}\"\r\n        Foreground=\"{StaticResource Shades90Brush}\"\r\n        Text=\"" +
         "Provision_ModalTitle".GetLocalized() +
         "\" />\r\n</StackPanel>\r\n");
 
@@ -596,14 +596,14 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
                  Style="{StaticResource SmallBoldStyle}"
                  Text="{{"Provision_ModalVideoAddressNewOnly".GetLocalized()}}" />
              <Grid
-                 Background="{StaticResource ExtendedRed30}"
+                 Background="{StaticResource ExtendedRed30Brush}"
                  CornerRadius="4">
                  <RichTextBlock
                      Padding="10 12"
                      VerticalAlignment="Center"
                      FontFamily="{StaticResource InterRegular}"
                      FontSize="13"
-                     Foreground="{StaticResource ExtendedRed90}"
+                     Foreground="{StaticResource ExtendedRed90Brush}"
                      TextWrapping="Wrap">
                      <Paragraph>
                          <Bold>New</Bold>
@@ -616,7 +616,7 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
                  Margin="8 16 0 0"
                  Style="{StaticResource SmallTypeStyle}"
                  TextWrapping="Wrap"
-                 Foreground="{StaticResource ExtendedRed70}"
+                 Foreground="{StaticResource ExtendedRed70Brush}"
                  Text="{{"Provision_ModalWarningNewOnly".GetLocalized()}}" />
              
          </StackPanel>
@@ -635,14 +635,14 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
                  Style="{StaticResource SmallBoldStyle}"
                  Text="{{"Provision_ModalVideoAddress".GetLocalized()}}" />
              <Grid
-                 Background="{StaticResource ExtendedRed30}"
+                 Background="{StaticResource ExtendedRed30Brush}"
                  CornerRadius="4">
                  <RichTextBlock
                      Padding="10 12"
                      VerticalAlignment="Center"
                      FontFamily="{StaticResource InterRegular}"
                      FontSize="13"
-                     Foreground="{StaticResource ExtendedRed90}"
+                     Foreground="{StaticResource ExtendedRed90Brush}"
                      TextWrapping="Wrap">
                      <Paragraph>
                          <Bold>New</Bold>
@@ -653,14 +653,14 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
              </Grid>
              <Grid
                  Margin="0 5 0 16"
-                 Background="{StaticResource Shades10}"
+                 Background="{StaticResource Shades10Brush}"
                  CornerRadius="4">
                  <RichTextBlock
                      Padding="10 12"
                      VerticalAlignment="Center"
                      FontFamily="{StaticResource InterRegular}"
                      FontSize="13"
-                     Foreground="{StaticResource Shades90}"
+                     Foreground="{StaticResource Shades90Brush}"
                      TextWrapping="Wrap">
                      <Paragraph>
                          <Bold>Old</Bold>
@@ -675,7 +675,7 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
                  Margin="8 0"
                  Style="{StaticResource SmallTypeStyle}"
                  TextWrapping="Wrap"
-                 Foreground="{StaticResource ExtendedRed70}"
+                 Foreground="{StaticResource ExtendedRed70Brush}"
                  Text="{{"Provision_ModalWarning".GetLocalized()}}" />
              
          </StackPanel>
@@ -694,7 +694,7 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
              <TextBlock
                  Style="{StaticResource SmallTypeStyle}"
                  TextWrapping="Wrap"
-                 Foreground="{StaticResource Shades90}"
+                 Foreground="{StaticResource Shades90Brush}"
                  Text="{{"Provision_ModalDescription".GetLocalized()}}" />
 
              <StackPanel Visibility="{{(newAddressOnly || addressMismatch ? "Visible" : "Collapsed")}}">
@@ -704,7 +704,7 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
                      Style="{StaticResource SmallBoldStyle}"
                      TextWrapping="Wrap"
                      FontWeight="SemiBold"
-                     Foreground="{StaticResource Shades90}"
+                     Foreground="{StaticResource Shades90Brush}"
                      Text="{{"Provision_ModalInfo".GetLocalized()}}" />
              </StackPanel>
              
@@ -789,7 +789,7 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
                  Width="48"
                  Height="48"
                  Margin="-15 60 0 30"
-                 Foreground="{StaticResource Shades60}"
+                 Foreground="{StaticResource Shades60Brush}"
                  IsActive="True" />
          </controls:LoadingSpinner>
 
