@@ -17,6 +17,8 @@ namespace WinClient.Presentation.Controls
         public CameraButton()
         {
             DefaultStyleKey = typeof(CameraButton);
+            // A click runs MuteUnmuteCommand, which the pages bind (they set no Command).
+            Click += (_, _) => MuteUnmuteCommand?.Execute(null);
         }
 
         public DeviceState State

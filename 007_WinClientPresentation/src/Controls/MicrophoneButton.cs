@@ -73,6 +73,8 @@ public class MicrophoneButton : Button
     public MicrophoneButton()
     {
         this.DefaultStyleKey = typeof(MicrophoneButton);
+        // A click runs MuteUnmuteCommand, which the pages bind (they set no Command).
+        this.Click += (_, _) => this.MuteUnmuteCommand?.Execute(null);
 
         this.Unloaded += this.OnUnloaded;
         this.delayedLevelTimer.Tick += this.OnDelayedLevelTimerTick;
