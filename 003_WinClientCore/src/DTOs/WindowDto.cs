@@ -20,14 +20,14 @@ public class WindowDto : DisplayDto
 
     public bool Exists => IsWindow(Handle);
 
-    public Point Position => GetRect() is var (left, top, _, _) ? new Point(left, top) : default;
+    public Point Position => GetRect().Location;
 
-    public Size Size => GetRect() is var (left, top, right, bottom) ? new Size(right - left, bottom - top) : default;
+    public Size Size => GetRect().Size;
 
     public DpiDto Dpi => GetDpiForWindow(Handle) is var dpi and > 0 ? new DpiDto((int)dpi, (int)dpi) : new DpiDto(96, 96);
 
-    private (int Left, int Top, int Right, int Bottom) GetRect() =>
-        GetWindowRect(Handle, out var rect) ? (rect.Left, rect.Top, rect.Right, rect.Bottom) : default;
+    private Rectangle GetRect() =>
+        GetWindowRect(Handle, out var rect) ? Rectangle.FromLTRB(rect.Left, rect.Top, rect.Right, rect.Bottom) : default;
 
     [StructLayout(LayoutKind.Sequential)]
     private struct RECT
