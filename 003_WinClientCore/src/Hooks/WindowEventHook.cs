@@ -5,15 +5,11 @@ namespace WinClient.Core.Hooks;
 /// <summary>
 /// Arguments of one WinEvent received by a <see cref="WindowEventHook"/>.
 /// </summary>
-public class WinEventHookEventArgs(WindowEvent eventType, nint windowHandle, AccessibleObjectID objectId, int childId) : EventArgs
+public class WinEventHookEventArgs(WindowEvent eventType, nint windowHandle) : EventArgs
 {
     public WindowEvent EventType { get; } = eventType;
 
     public nint WindowHandle { get; } = windowHandle;
-
-    public AccessibleObjectID ObjectId { get; } = objectId;
-
-    public int ChildId { get; } = childId;
 }
 
 /// <summary>
@@ -35,8 +31,6 @@ public sealed class WindowEventHook : IDisposable
     }
 
     public event EventHandler<WinEventHookEventArgs>? EventReceived;
-
-    public bool IsHooked => hooks.Count > 0;
 
     /// <summary>
     /// Hooks the events raised by the given thread only; a previous hook is removed first.
@@ -90,7 +84,7 @@ public sealed class WindowEventHook : IDisposable
 
     private void OnWinEvent(nint hWinEventHook, WindowEvent eventType, nint hwnd, AccessibleObjectID idObject, int idChild, uint dwEventThread, uint dwmsEventTime)
     {
-        EventReceived?.Invoke(this, new WinEventHookEventArgs(eventType, hwnd, idObject, idChild));
+        EventReceived?.Invoke(this, new WinEventHookEventArgs(eventType, hwnd));
     }
 
     [DllImport("user32.dll")]
