@@ -29,9 +29,8 @@ public sealed class AliasValidator
     /// Accepts a fully qualified alias, or a bare one such as "room" while registered.
     /// </summary>
     public bool ValidateRegisteredAlias(string? alias)
-        => alias is not null && alias.Contains('@', StringComparison.Ordinal)
-            ? ValidateFullyQualifiedAlias(alias)
-            : !alias.IsNullOrEmptyOrWhiteSpace() && IsAliasPart(alias!);
+        => alias is not null
+            && (alias.Contains('@', StringComparison.Ordinal) ? ValidateFullyQualifiedAlias(alias) : IsAliasPart(alias));
 
     private static bool IsAliasPart(string part)
         => part.Length > 0 && !part.Any(c => c == '@' || char.IsWhiteSpace(c) || char.IsControl(c));
