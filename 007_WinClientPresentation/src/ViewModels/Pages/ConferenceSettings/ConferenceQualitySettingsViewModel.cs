@@ -38,12 +38,14 @@ public partial class ConferenceQualitySettingsViewModel : SettingsBasePageViewMo
             AddOption(option);
         }
 
-        // The stored quality shows as selected; selecting it saves and applies the same value.
-        SelectedVideoQuality = VideoQualities.FirstOrDefault(o => o.Value.Equals(settings.VideoQuality));
+        // The stored quality shows as selected. The field is assigned rather than the generated
+        // property, so building the page neither saves the setting again nor applies it to the
+        // meeting (which would replace the bandwidth the meeting was joined with).
+        selectedVideoQuality = VideoQualities.FirstOrDefault(o => o.Value.Equals(settings.VideoQuality));
     }
 
     [ObservableProperty]
-    public partial SelectOptionDto? SelectedVideoQuality { get; set; }
+    private SelectOptionDto? selectedVideoQuality;
 
     [InterceptProperty]
     async partial void OnSelectedVideoQualityChanged(SelectOptionDto? value)
