@@ -98,17 +98,17 @@ internal sealed class TestApp : IDisposable
         SqliteConnection.ClearAllPools();
         Directory.Delete(Root, recursive: true);
     }
+}
 
-    /// <summary>
-    /// 007's UnPackagedSettings/PackagedSettings point at the user's profile; here the data folder
-    /// is the temporary one.
-    /// </summary>
-    private sealed class FolderSettings : LocalSettings
-    {
-        public string Folder { get; set; } = string.Empty;
+/// <summary>
+/// 007's UnPackagedSettings/PackagedSettings point at the user's profile; here the data folder
+/// is the temporary one.
+/// </summary>
+internal sealed class FolderSettings : LocalSettings
+{
+    public string Folder { get; set; } = string.Empty;
 
-        public override string ApplicationDataFolderPath => Folder;
-    }
+    public override string ApplicationDataFolderPath => Folder;
 }
 
 /// <summary>

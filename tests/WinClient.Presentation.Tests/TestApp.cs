@@ -136,13 +136,6 @@ internal sealed class TestApp : IDisposable
         SqliteConnection.ClearAllPools();
         Directory.Delete(Root, recursive: true);
     }
-
-    private sealed class FolderSettings : LocalSettings
-    {
-        public string Folder { get; set; } = string.Empty;
-
-        public override string ApplicationDataFolderPath => Folder;
-    }
 }
 
 /// <summary>
