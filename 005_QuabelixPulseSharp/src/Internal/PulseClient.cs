@@ -742,7 +742,7 @@ namespace Quabelix.PulseSharp.Internal
         private void OnOperationResult(PulseErrorType error, nint userContext) => Guard(() =>
         {
             var message = error == PulseErrorType.PULSE_SUCCESS ? null : error.ToErrorString();
-            switch ((OperationType)(int)userContext)
+            switch (userContext.ToEnum<OperationType>())
             {
                 case OperationType.Connection:
                     var call = Interlocked.Exchange(ref incomingCall, null);
@@ -778,7 +778,7 @@ namespace Quabelix.PulseSharp.Internal
         private void OnOperationProgress(nint progressInfo, nint userContext) => Guard(() =>
         {
             var progress = progressInfo.ToStruct<PulseOperationProgressInfo>();
-            if ((OperationType)(int)userContext == OperationType.Registration)
+            if (userContext.ToEnum<OperationType>() == OperationType.Registration)
                 RegistrationProgressed?.Invoke(new RegistrationProgressedEventArgs(progress.progress, progress.desc));
             else
                 ConnectionProgressed?.Invoke(new ConnectionProgressedEventArgs(progress.progress, progress.desc));
