@@ -875,7 +875,7 @@ namespace Quabelix.PulseSharp.Internal
         private bool OnCallIncoming(PulseRegistrationsEventIncoming @event, nint userContext,
             ref PulseAsyncOperationResultCallbackConfig resultCallbackConfig, ref PulseOperationProgressCallbackConfig progressCallbackConfig)
         {
-            var call = ToIncomingCall(@event.incoming_call_id, @event.timestamp, @event.conference_alias, @event.local_alias, @event.remote_alias, @event.remote_display_name, @event.source_type);
+            var call = new IncomingCall(@event.incoming_call_id, @event.timestamp, @event.conference_alias, @event.local_alias, @event.remote_alias, @event.remote_display_name, @event.source_type);
             var accepted = Guard(() =>
             {
                 var answer = Wait(CallIncoming?.Invoke(new CallIncomingEventArgs(call)));
@@ -901,7 +901,7 @@ namespace Quabelix.PulseSharp.Internal
         }
 
         private void OnCallCancelled(PulseRegistrationsEventIncomingCancelled @event, nint userContext) => Guard(() =>
-            Wait(CallMissed?.Invoke(new CallMissedEventArgs(ToIncomingCall(@event.incoming_call_id, @event.timestamp, @event.conference_alias, @event.local_alias, @event.remote_alias, @event.remote_display_name, @event.source_type)))));
+            Wait(CallMissed?.Invoke(new CallMissedEventArgs(new IncomingCall(@event.incoming_call_id, @event.timestamp, @event.conference_alias, @event.local_alias, @event.remote_alias, @event.remote_display_name, @event.source_type)))));
 
         private void OnMessageReceived(uint roomId, PulseConferenceEventMessageReceived @event, nint userContext) =>
             Guard(() => MessageReceived?.Invoke(new MessageReceivedEventArgs(Guid.Parse(@event.uuid), @event.origin, @event.payload, @event.type, @event.direct)));
@@ -1067,9 +1067,6 @@ namespace Quabelix.PulseSharp.Internal
         private static void Wait(Task? task) => task?.GetAwaiter().GetResult();
 
         private string? SelfUuid() => GetConferenceParticipant(out var uid) == PulseErrorType.PULSE_SUCCESS ? uid.ToString() : null;
-
-        private static IncomingCall ToIncomingCall(uint id, ulong timestamp, string? conferenceAlias, string? localAlias, string? remoteAlias, string? remoteDisplayName, PulseRegistrationIncomingCallSourceType source) =>
-            new(id, timestamp, conferenceAlias, localAlias, remoteAlias, remoteDisplayName, source);
 
         private static List<ConferenceParticipant> ToParticipants(PulseConferenceEventParticipantList list) =>
             list.participant_list.ToStructs<PulseConferenceControlParticipantEntry>((int)list.participant_list_size)
