@@ -332,14 +332,7 @@ namespace Quabelix.PulseSharp.Internal
             var code = PulseConnect.pulse_session_get_participant_uuid(handle, PulseDefaults.MainRoomId, out var uuid);
             if (code == PulseErrorType.PULSE_SUCCESS)
             {
-                try
-                {
-                    uid = Guid.Parse(uuid.ToString(Encoding.UTF8));
-                }
-                finally
-                {
-                    PulseConnect.pulse_session_free_participant_uuid(uuid);
-                }
+                uid = Guid.Parse(TakeString(uuid, PulseConnect.pulse_session_free_participant_uuid));
             }
             return Execute(nameof(GetConferenceParticipant), code);
         }
@@ -689,8 +682,7 @@ namespace Quabelix.PulseSharp.Internal
             var code = PulseRegistration.pulse_registrations_get_display_name(handle, out var name);
             if (code == PulseErrorType.PULSE_SUCCESS && name != 0)
             {
-                displayName = name.ToString(Encoding.UTF8);
-                PulseRegistration.pulse_registrations_display_name_free(name);
+                displayName = TakeString(name, PulseRegistration.pulse_registrations_display_name_free);
             }
             return Execute(nameof(QueryDisplayName), code);
         }
@@ -701,8 +693,7 @@ namespace Quabelix.PulseSharp.Internal
             var code = PulseRegistration.pulse_registrations_get_connected_server(handle, out var connected);
             if (code == PulseErrorType.PULSE_SUCCESS && connected != 0)
             {
-                server = connected.ToString(Encoding.UTF8);
-                PulseRegistration.pulse_registrations_connected_server_free(connected);
+                server = TakeString(connected, PulseRegistration.pulse_registrations_connected_server_free);
             }
             return Execute(nameof(QueryConnectedServer), code);
         }
@@ -1065,6 +1056,21 @@ namespace Quabelix.PulseSharp.Internal
         private static T? Wait<T>(Task<T>? task) => task is null ? default : task.GetAwaiter().GetResult();
 
         private static void Wait(Task? task) => task?.GetAwaiter().GetResult();
+
+        /// <summary>
+        /// Reads a UTF-8 string the library handed out and releases it with its free partner.
+        /// </summary>
+        private static string TakeString(nint value, Action<nint> free)
+        {
+            try
+            {
+                return value.ToString(Encoding.UTF8);
+            }
+            finally
+            {
+                free(value);
+            }
+        }
 
         private string? SelfUuid() => GetConferenceParticipant(out var uid) == PulseErrorType.PULSE_SUCCESS ? uid.ToString() : null;
 
