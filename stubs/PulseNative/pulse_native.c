@@ -645,6 +645,8 @@ static PulseConferenceEventParticipantList *make_plist(client_t *c) /* lock held
 	return &b->hdr;
 }
 
+API void pulse_conference_control_free_participant_list(PulseConferenceEventParticipantList *list);
+
 static void fill_status(client_t *c, PulseConferenceControlConferenceStatus *st) /* lock held */
 {
 	memset(st, 0, sizeof *st);
@@ -681,9 +683,7 @@ static void run_event(client_t *c, job_t *j)
 		unlock(c);
 		if (!l) return;
 		((void (*)(uint32_t, PulseConferenceEventParticipantList *, void *))s.func)(0, l, s.ctx);
-		plist_block_t *b = (plist_block_t *)l;
-		for (size_t i = 0; i < b->n; i++) entry_free(b->items[i]);
-		free(b);
+		pulse_conference_control_free_participant_list(l);
 		return;
 	}
 	case J_EV_CONF_UPDATE: {
