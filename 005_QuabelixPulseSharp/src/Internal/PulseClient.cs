@@ -154,40 +154,42 @@ namespace Quabelix.PulseSharp.Internal
             }
 
             // Connection callbacks
+            Func<string, Exception> connectCallback = name => new PulseOptionsConnectCallbackException(name);
             Option(PulseOptions.pulse_options_set_version_callback(handle, new PulseVersionCallbackConfig { func = Keep(new PulseVersionCallback(OnVersion)) }),
-                "version", name => new PulseOptionsConnectCallbackException(name));
+                "version", connectCallback);
             Option(PulseOptions.pulse_options_set_conference_state_callback(handle, new PulseConferenceStatusCallbackConfig { func = Keep(new PulseConferenceStatusInfoCallback(OnConferenceState)) }),
-                "conference state", name => new PulseOptionsConnectCallbackException(name));
+                "conference state", connectCallback);
             Option(PulseOptions.pulse_options_set_tls_degrade_approval_callback(handle, new PulseTLSDegradeApprovalCallbackConfig { func = Keep(new PulseTLSDegradeApprovalCallback(OnTlsDegradeApproval)) }),
-                "TLS degrade approval", name => new PulseOptionsConnectCallbackException(name));
+                "TLS degrade approval", connectCallback);
             Option(PulseOptions.pulse_options_set_pin_code_request_callbacks(handle, new PulsePinCodeRequestCallbackConfig { func = Keep(new PulsePinCodeRequestCallback(OnPinCodeRequest)) }),
-                "PIN code request", name => new PulseOptionsConnectCallbackException(name));
+                "PIN code request", connectCallback);
             Option(PulseOptions.pulse_options_set_sso_provider_callbacks(handle, new PulseSSOProviderCallbackConfig
                 {
                     selection_callback = Keep(new PulseSSOProviderSelectionCallback(OnSsoProviderSelection)),
                     request_callback = Keep(new PulseSSOProviderRequestCallback(OnSsoProviderRequest)),
                 }),
-                "SSO provider", name => new PulseOptionsConnectCallbackException(name));
+                "SSO provider", connectCallback);
             Option(PulseOptions.pulse_options_set_storage_callbacks(handle, new PulseStorageCallbackConfig
                 {
                     set_data_callback = Keep(new PulseStorageSetDataCallback(OnStorageSet)),
                     get_data_callback = Keep(new PulseStorageGetDataCallback(OnStorageGet)),
                 }),
-                "storage", name => new PulseOptionsConnectCallbackException(name));
+                "storage", connectCallback);
             Option(PulseOptions.pulse_options_set_audio_unmute_approval_callback(handle, Keep(new PulseAudioUnmuteApprovalCallback(OnAudioUnmuteApproval)), 0),
-                "audio unmute approval", name => new PulseOptionsConnectCallbackException(name));
+                "audio unmute approval", connectCallback);
             Option(PulseOptions.pulse_options_set_audio_mute_state_changed_callback(handle, Keep(new PulseAudioMuteStateChangedCallback(OnAudioMuteStateChanged)), 0),
-                "audio mute state changed", name => new PulseOptionsConnectCallbackException(name));
+                "audio mute state changed", connectCallback);
 
             // Registration callbacks
+            Func<string, Exception> registration = name => new PulseRegistrationConfigException(name);
             Option(PulseOptions.pulse_options_set_registration_state_callback(handle, new PulseRegistrationStatusCallbackConfig { func = Keep(new PulseRegistrationStatusInfoCallback(OnRegistrationState)) }),
-                "registration state", name => new PulseRegistrationConfigException(name));
+                "registration state", registration);
             Option(PulseOptions.pulse_options_set_registrations_events_callbacks(handle, new PulseRegistrationsEventCallbackConfig
                 {
                     registrations_event_incoming_callback = Keep(new PulseRegistrationsEventIncomingCallback(OnCallIncoming)),
                     registrations_event_incoming_cancelled_callback = Keep(new PulseRegistrationsEventIncomingCancelledCallback(OnCallCancelled)),
                 }),
-                "registrations events", name => new PulseRegistrationConfigException(name));
+                "registrations events", registration);
 
             // Conference events
             Func<string, Exception> conferenceEvent = name => new PulseOptionsConferenceEventsException(name);
