@@ -331,8 +331,7 @@ typedef struct { const char *presenter_name, *presenter_uri, *presenter_uuid; } 
 /* ---- client state ---- */
 enum slot_id {
 	S_CONF_STATE, S_REG_STATE, S_MESSAGE, S_CONF_UPDATE, S_PLIST, S_PCREATE, S_PDELETE, S_REMOTE_DISC,
-	S_PRES_START, S_PRES_STOP, S_LAYOUT, S_STAGE, S_MIXERS, S_CAPTIONS, S_BR_PRE, S_BR_POST, S_BR_CANCELLED,
-	S_BR_CREATED, S_BR_DESTROYED, S_UNMUTE_APPROVAL, S_MUTE_STATE, S_VERSION, S_TLS, S_PIN, S_SSO_SELECT,
+	S_PRES_START, S_PRES_STOP, S_LAYOUT, S_STAGE, S_BR_PRE, S_BR_POST, S_UNMUTE_APPROVAL, S_MUTE_STATE, S_VERSION, S_TLS, S_PIN, S_SSO_SELECT,
 	S_SSO_REQUEST, S_REG_INCOMING, S_REG_CANCELLED, S_STORE_SET, S_STORE_GET, S_DEV_ERROR, S_LEVEL_IN,
 	S_LEVEL_OUT, S_DEVLIST_AUDIO, S_DEVLIST_VIDEO, S_COUNT
 };
@@ -365,7 +364,7 @@ typedef struct client {
 	struct client *next_client; /* the clients of this process (see "calls, PINs, presentations") */
 	job_t *head, *tail;
 	slot_t slot[S_COUNT];
-	char *user_agent; uint32_t max_bps; BOOL32 stun, turn, force_route, direct_media, direct_chat;
+	char *user_agent; uint32_t max_bps; BOOL32 direct_media;
 	PulseParticipantListSortingConfig sorting;
 	/* conference */
 	int state, connect_pending, abort_connect; uint64_t connected_at;
@@ -613,7 +612,6 @@ static PulseConferenceControlParticipantEntry *make_entry(client_t *c, const par
 	e->uuid = strdup(p->uuid);
 	e->vendor = sdup(c->user_agent);
 	e->is_in_layout = 1;
-	e->supports_direct_chat = c->direct_chat != 0;
 	return e;
 }
 
@@ -1298,8 +1296,6 @@ static client_t *client_new(void)
 	return c;
 }
 
-static int32_t set_slot(void *client, int id, void *func, void *ctx);
-
 /* Takes the lock when the client is in a conference; otherwise returns the error to report. */
 static int lock_connected(client_t *c)
 {
@@ -1328,15 +1324,6 @@ static int lock_participant(client_t *c, const char *uuid, participant_t **p)
 /* ======================= exports: client, connection, session ======================= */
 
 API void *pulse_new(void) { return client_new(); }
-
-API void *pulse_new_with_internal_sso_handling(int32_t argc, char **argv, PulseSSOProviderSelectionCallback selection_callback,
-	void *selection_callback_user_context)
-{
-	(void)argc; (void)argv;
-	client_t *c = client_new();
-	if (c) set_slot(c, S_SSO_SELECT, (void *)selection_callback, selection_callback_user_context);
-	return c;
-}
 
 API void pulse_free(void *client)
 {
@@ -1898,13 +1885,8 @@ SETTER_FUNC(pulse_options_set_conference_event_presentation_start_callback, S_PR
 SETTER_FUNC(pulse_options_set_conference_event_presentation_stop_callback, S_PRES_STOP)
 SETTER_FUNC(pulse_options_set_conference_event_layout_callback, S_LAYOUT)
 SETTER_FUNC(pulse_options_set_conference_event_stage_callback, S_STAGE)
-SETTER_FUNC(pulse_options_set_conference_event_audio_mixer_list_callback, S_MIXERS)
-SETTER_FUNC(pulse_options_set_conference_event_live_captions_callback, S_CAPTIONS)
 SETTER_FUNC(pulse_options_set_breakout_room_pre_transfer_callback, S_BR_PRE)
 SETTER_FUNC(pulse_options_set_breakout_room_post_transfer_callback, S_BR_POST)
-SETTER_FUNC(pulse_options_set_breakout_room_transfer_cancelled_callback, S_BR_CANCELLED)
-SETTER_FUNC(pulse_options_set_breakout_room_created_callback, S_BR_CREATED)
-SETTER_FUNC(pulse_options_set_breakout_room_destroyed_callback, S_BR_DESTROYED)
 SETTER_FUNC(pulse_options_set_audio_unmute_approval_callback, S_UNMUTE_APPROVAL)
 SETTER_FUNC(pulse_options_set_audio_mute_state_changed_callback, S_MUTE_STATE)
 
@@ -1937,11 +1919,7 @@ static int32_t set_flag(client_t *c, BOOL32 *flag, BOOL32 value)
 	return PULSE_SUCCESS;
 }
 
-API int32_t pulse_options_set_stun_server_support(void *client, BOOL32 enable) { client_t *c = client; return set_flag(c, c ? &c->stun : NULL, enable); }
-API int32_t pulse_options_set_turn_server_support(void *client, BOOL32 enable) { client_t *c = client; return set_flag(c, c ? &c->turn : NULL, enable); }
-API int32_t pulse_options_set_force_route_by_registrar(void *client, BOOL32 enable) { client_t *c = client; return set_flag(c, c ? &c->force_route : NULL, enable); }
 API int32_t pulse_options_set_direct_media_supported(void *client, BOOL32 enable) { client_t *c = client; return set_flag(c, c ? &c->direct_media : NULL, enable); }
-API int32_t pulse_options_set_direct_chat_supported(void *client, BOOL32 enable) { client_t *c = client; return set_flag(c, c ? &c->direct_chat : NULL, enable); }
 
 API int32_t pulse_options_set_application_user_agent_string(void *client, const char *user_agent_string)
 {
@@ -2032,14 +2010,7 @@ API int32_t pulse_register_device_list_changed_callback(void *client, int32_t me
 	return id < 0 ? PULSE_ERROR_INVALID_MEDIA_TYPE : set_slot(client, id, func, user_context);
 }
 
-API int32_t pulse_deregister_device_list_changed_callback(void *client, int32_t media_type)
-{
-	int id = slot_for_type(media_type);
-	return id < 0 ? PULSE_ERROR_INVALID_MEDIA_TYPE : set_slot(client, id, NULL, NULL);
-}
-
 API int32_t pulse_register_device_error_callback(void *client, void *func, void *user_context) { return set_slot(client, S_DEV_ERROR, func, user_context); }
-API int32_t pulse_deregister_device_error_callback(void *client) { return set_slot(client, S_DEV_ERROR, NULL, NULL); }
 
 API int32_t pulse_register_device_audio_level_callback(void *client, int32_t direction, uint32_t window_size, void *func, void *user_context)
 {
@@ -2082,24 +2053,18 @@ API int32_t pulse_device_session_connect_device(void *client, PulseDevice device
 	return PULSE_SUCCESS;
 }
 
-API int32_t pulse_device_session_is_connected_by_id(void *client, uint32_t device_id, int32_t media_type, int32_t media_direction,
-	int32_t content_type, BOOL32 *is_connected)
+API int32_t pulse_device_session_is_connected(void *client, PulseDevice device, int32_t content_type, BOOL32 *is_connected)
 {
 	client_t *c = client;
 	if (!c) return PULSE_ERROR_INVALID_HANDLE;
 	if (!is_connected) return PULSE_ERROR_MISSING_REQUIRED_PARAMETER;
 	if (content_type < 0 || content_type >= CONTENT_MAX) return PULSE_ERROR_INVALID_MEDIA_CONTENT_TYPE;
 	lock(c);
-	device_t *d = find_device(c, device_id);
-	int ok = d && d->type == media_type && d->dir == media_direction;
+	device_t *d = find_device(c, device.id);
+	int ok = d && d->type == device.media_type && d->dir == device.media_direction;
 	if (ok) *is_connected = (d->content_mask >> content_type) & 1u;
 	unlock(c);
 	return ok ? PULSE_SUCCESS : PULSE_ERROR_INVALID_MEDIA_DEVICE_ID;
-}
-
-API int32_t pulse_device_session_is_connected(void *client, PulseDevice device, int32_t content_type, BOOL32 *is_connected)
-{
-	return pulse_device_session_is_connected_by_id(client, device.id, device.media_type, device.media_direction, content_type, is_connected);
 }
 
 static int32_t disconnect_devices(client_t *c, int type, int dir /* -1: both */, int32_t content)
@@ -2502,28 +2467,6 @@ API void pulse_registration_alias_list_free(PulseRegistrationAliasList *ptr)
 	alias_block_t *b = (alias_block_t *)((char *)ptr->list - offsetof(alias_block_t, items));
 	for (int i = 0; i < b->n; i++) { free(b->items[i].alias); free(b->items[i].description); }
 	free(b);
-}
-
-API int32_t pulse_registrations_get_is_sso(void *client, BOOL32 *is_sso)
-{
-	client_t *c = client;
-	int err;
-	if (!is_sso) return PULSE_ERROR_MISSING_REQUIRED_PARAMETER;
-	if ((err = lock_registered(c))) return err;
-	*is_sso = c->reg_sso;
-	unlock(c);
-	return PULSE_SUCCESS;
-}
-
-API int32_t pulse_registrations_get_server_version(void *client, uint64_t *version_major, uint64_t *version_minor)
-{
-	int err;
-	if (!version_major || !version_minor) return PULSE_ERROR_MISSING_REQUIRED_PARAMETER;
-	if ((err = lock_registered(client))) return err;
-	unlock(client);
-	*version_major = SERVER_VERSION_MAJOR;
-	*version_minor = SERVER_VERSION_MINOR;
-	return PULSE_SUCCESS;
 }
 
 API int32_t pulse_registrations_get_display_name(void *client, char **display_name)
