@@ -154,40 +154,42 @@ namespace Quabelix.PulseSharp.Internal
             }
 
             // Connection callbacks
+            Func<string, Exception> connectCallback = name => new PulseOptionsConnectCallbackException(name);
             Option(PulseOptions.pulse_options_set_version_callback(handle, new PulseVersionCallbackConfig { func = Keep(new PulseVersionCallback(OnVersion)) }),
-                "version", name => new PulseOptionsConnectCallbackException(name));
+                "version", connectCallback);
             Option(PulseOptions.pulse_options_set_conference_state_callback(handle, new PulseConferenceStatusCallbackConfig { func = Keep(new PulseConferenceStatusInfoCallback(OnConferenceState)) }),
-                "conference state", name => new PulseOptionsConnectCallbackException(name));
+                "conference state", connectCallback);
             Option(PulseOptions.pulse_options_set_tls_degrade_approval_callback(handle, new PulseTLSDegradeApprovalCallbackConfig { func = Keep(new PulseTLSDegradeApprovalCallback(OnTlsDegradeApproval)) }),
-                "TLS degrade approval", name => new PulseOptionsConnectCallbackException(name));
+                "TLS degrade approval", connectCallback);
             Option(PulseOptions.pulse_options_set_pin_code_request_callbacks(handle, new PulsePinCodeRequestCallbackConfig { func = Keep(new PulsePinCodeRequestCallback(OnPinCodeRequest)) }),
-                "PIN code request", name => new PulseOptionsConnectCallbackException(name));
+                "PIN code request", connectCallback);
             Option(PulseOptions.pulse_options_set_sso_provider_callbacks(handle, new PulseSSOProviderCallbackConfig
                 {
                     selection_callback = Keep(new PulseSSOProviderSelectionCallback(OnSsoProviderSelection)),
                     request_callback = Keep(new PulseSSOProviderRequestCallback(OnSsoProviderRequest)),
                 }),
-                "SSO provider", name => new PulseOptionsConnectCallbackException(name));
+                "SSO provider", connectCallback);
             Option(PulseOptions.pulse_options_set_storage_callbacks(handle, new PulseStorageCallbackConfig
                 {
                     set_data_callback = Keep(new PulseStorageSetDataCallback(OnStorageSet)),
                     get_data_callback = Keep(new PulseStorageGetDataCallback(OnStorageGet)),
                 }),
-                "storage", name => new PulseOptionsConnectCallbackException(name));
+                "storage", connectCallback);
             Option(PulseOptions.pulse_options_set_audio_unmute_approval_callback(handle, Keep(new PulseAudioUnmuteApprovalCallback(OnAudioUnmuteApproval)), 0),
-                "audio unmute approval", name => new PulseOptionsConnectCallbackException(name));
+                "audio unmute approval", connectCallback);
             Option(PulseOptions.pulse_options_set_audio_mute_state_changed_callback(handle, Keep(new PulseAudioMuteStateChangedCallback(OnAudioMuteStateChanged)), 0),
-                "audio mute state changed", name => new PulseOptionsConnectCallbackException(name));
+                "audio mute state changed", connectCallback);
 
             // Registration callbacks
+            Func<string, Exception> registration = name => new PulseRegistrationConfigException(name);
             Option(PulseOptions.pulse_options_set_registration_state_callback(handle, new PulseRegistrationStatusCallbackConfig { func = Keep(new PulseRegistrationStatusInfoCallback(OnRegistrationState)) }),
-                "registration state", name => new PulseRegistrationConfigException(name));
+                "registration state", registration);
             Option(PulseOptions.pulse_options_set_registrations_events_callbacks(handle, new PulseRegistrationsEventCallbackConfig
                 {
                     registrations_event_incoming_callback = Keep(new PulseRegistrationsEventIncomingCallback(OnCallIncoming)),
                     registrations_event_incoming_cancelled_callback = Keep(new PulseRegistrationsEventIncomingCancelledCallback(OnCallCancelled)),
                 }),
-                "registrations events", name => new PulseRegistrationConfigException(name));
+                "registrations events", registration);
 
             // Conference events
             Func<string, Exception> conferenceEvent = name => new PulseOptionsConferenceEventsException(name);
@@ -332,14 +334,7 @@ namespace Quabelix.PulseSharp.Internal
             var code = PulseConnect.pulse_session_get_participant_uuid(handle, PulseDefaults.MainRoomId, out var uuid);
             if (code == PulseErrorType.PULSE_SUCCESS)
             {
-                try
-                {
-                    uid = Guid.Parse(uuid.ToString(Encoding.UTF8));
-                }
-                finally
-                {
-                    PulseConnect.pulse_session_free_participant_uuid(uuid);
-                }
+                uid = Guid.Parse(TakeString(uuid, PulseConnect.pulse_session_free_participant_uuid));
             }
             return Execute(nameof(GetConferenceParticipant), code);
         }
@@ -689,8 +684,7 @@ namespace Quabelix.PulseSharp.Internal
             var code = PulseRegistration.pulse_registrations_get_display_name(handle, out var name);
             if (code == PulseErrorType.PULSE_SUCCESS && name != 0)
             {
-                displayName = name.ToString(Encoding.UTF8);
-                PulseRegistration.pulse_registrations_display_name_free(name);
+                displayName = TakeString(name, PulseRegistration.pulse_registrations_display_name_free);
             }
             return Execute(nameof(QueryDisplayName), code);
         }
@@ -701,8 +695,7 @@ namespace Quabelix.PulseSharp.Internal
             var code = PulseRegistration.pulse_registrations_get_connected_server(handle, out var connected);
             if (code == PulseErrorType.PULSE_SUCCESS && connected != 0)
             {
-                server = connected.ToString(Encoding.UTF8);
-                PulseRegistration.pulse_registrations_connected_server_free(connected);
+                server = TakeString(connected, PulseRegistration.pulse_registrations_connected_server_free);
             }
             return Execute(nameof(QueryConnectedServer), code);
         }
@@ -742,7 +735,7 @@ namespace Quabelix.PulseSharp.Internal
         private void OnOperationResult(PulseErrorType error, nint userContext) => Guard(() =>
         {
             var message = error == PulseErrorType.PULSE_SUCCESS ? null : error.ToErrorString();
-            switch ((OperationType)(int)userContext)
+            switch (userContext.ToEnum<OperationType>())
             {
                 case OperationType.Connection:
                     var call = Interlocked.Exchange(ref incomingCall, null);
@@ -778,7 +771,7 @@ namespace Quabelix.PulseSharp.Internal
         private void OnOperationProgress(nint progressInfo, nint userContext) => Guard(() =>
         {
             var progress = progressInfo.ToStruct<PulseOperationProgressInfo>();
-            if ((OperationType)(int)userContext == OperationType.Registration)
+            if (userContext.ToEnum<OperationType>() == OperationType.Registration)
                 RegistrationProgressed?.Invoke(new RegistrationProgressedEventArgs(progress.progress, progress.desc));
             else
                 ConnectionProgressed?.Invoke(new ConnectionProgressedEventArgs(progress.progress, progress.desc));
@@ -875,7 +868,7 @@ namespace Quabelix.PulseSharp.Internal
         private bool OnCallIncoming(PulseRegistrationsEventIncoming @event, nint userContext,
             ref PulseAsyncOperationResultCallbackConfig resultCallbackConfig, ref PulseOperationProgressCallbackConfig progressCallbackConfig)
         {
-            var call = ToIncomingCall(@event.incoming_call_id, @event.timestamp, @event.conference_alias, @event.local_alias, @event.remote_alias, @event.remote_display_name, @event.source_type);
+            var call = new IncomingCall(@event.incoming_call_id, @event.timestamp, @event.conference_alias, @event.local_alias, @event.remote_alias, @event.remote_display_name, @event.source_type);
             var accepted = Guard(() =>
             {
                 var answer = Wait(CallIncoming?.Invoke(new CallIncomingEventArgs(call)));
@@ -901,7 +894,7 @@ namespace Quabelix.PulseSharp.Internal
         }
 
         private void OnCallCancelled(PulseRegistrationsEventIncomingCancelled @event, nint userContext) => Guard(() =>
-            Wait(CallMissed?.Invoke(new CallMissedEventArgs(ToIncomingCall(@event.incoming_call_id, @event.timestamp, @event.conference_alias, @event.local_alias, @event.remote_alias, @event.remote_display_name, @event.source_type)))));
+            Wait(CallMissed?.Invoke(new CallMissedEventArgs(new IncomingCall(@event.incoming_call_id, @event.timestamp, @event.conference_alias, @event.local_alias, @event.remote_alias, @event.remote_display_name, @event.source_type)))));
 
         private void OnMessageReceived(uint roomId, PulseConferenceEventMessageReceived @event, nint userContext) =>
             Guard(() => MessageReceived?.Invoke(new MessageReceivedEventArgs(Guid.Parse(@event.uuid), @event.origin, @event.payload, @event.type, @event.direct)));
@@ -1066,10 +1059,22 @@ namespace Quabelix.PulseSharp.Internal
 
         private static void Wait(Task? task) => task?.GetAwaiter().GetResult();
 
-        private string? SelfUuid() => GetConferenceParticipant(out var uid) == PulseErrorType.PULSE_SUCCESS ? uid.ToString() : null;
+        /// <summary>
+        /// Reads a UTF-8 string the library handed out and releases it with its free partner.
+        /// </summary>
+        private static string TakeString(nint value, Action<nint> free)
+        {
+            try
+            {
+                return value.ToString(Encoding.UTF8);
+            }
+            finally
+            {
+                free(value);
+            }
+        }
 
-        private static IncomingCall ToIncomingCall(uint id, ulong timestamp, string? conferenceAlias, string? localAlias, string? remoteAlias, string? remoteDisplayName, PulseRegistrationIncomingCallSourceType source) =>
-            new(id, timestamp, conferenceAlias, localAlias, remoteAlias, remoteDisplayName, source);
+        private string? SelfUuid() => GetConferenceParticipant(out var uid) == PulseErrorType.PULSE_SUCCESS ? uid.ToString() : null;
 
         private static List<ConferenceParticipant> ToParticipants(PulseConferenceEventParticipantList list) =>
             list.participant_list.ToStructs<PulseConferenceControlParticipantEntry>((int)list.participant_list_size)
