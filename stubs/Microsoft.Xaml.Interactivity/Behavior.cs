@@ -74,12 +74,6 @@ public abstract class Behavior : DependencyObject, IBehavior
     }
 }
 
-public abstract class Behavior<T> : Behavior
-    where T : DependencyObject
-{
-    public new T AssociatedObject => (T)base.AssociatedObject!;
-}
-
 /// <summary>A behavior that runs its actions when something happens.</summary>
 [ContentProperty(Name = nameof(Actions))]
 public abstract class Trigger : Behavior

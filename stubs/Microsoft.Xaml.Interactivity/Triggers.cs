@@ -76,31 +76,16 @@ public class EventTriggerBehavior : Trigger
     private void OnEvent(object sender, object? eventArgs) => Interaction.ExecuteActions(AssociatedObject!, Actions, eventArgs!);
 }
 
-public enum ComparisonConditionType
-{
-    Equal,
-    NotEqual,
-    LessThan,
-    LessThanOrEqual,
-    GreaterThan,
-    GreaterThanOrEqual,
-}
-
-/// <summary>Runs its actions when the bound value compares to <see cref="Value"/> as the condition says.</summary>
+/// <summary>Runs its actions when the bound value equals <see cref="Value"/>.</summary>
 public class DataTriggerBehavior : Trigger
 {
     public static readonly DependencyProperty BindingProperty =
         DependencyProperty.Register(nameof(Binding), typeof(object), typeof(DataTriggerBehavior), new PropertyMetadata(null, OnValueChanged));
 
-    public static readonly DependencyProperty ComparisonConditionProperty =
-        DependencyProperty.Register(nameof(ComparisonCondition), typeof(ComparisonConditionType), typeof(DataTriggerBehavior), new PropertyMetadata(ComparisonConditionType.Equal, OnValueChanged));
-
     public static readonly DependencyProperty ValueProperty =
         DependencyProperty.Register(nameof(Value), typeof(object), typeof(DataTriggerBehavior), new PropertyMetadata(null, OnValueChanged));
 
     public object Binding { get => GetValue(BindingProperty); set => SetValue(BindingProperty, value); }
-
-    public ComparisonConditionType ComparisonCondition { get => (ComparisonConditionType)GetValue(ComparisonConditionProperty); set => SetValue(ComparisonConditionProperty, value); }
 
     public object Value { get => GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
 
@@ -110,13 +95,13 @@ public class DataTriggerBehavior : Trigger
 
     private void Evaluate(DependencyPropertyChangedEventArgs? args)
     {
-        if (AssociatedObject is not null && Compare(Binding, ComparisonCondition, Value))
+        if (AssociatedObject is not null && IsEqual(Binding, Value))
         {
             Interaction.ExecuteActions(AssociatedObject, Actions, args!);
         }
     }
 
-    internal static bool Compare(object left, ComparisonConditionType condition, object right)
+    private static bool IsEqual(object left, object right)
     {
         // A value written in XAML is text: it is read as the bound value's type before comparing.
         if (left is not null && right is string text && left is not string)
@@ -126,28 +111,6 @@ public class DataTriggerBehavior : Trigger
                 : System.Convert.ChangeType(text, left.GetType(), CultureInfo.InvariantCulture);
         }
 
-        if (condition is ComparisonConditionType.Equal)
-        {
-            return Equals(left, right);
-        }
-
-        if (condition is ComparisonConditionType.NotEqual)
-        {
-            return !Equals(left, right);
-        }
-
-        if (left is not IComparable comparable || right is null)
-        {
-            return false;
-        }
-
-        var order = comparable.CompareTo(right);
-        return condition switch
-        {
-            ComparisonConditionType.LessThan => order < 0,
-            ComparisonConditionType.LessThanOrEqual => order <= 0,
-            ComparisonConditionType.GreaterThan => order > 0,
-            _ => order >= 0,
-        };
+        return Equals(left, right);
     }
 }
