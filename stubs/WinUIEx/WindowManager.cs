@@ -1,5 +1,5 @@
 // Stand-in for WinUIEx.WindowManager (WinUIEx), which no registry here serves. Subclasses a window's
-// procedure and reports each message it receives; a handled message gets the handler's result.
+// procedure and reports each message it receives; a handled message does not reach the window.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.UI.Xaml;
@@ -38,9 +38,9 @@ public sealed class WindowManager
             return NativeMethods.DefSubclassProc(hWnd, uMsg, wParam, lParam);
         }
 
-        var args = new WindowMessageEventArgs(hWnd, uMsg, wParam, lParam);
+        var args = new WindowMessageEventArgs(uMsg);
         WindowMessageReceived?.Invoke(this, args);
-        return args.Handled ? args.Result : NativeMethods.DefSubclassProc(hWnd, uMsg, wParam, lParam);
+        return args.Handled ? 0 : NativeMethods.DefSubclassProc(hWnd, uMsg, wParam, lParam);
     }
 
     private delegate nint SubclassProc(IntPtr hWnd, uint uMsg, nuint wParam, nint lParam, nuint uIdSubclass, nuint dwRefData);

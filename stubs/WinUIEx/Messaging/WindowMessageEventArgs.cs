@@ -4,34 +4,23 @@ namespace WinUIEx.Messaging;
 
 public readonly struct Message
 {
-    public Message(IntPtr hwnd, uint messageId, nuint wParam, nint lParam)
+    public Message(uint messageId)
     {
-        Hwnd = hwnd;
         MessageId = messageId;
-        WParam = wParam;
-        LParam = lParam;
     }
 
-    public IntPtr Hwnd { get; }
-
     public uint MessageId { get; }
-
-    public nuint WParam { get; }
-
-    public nint LParam { get; }
 }
 
 public sealed class WindowMessageEventArgs : EventArgs
 {
-    public WindowMessageEventArgs(IntPtr hwnd, uint messageId, nuint wParam, nint lParam)
+    public WindowMessageEventArgs(uint messageId)
     {
-        Message = new Message(hwnd, messageId, wParam, lParam);
+        Message = new Message(messageId);
     }
 
     public Message Message { get; }
 
-    /// <summary>Set to stop the window from handling the message; <see cref="Result"/> is then returned.</summary>
+    /// <summary>Set to stop the window from handling the message (the window procedure then returns 0).</summary>
     public bool Handled { get; set; }
-
-    public nint Result { get; set; }
 }
