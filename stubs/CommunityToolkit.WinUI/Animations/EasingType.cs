@@ -5,15 +5,4 @@ namespace CommunityToolkit.WinUI.Animations;
 
 public enum EasingType
 {
-    Default,
-    Linear,
-    Cubic,
-    Back,
-    Bounce,
-    Elastic,
-    Circle,
-    Quadratic,
-    Quartic,
-    Quintic,
-    Sine,
 }

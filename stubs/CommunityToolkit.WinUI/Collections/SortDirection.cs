@@ -5,6 +5,4 @@ namespace CommunityToolkit.WinUI.Collections;
 
 public enum SortDirection
 {
-    Ascending,
-    Descending,
 }

@@ -8,16 +8,10 @@ namespace CommunityToolkit.WinUI.Controls;
 
 public partial class UniformGrid : Panel
 {
-    public static readonly DependencyProperty RowsProperty =
-        DependencyProperty.Register(nameof(Rows), typeof(int), typeof(UniformGrid), new PropertyMetadata(0, OnLayoutChanged));
-
     public static readonly DependencyProperty ColumnsProperty =
         DependencyProperty.Register(nameof(Columns), typeof(int), typeof(UniformGrid), new PropertyMetadata(0, OnLayoutChanged));
 
-    /// <summary>Number of rows; 0 derives it from the children and the columns.</summary>
-    public int Rows { get => (int)GetValue(RowsProperty); set => SetValue(RowsProperty, value); }
-
-    /// <summary>Number of columns; 0 derives it from the children and the rows.</summary>
+    /// <summary>Number of columns; 0 derives it from the number of children (a square grid).</summary>
     public int Columns { get => (int)GetValue(ColumnsProperty); set => SetValue(ColumnsProperty, value); }
 
     private static void OnLayoutChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) => ((UniformGrid)d).InvalidateMeasure();
@@ -26,23 +20,8 @@ public partial class UniformGrid : Panel
 
     private (int Rows, int Columns) GetDimensions(int count)
     {
-        int rows = Rows, columns = Columns;
-        if (columns <= 0 && rows <= 0)
-        {
-            columns = Math.Max(1, (int)Math.Ceiling(Math.Sqrt(count)));
-        }
-
-        if (columns <= 0)
-        {
-            columns = Math.Max(1, (int)Math.Ceiling(count / (double)rows));
-        }
-
-        if (rows <= 0)
-        {
-            rows = Math.Max(1, (int)Math.Ceiling(count / (double)columns));
-        }
-
-        return (rows, columns);
+        var columns = Columns > 0 ? Columns : Math.Max(1, (int)Math.Ceiling(Math.Sqrt(count)));
+        return (Math.Max(1, (int)Math.Ceiling(count / (double)columns)), columns);
     }
 
     protected override Size MeasureOverride(Size availableSize)
