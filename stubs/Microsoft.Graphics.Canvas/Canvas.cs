@@ -45,17 +45,14 @@ public sealed class CanvasBitmap : ICanvasResourceCreator, IDisposable
 {
     private readonly byte[] pixels;
 
-    private CanvasBitmap(CanvasDevice device, byte[] pixels, int width, int height, DirectXPixelFormat format)
+    private CanvasBitmap(CanvasDevice device, byte[] pixels, int width, int height)
     {
         Device = device;
         this.pixels = pixels;
         Size = new Size(width, height);
-        Format = format;
     }
 
     public CanvasDevice Device { get; }
-
-    public DirectXPixelFormat Format { get; }
 
     public Size Size { get; }
 
@@ -66,7 +63,7 @@ public sealed class CanvasBitmap : ICanvasResourceCreator, IDisposable
             throw new ArgumentException("The byte array is smaller than the bitmap.", nameof(bytes));
         }
 
-        return new CanvasBitmap(resourceCreator.Device, (byte[])bytes.Clone(), widthInPixels, heightInPixels, format);
+        return new CanvasBitmap(resourceCreator.Device, (byte[])bytes.Clone(), widthInPixels, heightInPixels);
     }
 
     /// <summary>Copies a Direct3D surface (e.g. a capture frame) into a bitmap, through SoftwareBitmap.</summary>
@@ -75,7 +72,7 @@ public sealed class CanvasBitmap : ICanvasResourceCreator, IDisposable
         using SoftwareBitmap bitmap = SoftwareBitmap.CreateCopyFromSurfaceAsync(surface, BitmapAlphaMode.Premultiplied).AsTask().GetAwaiter().GetResult();
         byte[] bytes = new byte[bitmap.PixelWidth * bitmap.PixelHeight * 4];
         bitmap.CopyToBuffer(bytes.AsBuffer());
-        return new CanvasBitmap(resourceCreator.Device, bytes, bitmap.PixelWidth, bitmap.PixelHeight, DirectXPixelFormat.B8G8R8A8UIntNormalized);
+        return new CanvasBitmap(resourceCreator.Device, bytes, bitmap.PixelWidth, bitmap.PixelHeight);
     }
 
     public byte[] GetPixelBytes() => (byte[])pixels.Clone();
