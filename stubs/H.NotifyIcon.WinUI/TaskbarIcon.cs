@@ -1,6 +1,6 @@
 // Stand-in for H.NotifyIcon.TaskbarIcon (H.NotifyIcon.WinUI), which no registry here serves. A WinUI
 // control that shows a notification-area icon through the served H.NotifyIcon core package: its tooltip,
-// its icon, its click commands and its context flyout as a native popup menu.
+// its icon, its left-click command and its context flyout as a native popup menu.
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using H.NotifyIcon.Core;
@@ -23,9 +23,6 @@ public partial class TaskbarIcon : Control, IDisposable
     public static readonly DependencyProperty LeftClickCommandProperty =
         DependencyProperty.Register(nameof(LeftClickCommand), typeof(ICommand), typeof(TaskbarIcon), new PropertyMetadata(null));
 
-    public static readonly DependencyProperty DoubleClickCommandProperty =
-        DependencyProperty.Register(nameof(DoubleClickCommand), typeof(ICommand), typeof(TaskbarIcon), new PropertyMetadata(null));
-
     private readonly DispatcherQueue dispatcherQueue = DispatcherQueue.GetForCurrentThread();
     private TrayIconWithContextMenu? trayIcon;
     private IntPtr iconHandle;
@@ -41,10 +38,6 @@ public partial class TaskbarIcon : Control, IDisposable
     public ImageSource IconSource { get => (ImageSource)GetValue(IconSourceProperty); set => SetValue(IconSourceProperty, value); }
 
     public ICommand LeftClickCommand { get => (ICommand)GetValue(LeftClickCommandProperty); set => SetValue(LeftClickCommandProperty, value); }
-
-    public ICommand DoubleClickCommand { get => (ICommand)GetValue(DoubleClickCommandProperty); set => SetValue(DoubleClickCommandProperty, value); }
-
-    public bool IsCreated => trayIcon?.IsCreated ?? false;
 
     /// <summary>Shows the icon now, without waiting for the control to be loaded.</summary>
     public void ForceCreate()
@@ -74,14 +67,8 @@ public partial class TaskbarIcon : Control, IDisposable
 
     private void OnMouseEventReceived(object? sender, MessageWindow.MouseEventReceivedEventArgs e)
     {
-        var command = e.MouseEvent switch
-        {
-            MouseEvent.IconLeftMouseUp => LeftClickCommand,
-            MouseEvent.IconLeftDoubleClick or MouseEvent.IconDoubleClick => DoubleClickCommand,
-            _ => null,
-        };
-
-        if (command is not null)
+        var command = LeftClickCommand;
+        if (e.MouseEvent == MouseEvent.IconLeftMouseUp && command is not null)
         {
             dispatcherQueue.TryEnqueue(() =>
             {
