@@ -71,6 +71,21 @@ public class PresentationTests
     }
 
     /// <summary>
+    /// J16, J20: the link and notification handlers take the launch that App hands to ActivationService
+    /// (WinUI's LaunchActivatedEventArgs), so a link or notification that starts the app reaches their gates.
+    /// </summary>
+    [Fact]
+    public void Link_and_notification_handlers_take_the_launch_App_passes()
+    {
+        using var app = new TestApp();
+        IActivationHandler[] handlers = app.Get<IEnumerable<IActivationHandler>>()
+            .Where(h => h is MeetingLinkActivationHandler or NotificationActivationHandler).ToArray();
+
+        Assert.Equal(2, handlers.Length);
+        Assert.All(handlers, h => Assert.IsAssignableFrom<ActivationHandler<Microsoft.UI.Xaml.LaunchActivatedEventArgs>>(h));
+    }
+
+    /// <summary>
     /// J15, J21: a meeting started with a PIN asks the joiner, whose wrong PIN fails the join and the
     /// right one (as the PIN dialog of JoinMainViewModel answers) connects; leaving disconnects, and
     /// the meeting is saved as attended, so it shows in Recent.

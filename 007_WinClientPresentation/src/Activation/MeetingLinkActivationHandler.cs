@@ -7,6 +7,7 @@ using WinClient.Presentation.Utilities.Extensions;
 using WinClient.Core.Contracts.Visuals;
 using WinClient.Presentation.ViewModels.Pages.Main;
 using Windows.ApplicationModel.Activation;
+using LaunchActivatedEventArgs = Microsoft.UI.Xaml.LaunchActivatedEventArgs;
 
 namespace WinClient.Presentation.Activation;
 

@@ -5,6 +5,7 @@ using WinClient.Presentation.Managers;
 using WinClient.Presentation.Utilities.Extensions;
 using WinClient.Core.Contracts.Visuals;
 using Microsoft.Windows.AppNotifications;
+using LaunchActivatedEventArgs = Microsoft.UI.Xaml.LaunchActivatedEventArgs;
 
 namespace WinClient.Presentation.Activation;
 
