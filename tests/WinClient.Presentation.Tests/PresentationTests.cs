@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Text;
 using AutoMapper;
 using Microsoft.Extensions.DependencyInjection;
@@ -18,6 +19,7 @@ using WinClient.Domain.ValueObjects;
 using WinClient.Infrastructure.Identity;
 using WinClient.Presentation.Activation;
 using WinClient.Presentation.Components.Enums;
+using WinClient.Presentation.Services;
 
 namespace WinClient.Presentation.Tests;
 
@@ -185,28 +187,41 @@ public class PresentationTests
 
     /// <summary>
     /// J28: a valid user provisioning link is applied to the settings; an invalid one is refused by
-    /// the link's validation (ShellViewModel asks it before the service), and a link whose launch at
-    /// sign-in cannot be granted is refused with the settings left as they were.
+    /// the link's validation (ShellViewModel asks it before the service).
     /// </summary>
     [Fact]
     public async Task A_provisioning_link_is_applied_or_refused()
     {
         using TestApp app = await TestApp.StartAsync();
-        IMapper mapper = app.Get<IMapper>();
-        ProvisionLinkDto Link(string query) =>
-            $"quabelix-provision://settings?data={Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes(query)))}".ToUserProvisionLinkDto(mapper);
 
-        ProvisionLinkDto valid = Link("alias=room@video.example.com&videoQuality=high&defaultJoin=audio&muteCameraOnJoin=true");
+        ProvisionLinkDto valid = ProvisionLink(app, "alias=room@video.example.com&videoQuality=high&defaultJoin=audio&muteCameraOnJoin=true");
         Assert.True(valid.Validate(out _));
         ProvisionResultDto result = await app.Get<IProvisioningService>().ProvisionAsync(valid, userProvisioned: true);
         Assert.True(result.AliasApplied);
         Settings settings = app.Get<Settings>();
         Assert.Equal(("room@video.example.com", VideoQuality.High, MediaOption.Audio, true), (settings.Alias, settings.VideoQuality, settings.MediaOption, settings.CameraMuted));
 
-        Assert.False(Link("alias=room&videoQuality=ultra").Validate(out _));
-        result = await app.Get<IProvisioningService>().ProvisionAsync(Link("alias=other@video.example.com&autostart=false"), userProvisioned: true);
+        Assert.False(ProvisionLink(app, "alias=room&videoQuality=ultra").Validate(out _));
+    }
+
+    /// <summary>
+    /// J28, J29, J32: unpackaged, the program's own PrivacyService (made without its constructor, which
+    /// needs Windows device APIs) grants no launch at sign-in, so a link whose autostart differs from
+    /// the stored value is refused before anything is applied.
+    /// </summary>
+    [Fact]
+    public async Task An_unpackaged_run_refuses_a_provisioning_link_that_changes_autostart()
+    {
+        using TestApp app = await TestApp.StartAsync();
+        var privacy = (PrivacyService)RuntimeHelpers.GetUninitializedObject(typeof(PrivacyService));
+        var provisioning = ActivatorUtilities.CreateInstance<ProvisioningService>(app.Services, privacy);
+        Settings settings = app.Get<Settings>();
+        (bool autoStart, string alias) = (settings.AutoStart, settings.Alias);
+
+        ProvisionResultDto result = await provisioning.ProvisionAsync(ProvisionLink(app, $"alias=other@video.example.com&autostart={!autoStart}"), userProvisioned: true);
+
         Assert.True(result.AutoStartFailed);
-        Assert.Equal("room@video.example.com", app.Get<Settings>().Alias);
+        Assert.Equal((autoStart, alias), (app.Get<Settings>().AutoStart, app.Get<Settings>().Alias));
     }
 
     private static ConferenceDto Board(TestApp app, string name, string? pin)
@@ -215,6 +230,9 @@ public class PresentationTests
         (board.DisplayName, board.Pin) = (name, pin);
         return board;
     }
+
+    private static ProvisionLinkDto ProvisionLink(TestApp app, string query) =>
+        $"quabelix-provision://settings?data={Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes(query)))}".ToUserProvisionLinkDto(app.Get<IMapper>());
 
     private static Task UpdateSettingsAsync(TestApp app, UpdateSettingsDto update) =>
         app.Services.RunInScopeAsync<ISettingsRepository>(async repo =>

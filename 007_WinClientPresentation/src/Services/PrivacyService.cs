@@ -72,7 +72,8 @@ public class PrivacyService : IPrivacyService
 
     public async Task<bool> IsStartupAccessGrantedAsync()
     {
-        return true;
+        // As for IsStartupAccessEnabledAsync: StartupTask exists only for packaged apps.
+        return RuntimeHelper.IsMSIX;
     }
 
     public async Task<bool> EnableStartupAccessAsync()
