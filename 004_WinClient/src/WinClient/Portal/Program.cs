@@ -1,8 +1,10 @@
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml;
+using Microsoft.Windows.AppLifecycle;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
+using WinClient.Core.Helpers;
 using WinClient.Presentation.Managers;
 using WinRT;
 
@@ -23,6 +25,16 @@ namespace WinClient.Portal
             ComWrappersSupport.InitializeComWrappers();
 
             var notificationManager = new NotificationManager();
+            // Unpackaged runs have no package manifest to declare the link schemes, so they are
+            // registered for this executable before any link is redirected.
+            if (!RuntimeHelper.IsMSIX)
+            {
+                foreach (var scheme in new[] { "quabelix", "quabelix-auth", "quabelix-provision" })
+                {
+                    ActivationRegistrationManager.RegisterForProtocolActivation(scheme, $"{Environment.ProcessPath},0", "Quabelix", string.Empty);
+                }
+            }
+
             // Redirection is decided before the XAML application starts, so a secondary instance
             // exits without creating windows.
             if (!Bootstrapper.HandleRedirection())
