@@ -1,8 +1,18 @@
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using AutoMapper;
 using Quabelix.PulseSharp.Api;
 using Quabelix.PulseSharp.Api.Domain.Enums;
+using WinClient.Core.Contracts.Identity;
 using WinClient.Core.Contracts.Orchestrators;
+using WinClient.Core.Contracts.Repositories;
 using WinClient.Core.DTOs;
+using WinClient.Core.Extensions;
+using WinClient.Core.Models;
 using WinClient.Domain.Enums;
+using WinClient.Domain.ValueObjects;
+using WinClient.Presentation.ViewModels.Pages.Base;
+using WinClient.Presentation.ViewModels.Pages.Main;
 
 namespace WinClient.Presentation.Tests;
 
@@ -102,5 +112,73 @@ public class ConferenceTests
         Assert.True(await sharing.DisconnectDesktopAsync());
         Assert.True(await sharing.CloseSessionAsync(DataSessionType.Presentation));
         await stopped.Task.WaitAsync(TestApp.Timeout);
+    }
+
+    /// <summary>
+    /// J21, J15: leaving as ConferenceViewModel leaves (its own video and device commands, on a view
+    /// model made without its WinUI constructor) frees every device and keeps the self view, so a
+    /// second meeting on the same client is prepared as JoinMainViewModel prepares one (the devices'
+    /// wait returns) and joined with a self view.
+    /// </summary>
+    [Fact]
+    public async Task ASecondMeetingIsPreparedAndJoinedAfterLeaving()
+    {
+        using var app = await TestApp.StartAsync();
+        var meeting = app.Get<IMeetingOrchestrator>();
+        var devices = app.Get<IDeviceOrchestrator>();
+        var repo = app.Get<IDeviceRepository>();
+        async Task PrepareAndJoinAsync()
+        {
+            await devices.WaitWhileOrchestratingAsync().WaitAsync(TestApp.Timeout);
+            await meeting.AcquireVideoHandleAsync(VideoType.Main);
+            await meeting.AcquireVideoHandleAsync(VideoType.Preso);
+            foreach (DeviceModel device in new[] { await repo.GetAvailableCameraAsync(), await repo.GetAvailableMicrophoneAsync(), await repo.GetAvailableSpeakerAsync() })
+                await devices.SelectDeviceAsync(device.Uid);
+            Assert.True(await meeting.JoinAsync(Meeting("Alice")));
+            Assert.NotEqual(0, meeting.GetVideoHandle(VideoType.SelfPrimary));
+        }
+        await PrepareAndJoinAsync();
+
+        var conference = (ConferenceViewModel)RuntimeHelpers.GetUninitializedObject(typeof(ConferenceViewModel));
+        GC.SuppressFinalize(conference);
+        foreach ((string field, object value) in new (string, object)[] { ("meetingOrchestrator", meeting), ("deviceOrchestrator", devices),
+            ("selectedCameraDevice", await repo.GetSelectedCameraAsync()), ("selectedMicrophoneDevice", await repo.GetSelectedMicrophoneAsync()),
+            ("selectedSpeakerDevice", await repo.GetSelectedSpeakerAsync()) })
+            typeof(ConferenceViewModel).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic)!.SetValue(conference, value);
+        typeof(BaseRecipientViewModel).GetField("<Logger>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .SetValue(conference, app.Get<Quabelix.Logging.ILoggerFactory>().Create(nameof(ConferenceViewModel)));
+
+        // OnViewUnloadedAsync, then DisconnectConferenceAsync.
+        await conference.ReleaseVideosCommand.ExecuteAsync(null);
+        await conference.DisconnectDevicesCommand.ExecuteAsync(null);
+        Assert.True(await meeting.LeaveAsync());
+
+        await PrepareAndJoinAsync();
+    }
+
+    /// <summary>
+    /// J14: a registered user's search lists a stored meeting that the directory returns too (by
+    /// the bare alias it was joined with) once, as stored.
+    /// </summary>
+    [Fact]
+    public async Task AStoredDirectoryHitIsListedOnce()
+    {
+        using var app = await TestApp.StartAsync();
+        Assert.True(await app.Get<IIdentityService>().SignInAsync(
+            new LoginDto(new EndpointDto("ann@video.example.com", "video.example.com"), new CredentialDto("ann", "secret".ToSecureString()))).WaitAsync(TestApp.Timeout));
+        ConferenceDto team = VideoAddress.For("meet.team", "video.example.com").ToConferenceDto(app.Get<IMapper>());
+        team.DisplayName = "Ann";
+        Assert.True(await app.Get<IMeetingOrchestrator>().JoinAsync(team));
+        team.Initiate(await app.Get<IMeetingOrchestrator>().GetConferenceInfoAsync());
+        Assert.True(await app.Get<IMeetingOrchestrator>().LeaveAsync());
+        team.Terminate();
+        await app.Services.RunInScopeAsync<IConferenceRepository>(async repo =>
+        {
+            await repo.UpsertAttendedAsync(team);
+            await repo.SaveChangesAsync();
+        });
+
+        SearchedMeetingModel found = Assert.Single((await app.Get<IConferenceRepository>().SearchAsync("team")).SelectMany(g => g));
+        Assert.Equal(("meet.team", "Search_RecentGroup"), (found.Alias, app.Get<IConferenceRepository>().FindGroup(found)));
     }
 }

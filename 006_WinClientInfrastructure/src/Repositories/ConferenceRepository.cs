@@ -229,7 +229,7 @@ public class ConferenceRepository : Repository<Conference>, IConferenceRepositor
             .ConfigureAwait(false);
 
         List<string> localAliases = localCloudMeetings
-            .Select(m => m.Address.ToString())
+            .Select(m => m.Address.Alias)
             .ToList();
         
         IEnumerable<SearchedMeetingModel> storedCloudMeetings = localCloudMeetings

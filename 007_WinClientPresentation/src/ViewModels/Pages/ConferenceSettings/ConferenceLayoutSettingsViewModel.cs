@@ -96,11 +96,11 @@ public partial class ConferenceLayoutSettingsViewModel : BasePageViewModel
     [InterceptProperty]
     partial void OnPresentationInMixChanged(bool value)
     {
-        // An action is sent only when the value differs from the one received on navigation.
-        // Seeding the property in OnNavigatedTo therefore sends nothing, and switching back to
-        // that value sends nothing either.
+        // An action is sent only when the value differs from the last one applied (first the one
+        // received on navigation, so seeding the property in OnNavigatedTo sends nothing).
         if (PresentationInMix != defaultPresentationInMix)
         {
+            defaultPresentationInMix = PresentationInMix;
             meetingOrchestrator.ExecuteActionAsync(PresentationInMix ? MeetingAction.EnableMixPresentation : MeetingAction.DisableMixPresentation);
         }
     }

@@ -71,9 +71,6 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
         this.deviceRepo = deviceRepo;
         this.meetingOrchestrator = meetingOrchestrator;
         this.deviceOrchestrator = deviceOrchestrator;
-        // The self-view handle is fetched once, when the view model is constructed, and bound for
-        // the whole life of the page.
-        this.SelfPreviewHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfPreview);
     }
 
     public override void OnNavigatedTo(object parameter)
@@ -118,6 +115,10 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
 
     public async override Task OnViewLoadedAsync()
     {
+        // The preview's video handle lives as long as the page: acquired here, released on unload.
+        await this.meetingOrchestrator.AcquireVideoHandleAsync(VideoType.SelfPreview);
+        this.SelfPreviewHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfPreview);
+
         // AddRange appends to the existing lists, so these start from whatever the collections
         // already hold.
         this.CameraDevices.AddRange(await this.deviceRepo.GetCamerasAsync());
@@ -133,12 +134,13 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
         await this.deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Microphone, true, 1).ConfigureAwait(false);
     }
 
-    public override Task OnViewUnloadedAsync()
+    public override async Task OnViewUnloadedAsync()
     {
         // Events are detached before the listener stops, so no level or device event is handled
         // while the page is being torn down.
         this.UnregisterEvents();
-        return this.deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Microphone, false, 1);
+        await this.deviceOrchestrator.ToggleAudioLevelListenerAsync(DeviceType.Microphone, false, 1);
+        await this.meetingOrchestrator.ReleaseVideoHandleAsync(VideoType.SelfPreview);
     }
 
     private Task DeviceOrchestrator_OrchestratingAsync(OrchestratingEventArgs args) => this.DispatchAsync(() =>

@@ -54,11 +54,11 @@ public partial class ConferenceViewModel : PulseBasePageViewModel, IRecipient<Re
             await global::Windows.System.Launcher.LaunchUriAsync(linkUrl);
     }
     /// <summary>
-    /// Releases the local video first, then the main and presentation videos.
+    /// Releases the main and presentation videos, which the meeting pages acquire; the self view
+    /// stays with MeetingOrchestrator, which acquires it at start.
     /// </summary>
     public async Task ReleaseVideoAsync()
     {
-        await ReleaseVideoAsync(VideoType.SelfPrimary);
         await ReleaseVideoAsync(VideoType.Main);
         await ReleaseVideoAsync(VideoType.Preso);
     }

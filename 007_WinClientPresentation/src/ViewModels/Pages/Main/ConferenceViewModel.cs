@@ -87,9 +87,9 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         this.serviceProvider = serviceProvider;
         this.settings = settings;
 
-        // The state starts at Disconnected, so LeaveCommand cannot run until the connection
-        // reaches one of the states listed in CanLeaveConference.
-        connectionState = ConnectionState.Disconnected;
+        // Both join pages open this page only once the meeting is connected, so the state starts
+        // there: LeaveCommand can run, and a later Disconnected leaves (OnConnectionStateChanged).
+        connectionState = ConnectionState.Connected;
         selfViewExpanded = true;
         // The three video handles are read once here and never refreshed in this class.
         selfPrimaryHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfPrimary);
@@ -1093,10 +1093,10 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     [RelayCommand]
     private async Task DisconnectDevicesAsync()
     {
-        // The camera is cleared and then muted, and the microphone is cleared. The speaker is left
-        // as it is.
+        // The camera is cleared and then muted, then the microphone and the speaker are cleared.
         await DisconnectDeviceAsync(SelectedCameraDevice);
         await DisconnectDeviceAsync(SelectedMicrophoneDevice);
+        await DisconnectDeviceAsync(SelectedSpeakerDevice);
 
         LoggerName.LogDebug("Devices have been disconnected");
     }

@@ -109,6 +109,7 @@ public DeviceState MicrophoneDeviceState => MicrophoneMuted
 public bool SelfPrimaryActive => CameraDeviceState.Is(DeviceState.Active) && SelectedMediaOption.Is(MediaOption.Video);
 
 [ObservableProperty]
+[NotifyCanExecuteChangedFor(nameof(AbortCommand))]
 private ConnectionState connectionState;
 
 [ObservableProperty]
