@@ -87,7 +87,7 @@ public class AppStartTests
         Assert.Empty(missing);
     }
 
-    private static string Root()
+    internal static string Root()
     {
         string root = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(root, "WinClient.sln")))
