@@ -39,7 +39,8 @@ internal sealed class TestApp : IDisposable
     public static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
 
     /// <summary>
-    /// A launch, made as EulaViewModel makes one for ActivationService.InitiateAsync.
+    /// A launch: only WinUI makes a real one, so it is made here without a constructor; the handlers'
+    /// gates that run here read none of its properties.
     /// </summary>
     public static readonly LaunchActivatedEventArgs Launch = (LaunchActivatedEventArgs)typeof(LaunchActivatedEventArgs).CreateInstance();
 

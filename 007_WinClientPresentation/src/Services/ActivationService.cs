@@ -42,6 +42,7 @@ public class ActivationService : IActivationService
 	private readonly IVersioningService versioningService;
 	private readonly IIdentityValidator identityValidator;
 	private readonly ILogger logger;
+	private object? launchArgs;
 
 	public ActivationService(
 		IServiceProvider serviceProvider,
@@ -74,6 +75,7 @@ public class ActivationService : IActivationService
 
     public async Task LaunchAsync(object activationArgs)
     {
+		launchArgs = activationArgs;
 		logger.LogApplication(
 			"Running {0} with {1} via activation kind {2} on a {3}",
 			versioningService.GetAppVersionDescription(brandSettings.Name),
@@ -92,8 +94,9 @@ public class ActivationService : IActivationService
 		}
     }
 
-    public async Task InitiateAsync(object activationArgs)
+    public async Task InitiateAsync(object? activationArgs = null)
 	{
+		activationArgs ??= launchArgs;
 		var current = AppInstance.GetCurrent();
 		
 		bool isStartupTask = current.KindOf(ExtendedActivationKind.StartupTask);

@@ -4,7 +4,10 @@ public interface IActivationService
 {
     Task LaunchAsync(object activationArgs);
 
-    Task InitiateAsync(object activationArgs);
+    /// <summary>
+    /// Without activationArgs, continues the launch that LaunchAsync was given.
+    /// </summary>
+    Task InitiateAsync(object activationArgs = null);
 
     /// <summary>
     /// T must be a window. show defaults to true, and parent is optional.

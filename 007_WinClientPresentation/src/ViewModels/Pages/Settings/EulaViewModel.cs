@@ -2,9 +2,7 @@ using Quabelix.Logging;
 using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Mvvm.Input;
 using H.NotifyIcon;
-using Microsoft.UI.Xaml;
 using WinClient.Core.Contracts.Services;
-using WinClient.Core.Extensions;
 using WinClient.Core.Helpers;
 using WinClient.Presentation.Utilities.Middleware;
 using WinClient.Presentation.ViewModels.Pages.Base;
@@ -48,10 +46,8 @@ public partial class EulaViewModel : BaseRecipientViewModel
         // Hides the agreement window before starting the app, so it does not stay open over the
         // app.
         appResolver.EulaWindow.Hide();
-        // A launch-args object is created here because no real launch event is available at this
-        // point.
-        return activationService.InitiateAsync(
-            (LaunchActivatedEventArgs)ObjectExtensions.CreateInstance(typeof(LaunchActivatedEventArgs)));
+        // Continues the launch the app was started with.
+        return activationService.InitiateAsync();
     }
 
     [RelayCommand, InterceptCommand]
