@@ -14,7 +14,8 @@ using WinClient.Presentation.Utilities.Extensions;
 namespace WinClient.Presentation.Activation;
 
 /// <summary>
-/// Deferred handler that signs in through SSO when the identity qualifies for it.
+/// Deferred handler that signs in with the stored credential when the identity qualifies for it,
+/// through SSO otherwise.
 /// </summary>
 public class IdentityActivationHandler : ActivationHandler<LaunchActivatedEventArgs>
 {
@@ -56,7 +57,10 @@ public class IdentityActivationHandler : ActivationHandler<LaunchActivatedEventA
         // raise them while it runs.
         RegisterEvents();
 
-        if (await identityService.SignInSSOAsync().ConfigureAwait(false))
+        bool signedIn = identityValidator.IsQualified()
+            ? await identityService.SignInAsync().ConfigureAwait(false)
+            : await identityService.SignInSSOAsync().ConfigureAwait(false);
+        if (signedIn)
         {
             // Messages are sent on the main window's dispatcher so UI subscribers receive them on
             // the UI thread; authentication is announced before onboarding.

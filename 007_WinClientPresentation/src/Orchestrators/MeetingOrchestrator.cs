@@ -219,7 +219,8 @@ public class MeetingOrchestrator : IMeetingOrchestrator
 
     /// <summary>
     /// Opens the sign-on page in the browser, then waits on a native communication channel for the
-    /// token line. Returns null when the URL is not https or no process was started.
+    /// sign-in link and returns its token. Returns null when the URL is not https, no process was
+    /// started, or the line read is no valid token link.
     /// </summary>
     public async Task<string?> RequestSSOTokenAsync(Uri url, Func<Task<bool>> showNotification, Func<Task> hideNotification)
     {
@@ -272,14 +273,24 @@ public class MeetingOrchestrator : IMeetingOrchestrator
             }, TaskScheduler.Current);
 
         // Blocks until a line arrives or the handle is aborted by the notification callback above;
-        // the token is the first line read, and an aborted read yields whatever Result the failed
+        // the link is the first line read, and an aborted read yields whatever Result the failed
         // ActionResult carries.
         ActionResult<string> readResult = PulseCommunication.ReadLine(handle);
         PulseCommunication.Close(handle);
 
         await hideNotification().ConfigureAwait(false);
 
-        return readResult.Result;
+        // The line is the quabelix-auth:// link that Bootstrapper.HandleSSORequest writes; only its
+        // token goes to the engine, and a line that fails to convert or validate gives no token.
+        try
+        {
+            SsoTokenDto? ssoToken = readResult.Result?.ToSsoTokenDto(mapper);
+            return ssoToken?.Validate(out _) == true ? ssoToken.Token : default;
+        }
+        catch (InvalidSsoTokenLinkException)
+        {
+            return default;
+        }
     }
 
     // deleegated call execution
