@@ -1,12 +1,13 @@
 // Stand-in for CommunityToolkit.WinUI.Controls.UniformGrid (Windows Community Toolkit), which no registry
-// here serves. Lays its visible children out row by row in cells of one size.
+// here serves. Lays its visible children out row by row in cells of one size, in the order of their
+// Grid.Row; a Grid, as the toolkit's is, so a changed Grid.Row lays them out again.
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Windows.Foundation;
 
 namespace CommunityToolkit.WinUI.Controls;
 
-public partial class UniformGrid : Panel
+public partial class UniformGrid : Grid
 {
     public static readonly DependencyProperty ColumnsProperty =
         DependencyProperty.Register(nameof(Columns), typeof(int), typeof(UniformGrid), new PropertyMetadata(0, OnLayoutChanged));
@@ -16,7 +17,8 @@ public partial class UniformGrid : Panel
 
     private static void OnLayoutChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) => ((UniformGrid)d).InvalidateMeasure();
 
-    private List<UIElement> VisibleChildren => Children.Where(c => c.Visibility == Visibility.Visible).ToList();
+    private List<UIElement> VisibleChildren => Children.Where(c => c.Visibility == Visibility.Visible)
+        .OrderBy(c => c is FrameworkElement element ? Grid.GetRow(element) : 0).ToList();
 
     private (int Rows, int Columns) GetDimensions(int count)
     {
