@@ -56,8 +56,6 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
         // Starts from the stored setting. This runs in the constructor, so the generated property
         // setter and the save handler are not called.
         selectedVideoQuality = settings.VideoQuality;
-        // The self-view handle is fetched once; later size changes go through ResizeSelfPreview.
-        selfPreviewHandle = this.meetingOrchestrator.GetVideoHandle(VideoType.SelfPreview);
     }
 
     public ObservableCollection<DeviceModel> CameraDevices { get; set; } = [];
@@ -131,6 +129,11 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
             return;
         }
 
+        // The preview's video handle lives as long as the page (released on unload); later size
+        // changes go through ResizeSelfPreview.
+        await meetingOrchestrator.AcquireVideoHandleAsync(VideoType.SelfPreview);
+        SelfPreviewHandle = meetingOrchestrator.GetVideoHandle(VideoType.SelfPreview);
+
         await serviceProvider.RunInScopeAsync<IDeviceRepository>(async deviceRepo => {
             // Always refresh because user can change IDE devices from Control panel.
             // PULSE will not fire the Revoke and Restore
@@ -167,6 +170,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
             await DisconnectDeviceAsync(SelectedMicrophoneDevice);
             await DisconnectDeviceAsync(SelectedSpeakerDevice);
         }
+        await meetingOrchestrator.ReleaseVideoHandleAsync(VideoType.SelfPreview);
     }
 
     private Task DeviceOrchestrator_DevicesChangedAsync(DevicesChangedEventArgs args) {
