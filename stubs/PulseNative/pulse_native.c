@@ -17,11 +17,13 @@
  *   there, which reports progress, state changes (connecting -> connected, ...) and the result
  *   callback. State changes made by synchronous calls (mute, lock, role, ...) queue the matching
  *   event callbacks there too, so no callback runs inside the call that caused it.
- * - The clients of one process see each other (see "calls, PINs, presentations"): a connect to an
- *   alias that another client registered rings it (incoming call, accept / decline / missed), a
- *   conference started with a PIN asks later joiners for it, and sharing is announced to the others
- *   in the conference. Each connect reports the server version (SERVER_VERSION_*) to the version
- *   callback, whose "no" refuses it; a server written "http://host" asks the TLS-degrade callback.
+ * - The clients of one process see each other (see "calls, PINs, presentations" and "conferences"):
+ *   a connect to an alias that another client registered rings it (incoming call, accept / decline /
+ *   missed), a conference started with a PIN asks later joiners for it, sharing is announced to the
+ *   others in the conference, and the clients connected to one alias are its participants (lists,
+ *   messages, participant controls, lock and guest-mute flags). Each connect reports the server
+ *   version (SERVER_VERSION_*) to the version callback, whose "no" refuses it; a server written
+ *   "http://host" asks the TLS-degrade callback.
  * - Errors: PULSE_ERROR_NOT_CONNECTED when there is no conference (or, for directory calls, no
  *   registration), PULSE_ERROR_NOT_ON_LIST for an unknown participant uuid,
  *   PULSE_ERROR_MISSING_REQUIRED_PARAMETER for a missing argument, PULSE_ERROR_INVALID_HANDLE for a
@@ -352,7 +354,7 @@ typedef struct { int type; char *alias; char *description; } dir_entry_t;
 
 enum job_kind {
 	J_CONNECT, J_DISCONNECT, J_DROP, J_REMOTE_END, J_REGISTER, J_DEREGISTER, J_UNMUTE_APPROVAL,
-	J_EV_PARTICIPANTS, J_EV_CONF_UPDATE, J_EV_MUTE_STATE, J_EV_LAYOUT, J_EV_MESSAGE, J_EV_PRESENTATION
+	J_EV_PARTICIPANTS, J_EV_CONF_UPDATE, J_EV_MUTE_STATE, J_EV_LAYOUT, J_EV_MESSAGE, J_EV_PRESENTATION, J_EV_MEMBER
 };
 typedef struct job {
 	struct job *next; int kind; char *s[4]; int flag;
@@ -591,7 +593,7 @@ static PulseConferenceControlParticipantEntry *make_entry(client_t *c, const par
 	e->buzz_time = p->buzz_time;
 	e->call_direction = CALL_DIRECTION_OUT;
 	e->disconnect_supported = e->encryption = e->mute_supported = e->presentation_supported = 1;
-	e->transfer_supported = e->is_local_participant = e->is_active_participant = e->is_pulse_client = 1;
+	e->transfer_supported = e->is_active_participant = e->is_pulse_client = e->supports_direct_chat = 1;
 	e->display_name = sdup(p->display_name);
 	e->active_display_name = sdup(p->display_name);
 	e->has_media = camera || mic;
@@ -630,18 +632,7 @@ typedef struct {
 	PulseConferenceEventParticipantList hdr; size_t n; PulseConferenceControlParticipantEntry *items[];
 } plist_block_t;
 
-static PulseConferenceEventParticipantList *make_plist(client_t *c) /* lock held */
-{
-	plist_block_t *b = calloc(1, sizeof *b + sizeof b->items[0]);
-	if (!b)
-		return NULL;
-	b->items[0] = make_entry(c, &c->me);
-	b->n = b->items[0] ? 1 : 0;
-	b->hdr.participant_list_size = b->n;
-	b->hdr.participant_list = b->items;
-	b->hdr.serial = ++c->serial;
-	return &b->hdr;
-}
+static PulseConferenceEventParticipantList *make_plist(client_t *c); /* see "conferences" */
 
 API void pulse_conference_control_free_participant_list(PulseConferenceEventParticipantList *list);
 
@@ -676,9 +667,7 @@ static void run_event(client_t *c, job_t *j)
 	case J_EV_PARTICIPANTS: {
 		s = get_slot(c, S_PLIST);
 		if (!s.func) return;
-		lock(c);
-		PulseConferenceEventParticipantList *l = c->state == ST_CONNECTED ? make_plist(c) : NULL;
-		unlock(c);
+		PulseConferenceEventParticipantList *l = make_plist(c);
 		if (!l) return;
 		((void (*)(uint32_t, PulseConferenceEventParticipantList *, void *))s.func)(0, l, s.ctx);
 		pulse_conference_control_free_participant_list(l);
@@ -717,10 +706,10 @@ static void run_event(client_t *c, job_t *j)
 		((void (*)(uint32_t, PulseConferenceEventLayout, void *))s.func)(0, ev, s.ctx);
 		return;
 	}
-	case J_EV_MESSAGE: /* s[0] payload, s[1] sender name, s[2] sender uuid */
+	case J_EV_MESSAGE: /* s[0] payload, s[1] sender name, s[2] sender uuid; flag: direct */
 		s = get_slot(c, S_MESSAGE);
 		if (!s.func) return;
-		PulseConferenceEventMessageReceived ev = { j->s[1], "text/plain", j->s[0], j->s[2], 1 };
+		PulseConferenceEventMessageReceived ev = { j->s[1], "text/plain", j->s[0], j->s[2], j->flag };
 		((void (*)(uint32_t, PulseConferenceEventMessageReceived, void *))s.func)(0, ev, s.ctx);
 		return;
 	case J_EV_PRESENTATION: /* flag: started; s[0] presenter name, s[1] presenter uuid */
@@ -732,6 +721,13 @@ static void run_event(client_t *c, job_t *j)
 		} else
 			((void (*)(uint32_t, void *))s.func)(0, s.ctx);
 		return;
+	case J_EV_MEMBER: { /* flag: joined; s[0] its uuid (in the list when created, still in the app's when deleted) */
+		job_t list = { .kind = J_EV_PARTICIPANTS };
+		if (!j->flag) emit_participant(c, S_PDELETE, j->s[0]);
+		run_event(c, &list);
+		if (j->flag) emit_participant(c, S_PCREATE, j->s[0]);
+		return;
+	}
 	}
 }
 
@@ -947,6 +943,88 @@ static void share_catch_up(client_t *c, const char *alias)
 	if (j) { run_event(c, j); job_free(j); }
 }
 
+/* ---- conferences: the clients of this process connected to one alias are its participants ----
+ * Each lists all of them, is told when one joins or leaves (J_EV_MEMBER) or changes
+ * (J_EV_PARTICIPANTS), and receives the messages sent to everyone or to it. A participant control
+ * acts on the client of the participant it names; the conference's flags (lock, guests muted,
+ * guests can unmute) are set on each of its clients, and a joiner takes them on. */
+
+/* Calls fn on each client in the conference on that alias (NULL: none), with that client's lock held. */
+static void each_member(const char *alias, void (*fn)(client_t *o, void *arg), void *arg)
+{
+	pthread_mutex_lock(&clients_mu);
+	for (client_t *o = clients; o && alias; o = o->next_client) {
+		lock(o);
+		if (o->state == ST_CONNECTED && !strcasecmp(o->alias, alias)) fn(o, arg);
+		unlock(o);
+	}
+	pthread_mutex_unlock(&clients_mu);
+}
+
+/* each_member on c's conference (c included); PULSE_ERROR_NOT_CONNECTED when c is in none. */
+static int each_in_conference(client_t *c, void (*fn)(client_t *o, void *arg), void *arg)
+{
+	lock(c);
+	char *alias = c->state == ST_CONNECTED ? strdup(c->alias) : NULL;
+	unlock(c);
+	if (!alias) return PULSE_ERROR_NOT_CONNECTED;
+	each_member(alias, fn, arg);
+	free(alias);
+	return PULSE_SUCCESS;
+}
+
+typedef struct { int kind, flag; const char *s[3]; const client_t *skip; } notice_t;
+
+/* Queues the notice's job on a client other than skip; a remote end disconnects it. */
+static void post_notice(client_t *o, void *arg)
+{
+	notice_t *n = arg;
+	job_t *j = o != n->skip ? post(o, n->kind) : NULL;
+	if (!j) return;
+	j->flag = n->flag;
+	for (int i = 0; i < 3; i++) j->s[i] = sdup(n->s[i]);
+	if (n->kind == J_REMOTE_END) o->state = ST_DISCONNECTING;
+}
+
+/* Tells each participant of c's conference that the participant list changed. */
+static void list_changed(client_t *c)
+{
+	notice_t n = { .kind = J_EV_PARTICIPANTS };
+	each_in_conference(c, post_notice, &n);
+}
+
+typedef struct { client_t *self; plist_block_t *b; } plist_build_t;
+
+static void add_entry(client_t *o, void *arg)
+{
+	plist_build_t *pb = arg;
+	plist_block_t *b = realloc(pb->b, sizeof *b + sizeof b->items[0] * (pb->b->n + 1));
+	if (!b) return;
+	pb->b = b;
+	if (!(b->items[b->n] = make_entry(o, &o->me))) return;
+	b->items[b->n++]->is_local_participant = o == pb->self;
+	if (o == pb->self) b->hdr.serial = ++o->serial;
+}
+
+/* c's participant list (no lock held): every participant of its conference; NULL when it is in none. */
+static PulseConferenceEventParticipantList *make_plist(client_t *c)
+{
+	plist_build_t pb = { c, calloc(1, sizeof *pb.b) };
+	if (!pb.b) return NULL;
+	if (each_in_conference(c, add_entry, &pb)) { free(pb.b); return NULL; }
+	pb.b->hdr.participant_list_size = pb.b->n;
+	pb.b->hdr.participant_list = pb.b->items;
+	return &pb.b->hdr;
+}
+
+static void copy_flags(client_t *o, void *arg)
+{
+	int *f = arg;
+	f[0] = o->locked;
+	f[1] = o->guests_muted;
+	f[2] = o->guests_can_unmute;
+}
+
 /* A server written as "http://host" offers no TLS: the app is asked whether to go on without it. */
 static int tls_check(client_t *c, const char **host)
 {
@@ -962,6 +1040,7 @@ static void run_connect(client_t *c, job_t *j) /* s: server, alias, display name
 {
 	const char *server = j->s[0], *alias = j->s[1];
 	int err = PULSE_ERROR_PROCESS_ABORTED, aborted, role = ROLE_HOST;
+	int flags[3] = { 0, 0, 1 }; /* locked, guests muted, guests can unmute: those of the conference joined */
 	char uuid[37], *need = NULL;
 	slot_t version = get_slot(c, S_VERSION);
 	call_t *call;
@@ -988,6 +1067,7 @@ static void run_connect(client_t *c, job_t *j) /* s: server, alias, display name
 		goto failed;
 	err = PULSE_ERROR_PROCESS_ABORTED;
 	progress(c, j, 0.8f, "Joining %s", alias);
+	each_member(alias, copy_flags, flags);
 	lock(c);
 	if (wait_ms(c, STEP_MS, &c->abort_connect)) { unlock(c); goto failed; }
 	dir_entry_t *known = dir_find(c, alias);
@@ -1001,8 +1081,10 @@ static void run_connect(client_t *c, job_t *j) /* s: server, alias, display name
 	c->conf_pin = need ? need : sdup(j->s[3]);
 	need = NULL;
 	c->me.start_time = c->connected_at = now_us();
-	c->locked = c->guests_muted = 0;
-	c->guests_can_unmute = 1;
+	c->locked = flags[0];
+	c->guests_muted = flags[1];
+	c->guests_can_unmute = flags[2];
+	c->me.server_muted = role == ROLE_GUEST && flags[1];
 	c->layout = 0;
 	dir_add(c, ALIAS_CONFERENCE, alias, c->name);
 	c->state = ST_CONNECTED;
@@ -1018,6 +1100,7 @@ static void run_connect(client_t *c, job_t *j) /* s: server, alias, display name
 	ev.kind = J_EV_CONF_UPDATE;
 	run_event(c, &ev);
 	share_catch_up(c, alias);
+	each_member(alias, post_notice, &(notice_t){ J_EV_MEMBER, 1, { uuid }, c });
 	result(c, j, PULSE_SUCCESS);
 	return;
 
@@ -1059,15 +1142,17 @@ static void run_disconnect(client_t *c, job_t *j) /* J_DISCONNECT, J_DROP, J_REM
 		lock(c); wait_ms(c, STEP_MS, &c->quit); unlock(c);
 	}
 	lock(c);
-	char *uuid = teardown(c);
+	char *alias = sdup(c->alias), *uuid = teardown(c);
 	unlock(c);
 	if (uuid) {
 		emit_participant(c, S_PDELETE, uuid);
+		each_member(alias, post_notice, &(notice_t){ J_EV_MEMBER, 0, { uuid }, NULL });
 		slot_t s = get_slot(c, S_REMOTE_DISC);
 		if (j->kind == J_REMOTE_END && s.func) ((void (*)(const char *, void *))s.func)(j->s[0], s.ctx);
 		emit_conf_state(c, ST_DISCONNECTED, SVC_CONNECTING);
 		free(uuid);
 	}
+	free(alias);
 	progress(c, j, 1.0f, "Disconnected");
 	result(c, j, PULSE_SUCCESS);
 }
@@ -1209,8 +1294,7 @@ static void run_unmute_approval(client_t *c)
 	if (!connected) return;
 	job_t ev = { .kind = J_EV_MUTE_STATE };
 	run_event(c, &ev);
-	ev.kind = J_EV_PARTICIPANTS;
-	run_event(c, &ev);
+	list_changed(c);
 }
 
 static void client_destroy(client_t *c)
@@ -1309,15 +1393,37 @@ static int lock_connected(client_t *c)
 	return PULSE_SUCCESS;
 }
 
-/* Like lock_connected, and finds the participant with that uuid (the lock stays held on success). */
-static int lock_participant(client_t *c, const char *uuid, participant_t **p)
+/* Like lock_connected, and finds the participant with that uuid in c's conference: on success its
+ * client *t is locked and held, until participant_done. */
+static int lock_participant(client_t *c, const char *uuid, client_t **t)
 {
 	int err = lock_connected(c);
 	if (err)
 		return err;
-	if (empty(uuid)) { unlock(c); return PULSE_ERROR_MISSING_REQUIRED_PARAMETER; }
-	if (strcasecmp(uuid, c->me.uuid)) { unlock(c); return PULSE_ERROR_NOT_ON_LIST; }
-	*p = &c->me;
+	char *alias = strdup(c->alias);
+	unlock(c);
+	if (empty(uuid)) { free(alias); return PULSE_ERROR_MISSING_REQUIRED_PARAMETER; }
+	*t = NULL;
+	pthread_mutex_lock(&clients_mu);
+	for (client_t *o = clients; o && !*t; o = o->next_client) {
+		lock(o);
+		if (o->state == ST_CONNECTED && !strcasecmp(o->alias, alias) && !strcasecmp(o->me.uuid, uuid)) {
+			o->refs++;
+			*t = o;
+		} else
+			unlock(o);
+	}
+	pthread_mutex_unlock(&clients_mu);
+	free(alias);
+	return *t ? PULSE_SUCCESS : PULSE_ERROR_NOT_ON_LIST;
+}
+
+/* Releases the participant's client; a change is reported to the whole conference. */
+static int32_t participant_done(client_t *c, client_t *t, int changed)
+{
+	unlock(t);
+	if (changed) list_changed(c);
+	client_unref(t);
 	return PULSE_SUCCESS;
 }
 
@@ -1454,9 +1560,8 @@ static int32_t mute_input(client_t *c, int *flag, BOOL8 mute)
 	lock(c);
 	*flag = mute != 0;
 	post(c, J_EV_MUTE_STATE);
-	if (c->state == ST_CONNECTED)
-		post(c, J_EV_PARTICIPANTS);
 	unlock(c);
+	list_changed(c);
 	return PULSE_SUCCESS;
 }
 
@@ -1554,25 +1659,29 @@ static int32_t set_rotation(client_t *c, int index, int32_t rotation)
 API int32_t pulse_media_input_main_set_rotation(void *client, int32_t rotation) { return set_rotation(client, 0, rotation); }
 API int32_t pulse_media_input_presentation_set_rotation(void *client, int32_t rotation) { return set_rotation(client, 1, rotation); }
 
-/* A message to everyone reaches the other participants; one sent to the local participant comes back to it. */
+/* A message to everyone reaches the other participants; one to a participant reaches that one (the local one included). */
 API int32_t pulse_send_message(void *client, const char *target_participant_uuid, PulseMessageRequest request)
 {
-	client_t *c = client;
-	participant_t *p;
+	client_t *c = client, *t;
+	char uuid[37];
 	int err;
 	if (request.content_type != 0) return PULSE_ERROR_INVALID_PARAMETER;
 	if (!request.payload) return PULSE_ERROR_MISSING_REQUIRED_PARAMETER;
-	if (empty(target_participant_uuid))
-		return (err = lock_connected(c)) ? err : (unlock(c), PULSE_SUCCESS);
-	if ((err = lock_participant(c, target_participant_uuid, &p))) return err;
-	job_t *j = post(c, J_EV_MESSAGE);
-	if (j) {
-		j->s[0] = strdup(request.payload);
-		j->s[1] = sdup(p->display_name);
-		j->s[2] = strdup(p->uuid);
-	}
+	if ((err = lock_connected(c))) return err;
+	char *name = sdup(c->me.display_name);
+	memcpy(uuid, c->me.uuid, sizeof uuid);
 	unlock(c);
-	return PULSE_SUCCESS;
+	notice_t n = { J_EV_MESSAGE, 0, { request.payload, name, uuid }, c };
+	if (empty(target_participant_uuid))
+		err = each_in_conference(c, post_notice, &n);
+	else if (!(err = lock_participant(c, target_participant_uuid, &t))) {
+		n.flag = 1;
+		n.skip = NULL;
+		post_notice(t, &n);
+		participant_done(c, t, 0);
+	}
+	free(name);
+	return err;
 }
 
 /* ======================= exports: conference control ======================= */
@@ -1592,30 +1701,35 @@ API int32_t pulse_conference_control_status(void *client, PulseConferenceControl
 
 API void pulse_conference_control_free_status_response(PulseConferenceControlConferenceStatus *ptr) { free(ptr); }
 
-static int32_t set_conference_flag(client_t *c, int *flag, int value, int mute_guests)
+typedef struct { size_t field; int value, mute_guests; } flag_change_t;
+
+static void change_flag(client_t *o, void *arg)
 {
-	int err = lock_connected(c);
-	if (err) return err;
-	*flag = value;
-	if (mute_guests && c->me.role == ROLE_GUEST) {
-		c->me.server_muted = value;
-		post(c, J_EV_MUTE_STATE);
+	flag_change_t *f = arg;
+	*(int *)((char *)o + f->field) = f->value;
+	if (f->mute_guests && o->me.role == ROLE_GUEST) {
+		o->me.server_muted = f->value;
+		post(o, J_EV_MUTE_STATE);
 	}
-	post(c, J_EV_CONF_UPDATE);
-	post(c, J_EV_PARTICIPANTS);
-	unlock(c);
-	return PULSE_SUCCESS;
+	post(o, J_EV_CONF_UPDATE);
+	post(o, J_EV_PARTICIPANTS);
 }
 
-API int32_t pulse_conference_control_lock(void *client) { client_t *c = client; return set_conference_flag(c, c ? &c->locked : NULL, 1, 0); }
-API int32_t pulse_conference_control_unlock(void *client) { client_t *c = client; return set_conference_flag(c, c ? &c->locked : NULL, 0, 0); }
-API int32_t pulse_conference_control_mute_guests(void *client) { client_t *c = client; return set_conference_flag(c, c ? &c->guests_muted : NULL, 1, 1); }
-API int32_t pulse_conference_control_unmute_guests(void *client) { client_t *c = client; return set_conference_flag(c, c ? &c->guests_muted : NULL, 0, 1); }
+/* Sets the flag (a field of client_t) on each client of the conference; muting guests mutes each guest. */
+static int32_t set_conference_flag(client_t *c, size_t field, int value, int mute_guests)
+{
+	flag_change_t f = { field, value, mute_guests };
+	return c ? each_in_conference(c, change_flag, &f) : PULSE_ERROR_INVALID_HANDLE;
+}
+
+API int32_t pulse_conference_control_lock(void *client) { return set_conference_flag(client, offsetof(client_t, locked), 1, 0); }
+API int32_t pulse_conference_control_unlock(void *client) { return set_conference_flag(client, offsetof(client_t, locked), 0, 0); }
+API int32_t pulse_conference_control_mute_guests(void *client) { return set_conference_flag(client, offsetof(client_t, guests_muted), 1, 1); }
+API int32_t pulse_conference_control_unmute_guests(void *client) { return set_conference_flag(client, offsetof(client_t, guests_muted), 0, 1); }
 
 API int32_t pulse_conference_control_set_guests_can_unmute(void *client, BOOL8 guests_can_unmute)
 {
-	client_t *c = client;
-	return set_conference_flag(c, c ? &c->guests_can_unmute : NULL, guests_can_unmute != 0, 0);
+	return set_conference_flag(client, offsetof(client_t, guests_can_unmute), guests_can_unmute != 0, 0);
 }
 
 API int32_t pulse_conference_control_participants(void *client, PulseConferenceEventParticipantList **response)
@@ -1624,8 +1738,8 @@ API int32_t pulse_conference_control_participants(void *client, PulseConferenceE
 	int err;
 	if (!response) return PULSE_ERROR_MISSING_REQUIRED_PARAMETER;
 	if ((err = lock_connected(c))) return err;
-	PulseConferenceEventParticipantList *l = make_plist(c);
 	unlock(c);
+	PulseConferenceEventParticipantList *l = make_plist(c);
 	*response = l;
 	return l ? PULSE_SUCCESS : PULSE_ERROR_GENERIC;
 }
@@ -1699,28 +1813,21 @@ API int32_t pulse_conference_control_transform_layout(void *client, PulseConfere
 /* Disconnects every participant, the local one included. */
 API int32_t pulse_conference_control_disconnect(void *client)
 {
-	client_t *c = client;
-	int err = lock_connected(c);
-	if (err) return err;
-	job_t *j = post(c, J_REMOTE_END);
-	if (j) j->s[0] = strdup("The conference was ended by a host");
-	c->state = ST_DISCONNECTING;
-	unlock(c);
-	return PULSE_SUCCESS;
+	notice_t n = { J_REMOTE_END, 0, { "The conference was ended by a host" }, NULL };
+	return client ? each_in_conference(client, post_notice, &n) : PULSE_ERROR_INVALID_HANDLE;
 }
 
 /* ======================= exports: participant control ======================= */
 
-#define PARTICIPANT_BEGIN(c, uuid) participant_t *p; int err = lock_participant((c), (uuid), &p); if (err) return err
-#define PARTICIPANT_END(c) post((c), J_EV_PARTICIPANTS); unlock(c); return PULSE_SUCCESS
+#define PARTICIPANT_BEGIN(c, uuid) client_t *t; int err = lock_participant((c), (uuid), &t); if (err) return err; participant_t *p = &t->me
+#define PARTICIPANT_END(c) return participant_done((c), t, 1)
 
 API int32_t pulse_participant_control_unlock(void *client, const char *target_participant_uuid)
 {
 	client_t *c = client;
 	PARTICIPANT_BEGIN(c, target_participant_uuid);
-	(void)p; /* the local participant is never held in the waiting room: nothing to admit */
-	unlock(c);
-	return PULSE_SUCCESS;
+	(void)p; /* no participant is ever held in the waiting room: nothing to admit */
+	return participant_done(c, t, 0);
 }
 
 API int32_t pulse_participant_control_dtmf(void *client, const char *target_participant_uuid, const char *dtmf_digits)
@@ -1733,10 +1840,9 @@ API int32_t pulse_participant_control_dtmf(void *client, const char *target_part
 	if (!valid) return PULSE_ERROR_INVALID_DTMF_DIGIT; /* other characters are ignored */
 	if (empty(target_participant_uuid))
 		return (err = lock_connected(c)) ? err : (unlock(c), PULSE_SUCCESS);
-	participant_t *p;
-	if ((err = lock_participant(c, target_participant_uuid, &p))) return err;
-	unlock(c);
-	return PULSE_SUCCESS;
+	client_t *t;
+	if ((err = lock_participant(c, target_participant_uuid, &t))) return err;
+	return participant_done(c, t, 0);
 }
 
 API int32_t pulse_participant_control_presentation_in_mix(void *client, const char *target_participant_uuid, BOOL32 presentation_in_mix)
@@ -1753,9 +1859,9 @@ API int32_t pulse_participant_control_role(void *client, const char *target_part
 	if (role != ROLE_HOST && role != ROLE_GUEST) return PULSE_ERROR_INVALID_PARAMETER;
 	PARTICIPANT_BEGIN(c, target_participant_uuid);
 	p->role = role;
-	if (role == ROLE_GUEST && c->guests_muted && !p->server_muted) {
+	if (role == ROLE_GUEST && t->guests_muted && !p->server_muted) {
 		p->server_muted = 1;
-		post(c, J_EV_MUTE_STATE);
+		post(t, J_EV_MUTE_STATE);
 	}
 	PARTICIPANT_END(c);
 }
@@ -1765,11 +1871,10 @@ API int32_t pulse_participant_control_disconnect(void *client, const char *targe
 	client_t *c = client;
 	PARTICIPANT_BEGIN(c, target_participant_uuid);
 	(void)p;
-	job_t *j = post(c, J_REMOTE_END);
+	job_t *j = post(t, J_REMOTE_END);
 	if (j) j->s[0] = strdup("Disconnected by a host");
-	c->state = ST_DISCONNECTING;
-	unlock(c);
-	return PULSE_SUCCESS;
+	t->state = ST_DISCONNECTING;
+	return participant_done(c, t, 0);
 }
 
 API int32_t pulse_participant_control_buzz(void *client, const char *target_participant_uuid)
@@ -1792,9 +1897,10 @@ static int32_t set_floor(client_t *c, const char *target_participant_uuid, int t
 {
 	PARTICIPANT_BEGIN(c, target_participant_uuid);
 	p->presenting = take;
-	post(c, J_EV_PARTICIPANTS);
-	unlock(c);
-	share_update(c);
+	unlock(t);
+	list_changed(c);
+	share_update(t);
+	client_unref(t);
 	return PULSE_SUCCESS;
 }
 
@@ -1809,8 +1915,7 @@ API int32_t pulse_participant_control_preferred_aspect_ratio_from_size(void *cli
 	PARTICIPANT_BEGIN(c, target_participant_uuid);
 	p->aspect_w = width;
 	p->aspect_h = height;
-	unlock(c);
-	return PULSE_SUCCESS;
+	return participant_done(c, t, 0);
 }
 
 /* An unmute asks the app first when it registered an unmute-approval callback. */
@@ -1818,13 +1923,12 @@ API int32_t pulse_participant_control_remote_audio_mute(void *client, const char
 {
 	client_t *c = client;
 	PARTICIPANT_BEGIN(c, target_participant_uuid);
-	if (!mute && c->slot[S_UNMUTE_APPROVAL].func) {
-		post(c, J_UNMUTE_APPROVAL);
-		unlock(c);
-		return PULSE_SUCCESS;
+	if (!mute && t->slot[S_UNMUTE_APPROVAL].func) {
+		post(t, J_UNMUTE_APPROVAL);
+		return participant_done(c, t, 0);
 	}
 	p->server_muted = mute != 0;
-	post(c, J_EV_MUTE_STATE);
+	post(t, J_EV_MUTE_STATE);
 	PARTICIPANT_END(c);
 }
 
@@ -2048,8 +2152,8 @@ API int32_t pulse_device_session_connect_device(void *client, PulseDevice device
 		if (c->dev[i].type == d->type && c->dev[i].dir == d->dir)
 			c->dev[i].content_mask &= ~(1u << media_content);
 	d->content_mask |= 1u << media_content;
-	if (c->state == ST_CONNECTED) post(c, J_EV_PARTICIPANTS);
 	unlock(c);
+	list_changed(c);
 	return PULSE_SUCCESS;
 }
 
@@ -2075,8 +2179,8 @@ static int32_t disconnect_devices(client_t *c, int type, int dir /* -1: both */,
 	for (int i = 0; i < NDEV; i++)
 		if (c->dev[i].type == type && (dir < 0 || c->dev[i].dir == dir))
 			c->dev[i].content_mask &= ~(1u << content);
-	if (c->state == ST_CONNECTED) post(c, J_EV_PARTICIPANTS);
 	unlock(c);
+	list_changed(c);
 	return PULSE_SUCCESS;
 }
 

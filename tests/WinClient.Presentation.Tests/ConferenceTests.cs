@@ -1,19 +1,39 @@
 using Quabelix.PulseSharp.Api;
+using Quabelix.PulseSharp.Api.Domain;
 using Quabelix.PulseSharp.Api.Domain.Enums;
+using Quabelix.PulseSharp.Internal;
 using WinClient.Core.Contracts.Orchestrators;
 using WinClient.Core.DTOs;
+using WinClient.Core.Models;
 using WinClient.Domain.Enums;
 
 namespace WinClient.Presentation.Tests;
 
 /// <summary>
 /// The in-meeting jobs (J21-J26) at the layer that runs here: the calls ConferenceViewModel makes on
-/// MeetingOrchestrator, as the program registers it, on the native stand-in (its participant
-/// controls act on the client's own roster, that is the local participant).
+/// MeetingOrchestrator, as the program registers it, on the native stand-in (the clients of one
+/// process in one meeting are its participants).
 /// </summary>
 public class ConferenceTests
 {
-    private static ConferenceDto Meeting(string name) => new() { Alias = "meet.team@pulse.example.com", Server = "pulse.example.com", DisplayName = name };
+    private static ConferenceDto Meeting(string name, string? pin = null) => new() { Alias = "meet.team@pulse.example.com", Server = "pulse.example.com", DisplayName = name, Pin = pin };
+
+    /// <summary>
+    /// The first participant list that satisfies 'seen', as ConferenceViewModel.OnParticipantsUpdatedAsync
+    /// keeps it (the active participants of an update).
+    /// </summary>
+    private static Task<List<ParticipantModel>> Seen(TestApp app, Func<List<ParticipantModel>, bool> seen)
+    {
+        var meeting = app.Get<IMeetingOrchestrator>();
+        var list = new TaskCompletionSource<List<ParticipantModel>>(TaskCreationOptions.RunContinuationsAsynchronously);
+        app.Get<PulseEventSubscriber>().ParticipantsUpdated += e =>
+        {
+            var active = e.Participants.Where(p => p.IsActive).Select(p => meeting.ToParticipant(p, false)).ToList();
+            if (seen(active)) list.TrySetResult(active);
+            return Task.CompletedTask;
+        };
+        return list.Task.WaitAsync(TestApp.Timeout);
+    }
 
     [Fact]
     public async Task HostControlsChangeTheConferenceStatus()
@@ -58,6 +78,39 @@ public class ConferenceTests
         app.Get<PulseEventSubscriber>().RemoteDisconnected += e => disconnected.TrySetResult(e.Reason);
         Assert.True(await meeting.ExecuteActionAsync(ParticipantAction.Disconnect, self.Uid));
         Assert.False(string.IsNullOrEmpty(await disconnected.Task.WaitAsync(TestApp.Timeout)));
+    }
+
+    [Fact]
+    public async Task TwoClientsInOneMeetingSeeEachOtherAndTheHostsMuteAndChatReachTheGuest()
+    {
+        using var host = await TestApp.StartAsync();
+        using var guest = await TestApp.StartAsync();
+        var hosting = host.Get<IMeetingOrchestrator>();
+        var events = guest.Get<PulseEventSubscriber>();
+        var hostSeesGuest = Seen(host, l => l.Any(p => !p.IsCurrent && p.Name == "Bob"));
+        var guestSeesHost = Seen(guest, l => l.Any(p => !p.IsCurrent && p.Name == "Alice"));
+
+        // The host starts the meeting with its PIN; the guest answers the PIN request with none (a guest).
+        Assert.True(await hosting.JoinAsync(Meeting("Alice", pin: "1234")));
+        events.PinCodeRequested += e => Task.FromResult(new PinCodeResponse(true, false, string.Empty));
+        Assert.True(await guest.Get<IMeetingOrchestrator>().JoinAsync(Meeting("Bob")));
+        var bob = (await hostSeesGuest).Single(p => !p.IsCurrent);
+        Assert.False(bob.IsHost);
+        await guestSeesHost;
+
+        // MuteUnmuteParticipantAudio on the guest: the guest is told it is muted (OnAudioMuteStateChanged).
+        var muted = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+        events.AudioMuteStateChanged += e => { if (e.ServerMuted) muted.TrySetResult(); };
+        Assert.True(await hosting.ExecuteActionAsync(ParticipantAction.MuteAudio, bob.Uid));
+        await muted.Task.WaitAsync(TestApp.Timeout);
+
+        // SendMessageAllParticipants: OnMessageReceived keeps a message whose sender is in the guest's list.
+        var received = new TaskCompletionSource<MessageReceivedEventArgs>(TaskCreationOptions.RunContinuationsAsynchronously);
+        events.MessageReceived += e => received.TrySetResult(e);
+        Assert.True(await hosting.SendMessageAsync("Hello"));
+        var message = await received.Task.WaitAsync(TestApp.Timeout);
+        Assert.Equal(("Hello", false), (message.Message, message.Direct));
+        Assert.Equal("Alice", (await guestSeesHost).Single(p => p.Uid == message.SenderUid).Name);
     }
 
     [Fact]
