@@ -20,6 +20,11 @@ using WinClient.Infrastructure.Tests;
 using WinClient.Presentation.Activation;
 using WinClient.Presentation.Managers;
 
+// The clients of one process share the native stand-in's directory and conferences (a registered
+// alias rings whoever registered it, one alias is one conference), so the test classes run one
+// after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WinClient.Presentation.Tests;
 
 /// <summary>
