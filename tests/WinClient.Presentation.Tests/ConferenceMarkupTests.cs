@@ -67,7 +67,7 @@ public class ConferenceMarkupTests
     [Fact]
     public void ConferencePage_binds_the_commands_its_first_compiled_bindings_did()
     {
-        string folder = Path.Combine(Root(), "007_WinClientPresentation", "src", "Views", "Pages", "Main");
+        string folder = Path.Combine(AppStartTests.Root(), "007_WinClientPresentation", "src", "Views", "Pages", "Main");
         string markup = File.ReadAllText(Path.Combine(folder, "ConferencePage.xaml"));
 
         var unbound = Directory.EnumerateFiles(folder, "ConferencePage*.cs").Where(file => !file.EndsWith(".xaml.cs"))
@@ -79,7 +79,7 @@ public class ConferenceMarkupTests
     }
 
     private static IEnumerable<(string Name, XDocument Markup)> Views() =>
-        Directory.EnumerateFiles(Path.Combine(Root(), "007_WinClientPresentation", "src"), "*.xaml", SearchOption.AllDirectories)
+        Directory.EnumerateFiles(Path.Combine(AppStartTests.Root(), "007_WinClientPresentation", "src"), "*.xaml", SearchOption.AllDirectories)
             .Select(file => (Path.GetFileName(file), XDocument.Load(file)));
 
     /// <summary>
@@ -104,16 +104,5 @@ public class ConferenceMarkupTests
         {
             return null;
         }
-    }
-
-    private static string Root()
-    {
-        string root = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "WinClient.sln")))
-        {
-            root = Path.GetDirectoryName(root)!;
-        }
-
-        return root;
     }
 }

@@ -231,7 +231,7 @@ public class PresentationTests
         return board;
     }
 
-    private static ProvisionLinkDto ProvisionLink(TestApp app, string query) =>
+    internal static ProvisionLinkDto ProvisionLink(TestApp app, string query) =>
         $"quabelix-provision://settings?data={Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes(query)))}".ToUserProvisionLinkDto(app.Get<IMapper>());
 
     private static Task UpdateSettingsAsync(TestApp app, UpdateSettingsDto update) =>

@@ -1,5 +1,3 @@
-using System.Text;
-using AutoMapper;
 using Quabelix.PulseSharp.Api;
 using WinClient.Core.Configuration;
 using WinClient.Core.Contracts;
@@ -97,10 +95,8 @@ public class SignInTests
         using TestApp app = await TestApp.StartAsync();
         IIdentityService identity = app.Get<IIdentityService>();
         Assert.True(await identity.SignInAsync(Login("ann@video.example.com")).WaitAsync(TestApp.Timeout));
-        string query = Convert.ToBase64String(Encoding.UTF8.GetBytes("alias=room@video.example.com"));
-
         ProvisionResultDto result = await app.Get<IProvisioningService>().ProvisionAsync(
-            $"quabelix-provision://settings?data={Uri.EscapeDataString(query)}".ToUserProvisionLinkDto(app.Get<IMapper>()), userProvisioned: true);
+            PresentationTests.ProvisionLink(app, "alias=room@video.example.com"), userProvisioned: true);
         Assert.True(result.AliasApplied);
         Assert.True(await identity.SignOutAsync(true).WaitAsync(TestApp.Timeout));
 
