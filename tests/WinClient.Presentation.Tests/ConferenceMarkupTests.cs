@@ -78,6 +78,26 @@ public class ConferenceMarkupTests
         Assert.Empty(unbound);
     }
 
+    /// <summary>
+    /// J15, J21: while the engine reconnects, ConferencePage shows its ConnectionBanner, bound as the
+    /// first commit's compiled bindings bound it: ConnectionState, one way, through the converter they
+    /// look up (on the page, else in App.xaml), true for Reconnecting only.
+    /// </summary>
+    [Fact]
+    public void ConferencePage_shows_the_banner_while_reconnecting()
+    {
+        var page = XDocument.Load(Path.Combine(AppStartTests.Root(), "007_WinClientPresentation", "src", "Views", "Pages", "Main", "ConferencePage.xaml"));
+        var app = XDocument.Load(Path.Combine(AppStartTests.Root(), "004_WinClient", "src", "WinClient", "Portal", "App.xaml"));
+
+        string binding = (string?)page.Descendants().Single(e => e.Name.LocalName == "ConnectionBanner").Attribute("Reconnecting") ?? "";
+        string key = Regex.Match(binding, @"\bConverter=\{StaticResource (\w+)\}").Groups[1].Value;
+        var converter = page.Descendants().Concat(app.Descendants()).First(e => (string?)e.Attribute(Xaml + "Key") == key);
+
+        Assert.Matches(@"^\{x:Bind ViewModel\.ConnectionState, Mode=OneWay,", binding);
+        Assert.Equal("ConnectionStateToBoolConverter", converter.Name.LocalName);
+        Assert.Equal("Reconnecting", (string?)converter.Attribute("TrueValue"));
+    }
+
     private static IEnumerable<(string Name, XDocument Markup)> Views() =>
         Directory.EnumerateFiles(Path.Combine(AppStartTests.Root(), "007_WinClientPresentation", "src"), "*.xaml", SearchOption.AllDirectories)
             .Select(file => (Path.GetFileName(file), XDocument.Load(file)));

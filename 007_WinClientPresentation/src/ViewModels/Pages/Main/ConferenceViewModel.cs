@@ -651,24 +651,13 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         ReceivePresentationExpanded = !ReceivePresentationExpanded;
     }
 
-    /// <summary>
-    /// Each swap starts a new one-shot timer that sets Swapped back to false after userInterval
-    /// whole seconds; for example, 5 reverts it after 5 s. Swapping back by hand does not stop a
-    /// timer that is already running.
-    /// </summary>
     [RelayCommand]
-    private void ToggleReceivePresentationSwapped(int userInterval)
+    private void ToggleReceivePresentationSwapped(int panelRow)
     {
-        ReceivePresentationSwapped = !ReceivePresentationSwapped;
-
-        if (ReceivePresentationSwapped)
+        // only row 0 can be swapped
+        if (panelRow == 0)
         {
-            var dispatcherQueueTimer = DispatcherQueue.GetForCurrentThread().CreateTimer();
-
-            dispatcherQueueTimer.Interval = new TimeSpan(0, 0, userInterval);
-            dispatcherQueueTimer.IsRepeating = false;
-            dispatcherQueueTimer.Tick += (s, e) => ReceivePresentationSwapped = false;
-            dispatcherQueueTimer.Start();
+            ReceivePresentationSwapped = !ReceivePresentationSwapped;
         }
     }
 
