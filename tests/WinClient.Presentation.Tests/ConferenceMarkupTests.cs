@@ -86,7 +86,7 @@ public class ConferenceMarkupTests
     [Fact]
     public void ConferencePage_shows_the_banner_while_reconnecting()
     {
-        var page = XDocument.Load(Path.Combine(AppStartTests.Root(), "007_WinClientPresentation", "src", "Views", "Pages", "Main", "ConferencePage.xaml"));
+        var page = Views().Single(view => view.Name == "ConferencePage.xaml").Markup;
         var app = XDocument.Load(Path.Combine(AppStartTests.Root(), "004_WinClient", "src", "WinClient", "Portal", "App.xaml"));
 
         string binding = (string?)page.Descendants().Single(e => e.Name.LocalName == "ConnectionBanner").Attribute("Reconnecting") ?? "";
