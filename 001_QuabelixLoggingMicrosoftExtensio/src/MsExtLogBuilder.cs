@@ -33,7 +33,15 @@ sealed internal class MsExtLogBuilder : ILoggingOperation
     public object this[object key]
     {
         get => this.PropertyMap[key];
-        set => this.PropertyMap[key] = value;
+        set
+        {
+            if (!this.PropertyMap.ContainsKey(key))
+            {
+                this.PropertyKeys.Add(key);
+            }
+
+            this.PropertyMap[key] = value;
+        }
     }
 
     public ILoggingOperation Add(object propertyName, object propertyValue)
@@ -53,7 +61,7 @@ sealed internal class MsExtLogBuilder : ILoggingOperation
             this.PropertyKeys.Remove(propertyName);
         }
 
-        this[propertyName] = propertyValue;
+        this.PropertyMap[propertyName] = propertyValue;
         this.PropertyKeys.Add(propertyName);
         return this;
     }
@@ -102,7 +110,8 @@ sealed internal class MsExtLogBuilder : ILoggingOperation
                                                                  .Take(expectedExplicitKeysCount - 1)
                                                                  .ToList();
 
-        var propertyValues = formatterLogger.GetFormattedLogValues.ToDictionary(x => x.Key, x => x.Value);
+        var propertyValues = formatterLogger.GetFormattedLogValues.GroupBy(x => x.Key)
+                                                                  .ToDictionary(g => g.Key, g => g.First().Value);
 
         // Extra properties override template values of the same name and move to after the
         // template names, in their own insertion order.

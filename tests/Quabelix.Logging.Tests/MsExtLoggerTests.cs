@@ -52,6 +52,12 @@ public class MsExtLoggerTests
         Assert.Equal("Message=\"Hi al 3\" user=\"bob\" name=\"override\"", entry.Text);
         Assert.Equal(new[] { "n", "user", "name", "{OriginalFormat}" }, entry.State.Select(p => p.Key));
         Assert.Equal("override", entry.State.Single(p => p.Key == "name").Value);
+
+        // A property set through the indexer is written too, and a repeated placeholder is no fault.
+        var operation = logger.Info();
+        operation["room"] = "42";
+        operation.Message("{n} of {n}", 1, 2).Write();
+        Assert.Equal("Message=\"1 of 2\" room=\"42\"", provider.Entries[1].Text);
     }
 
     [Fact]
