@@ -33,7 +33,9 @@ public abstract class ValueObject
         using var otherValues = other.GetAtomicValues().GetEnumerator();
 
         // Compares values pairwise in order, so GetAtomicValues must yield in a stable order.
-        while (thisValues.MoveNext() && otherValues.MoveNext())
+        bool thisHasValue;
+        bool otherHasValue;
+        while ((thisHasValue = thisValues.MoveNext()) & (otherHasValue = otherValues.MoveNext()))
         {
             if (thisValues.Current is null ^ otherValues.Current is null)
             {
@@ -47,7 +49,7 @@ public abstract class ValueObject
         }
 
         // Equal only when both sequences end together; differing lengths compare unequal.
-        return !thisValues.MoveNext() && !otherValues.MoveNext();
+        return !thisHasValue && !otherHasValue;
     }
 
     /// <summary>
