@@ -69,10 +69,17 @@ public class ProvisionLinkDto : IMapFrom<string>
     /// </summary>
     public override string ToString()
     {
-        // Alias is not null-guarded here, unlike the other values. Alias always gets "?" and the
-        // rest "&", so the output is only well formed when Alias is set. Values are inserted
-        // unescaped, and AutoStart is written as lowercase "autostart".
-        return $"quabelix-provision://settings{Alias.Transform(x => $"?alias={x}")}{VideoQuality?.Transform(x => $"&videoQuality={x}")}{DefaultJoin?.Transform(x => $"&defaultJoin={x}")}{MuteCameraOnJoin?.Transform(x => $"&muteCameraOnJoin={x}")}{MuteMicrophoneOnJoin?.Transform(x => $"&muteMicrophoneOnJoin={x}")}{OpenSharedContent?.Transform(x => $"&openSharedContent={x}")}{AutoStart?.Transform(x => $"&autostart={x}")}{IncidentReports?.Transform(x => $"&incidentReports={x}")}";
+        // Null, empty and blank values are skipped, the first present value gets "?" and the rest
+        // "&". Values are escaped, and AutoStart is written as lowercase "autostart".
+        var query = string.Join("&", new[]
+            {
+                ("alias", Alias), ("videoQuality", VideoQuality), ("defaultJoin", DefaultJoin),
+                ("muteCameraOnJoin", MuteCameraOnJoin), ("muteMicrophoneOnJoin", MuteMicrophoneOnJoin),
+                ("openSharedContent", OpenSharedContent), ("autostart", AutoStart), ("incidentReports", IncidentReports)
+            }
+            .Where(p => !p.Item2.IsNullOrEmptyOrWhiteSpace())
+            .Select(p => $"{p.Item1}={Uri.EscapeDataString(p.Item2!)}"));
+        return $"quabelix-provision://settings{(query.Length > 0 ? "?" + query : string.Empty)}";
     }
 
     /// <summary>
