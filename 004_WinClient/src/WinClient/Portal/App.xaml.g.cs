@@ -317,7 +317,7 @@ namespace WinClient.Portal
 
         private void SystemEventsPowerModeChanged(object? sender, PowerModeChangedEventArgs e)
         {
-            if (e.Mode == PowerModes.Suspend)
+            if (e.Mode == PowerModes.Suspend && IsWindowReady<MainWindow>())
             {
                 MainWindow.DispatcherQueue.EnqueueAsync(() => startup.GetService<ShellViewModel>().DisconnectConferenceCommand.ExecuteAsync(true), DispatcherQueuePriority.Normal);
             }
