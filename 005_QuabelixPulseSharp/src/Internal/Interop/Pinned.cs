@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace Quabelix.PulseSharp.Internal.Interop
@@ -64,7 +65,7 @@ namespace Quabelix.PulseSharp.Internal.Interop
             // for all of them.
             if (handle.IsAllocated)
             {
-                handle.Free();
+                Unsafe.AsRef(in handle).Free();
             }
         }
     }
