@@ -1498,7 +1498,7 @@ API void pulse_set_max_bitrate(void *client, uint32_t max_bps)
 	unlock(c);
 }
 
-API BOOL32 pulse_is_connected(void *client)
+API BOOL8 pulse_is_connected(void *client)
 {
 	client_t *c = client;
 	if (!c) return 0;
@@ -2418,7 +2418,7 @@ API void pulse_data_session_frame_data_free(frame_block_t *frame_data)
 	free(frame_data);
 }
 
-API BOOL32 pulse_frame_data_get_resolution(frame_block_t *frame_data, int32_t *width, int32_t *height)
+API BOOL8 pulse_frame_data_get_resolution(frame_block_t *frame_data, int32_t *width, int32_t *height)
 {
 	if (!frame_data || !width || !height) return 0;
 	*width = frame_data->width;

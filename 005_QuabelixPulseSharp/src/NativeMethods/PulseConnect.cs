@@ -83,6 +83,7 @@ internal static class PulseConnect
 	// Check if the client is connected.
 	[DllImport("pexpulse.dll", CallingConvention = CallingConvention.Cdecl)]
 	[DefaultDllImportSearchPaths(DllImportSearchPath.SafeDirectories)]
+	[return: MarshalAs(UnmanagedType.I1)]
 	internal static extern bool pulse_is_connected(nint client);
 
 	// Disconnect the session to the conference server.

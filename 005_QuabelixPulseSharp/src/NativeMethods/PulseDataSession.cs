@@ -113,6 +113,7 @@ internal static class PulseDataSession
 	/// </summary>
 	[DllImport("pexpulse.dll", CallingConvention = CallingConvention.Cdecl)]
 	[DefaultDllImportSearchPaths(DllImportSearchPath.SafeDirectories)]
+	[return: MarshalAs(UnmanagedType.I1)]
 	internal static extern bool pulse_frame_data_get_resolution(
 		nint frame_data,
 		out int width,
