@@ -12,7 +12,7 @@ internal struct PulseConferenceControlTransformLayoutRequestSectionStreaming
 	/// <summary>
 	/// Each pointer is an optional bool; null means the value is not sent.
 	/// </summary>
-	[MarshalAs(UnmanagedType.U1)] internal IntPtr waiting_screen_enabled; // bool*
-	[MarshalAs(UnmanagedType.U1)] internal IntPtr plus_n_pip_enabled; // bool*
-	[MarshalAs(UnmanagedType.U1)] internal IntPtr indicators_enabled; // bool*
+	[MarshalAs(UnmanagedType.SysInt)] internal IntPtr waiting_screen_enabled; // bool*
+	[MarshalAs(UnmanagedType.SysInt)] internal IntPtr plus_n_pip_enabled; // bool*
+	[MarshalAs(UnmanagedType.SysInt)] internal IntPtr indicators_enabled; // bool*
 }
