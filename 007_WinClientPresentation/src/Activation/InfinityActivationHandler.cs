@@ -29,13 +29,13 @@ public class InfinityActivationHandler : ActivationHandler<LaunchActivatedEventA
         // the media vendor, the PulseSDK initialization can be slow depending
         // on the connection speed of the user
 
-        return Task.Run(() =>
+        return Task.Run(async () =>
         {
-            // These two calls are not awaited, so they can still be running when InitAsync starts.
-            meetingOrchestrator.SetVendorAsync();
-            meetingOrchestrator.SetVideoQualityAsync();
+            // These two calls complete before InitAsync starts.
+            await meetingOrchestrator.SetVendorAsync();
+            await meetingOrchestrator.SetVideoQualityAsync();
 
-            return meetingOrchestrator.InitAsync(true, privacyService.IsDeviceAccessGranted());
+            await meetingOrchestrator.InitAsync(true, privacyService.IsDeviceAccessGranted());
         }).ContinueWith(_ => true);
     }
 }
