@@ -42,7 +42,7 @@ public class VaultActivationHandler : ActivationHandler<LaunchActivatedEventArgs
   /// Reports the launch as handled once seeding completes.
   /// </summary>
   protected override Task<bool> HandleInternalAsync(LaunchActivatedEventArgs args) =>
-    SeedPasswordAsync().ContinueWith(_ => true);
+    SeedPasswordAsync().ContinueWith(t => { t.GetAwaiter().GetResult(); return true; });
 
   private Task SeedPasswordAsync()
   {
