@@ -41,6 +41,8 @@ public sealed class Button : Microsoft.UI.Xaml.Controls.Button
         // Points the default template lookup at this subclass rather than the base Button
         // template.
         DefaultStyleKey = typeof(Button);
+        // Size may keep its default and then never raise a change callback.
+        UpdateSize();
 
         Loaded += Button_Loaded;
         // Both handlers are detached on first unload, so a button that is removed and later
