@@ -71,14 +71,20 @@ public sealed class DropDown : Control
 
         if (e.NewValue is INotifyCollectionChanged newObservableCollection)
         {
-            // Only observable sources are tracked; a plain list is read once at template apply and
-            // later edits to it never reach the menu.
+            // Only observable sources are tracked; a plain list is read when set or at template
+            // apply, and later edits to it never reach the menu.
             newObservableCollection.CollectionChanged += dropDown.OnCollectionChanged;
         }
 
         if (e.OldValue is INotifyCollectionChanged oldObservableCollection)
         {
             oldObservableCollection.CollectionChanged -= dropDown.OnCollectionChanged;
+        }
+
+        if (dropDown.menuFlyout != null)
+        {
+            dropDown.RemoveMenuItems();
+            dropDown.AddMenuItems(e.NewValue as IEnumerable<SelectOptionDto> ?? new List<SelectOptionDto>());
         }
     }
 
@@ -91,6 +97,12 @@ public sealed class DropDown : Control
 
     private void OnCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
     {
+        // Before the template is applied, the whole source is read in OnApplyTemplate.
+        if (menuFlyout == null)
+        {
+            return;
+        }
+
         // On Reset the menu is cleared and, since Reset carries no NewItems, the remaining source
         // items are not re-added here.
         if (e.Action == NotifyCollectionChangedAction.Reset)
@@ -98,15 +110,15 @@ public sealed class DropDown : Control
             RemoveMenuItems();
         }
 
-        // Replace events are handled by adding the new items before removing the old ones by Text.
-        foreach (var item in e.NewItems ?? new List<SelectOptionDto>())
-        {
-            AddMenuItem((SelectOptionDto)item);
-        }
-
+        // Replace events are handled by removing the old items by Text before adding the new ones.
         foreach (var item in e.OldItems ?? new List<SelectOptionDto>())
         {
             RemoveMenuItem((SelectOptionDto)item);
+        }
+
+        foreach (var item in e.NewItems ?? new List<SelectOptionDto>())
+        {
+            AddMenuItem((SelectOptionDto)item);
         }
     }
 
