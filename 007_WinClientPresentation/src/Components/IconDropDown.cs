@@ -86,8 +86,6 @@ public sealed partial class IconDropDown : Control
         // Items are built only once the template is applied, because AddMenuItem writes into the
         // flyout found above.
         AddMenuItems(ItemsSource ?? new List<SelectOptionDto>());
-        // This assumes SelectedItem is set and matches exactly one item's Text whenever the flyout
-        // has items; otherwise the Single calls below throw.
         ResetMenuItemsSelection();
     }
 
@@ -106,6 +104,12 @@ public sealed partial class IconDropDown : Control
         {
             oldCollection.CollectionChanged -= peDropDown.OnCollectionChanged;
         }
+
+        if (peDropDown.menuFlyout is not null)
+        {
+            peDropDown.RemoveMenuItems();
+            peDropDown.AddMenuItems(peDropDown.ItemsSource ?? new List<SelectOptionDto>());
+        }
     }
 
     private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -121,20 +125,26 @@ public sealed partial class IconDropDown : Control
     /// </summary>
     private void OnCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
     {
+        // Before the template is applied there is no flyout; OnApplyTemplate builds the items then.
+        if (menuFlyout is null)
+        {
+            return;
+        }
+
         // A Reset event carries no item lists, so the menu is cleared outright.
         if (e.Action == NotifyCollectionChangedAction.Reset)
         {
             RemoveMenuItems();
         }
 
-        foreach (SelectOptionDto newItem in e.NewItems ?? new List<SelectOptionDto>())
-        {
-            AddMenuItem(newItem);
-        }
-
         foreach (SelectOptionDto oldItem in e.OldItems ?? new List<SelectOptionDto>())
         {
             RemoveMenuItem(oldItem);
+        }
+
+        foreach (SelectOptionDto newItem in e.NewItems ?? new List<SelectOptionDto>())
+        {
+            AddMenuItem(newItem);
         }
     }
 
@@ -190,17 +200,20 @@ public sealed partial class IconDropDown : Control
 
     private void ResetMenuItemsSelection()
     {
-        // With no flyout yet, or an empty one, there is nothing to check, so a null SelectedItem
-        // is tolerated only in that case.
+        // With no flyout yet, or an empty one, there is nothing to check.
         if (menuFlyout?.Items?.Any() ?? false)
         {
-            // Exactly one item is checked and all the others are cleared, so the menu behaves as a
-            // single-choice list.
-            menuFlyout.Items
+            // At most one item is checked and all the others are cleared, so the menu behaves as a
+            // single-choice list; a null SelectedItem, or one not in the menu, clears them all.
+            var selectedMenuItem = menuFlyout.Items
                 .Cast<ToggleMenuFlyoutItem>()
-                .Single(i => i.Text == SelectedItem!.Text).IsChecked = true;
+                .FirstOrDefault(i => i.Text == SelectedItem?.Text);
+            if (selectedMenuItem is not null)
+            {
+                selectedMenuItem.IsChecked = true;
+            }
 
-            foreach (var menuItem in menuFlyout.Items.Cast<ToggleMenuFlyoutItem>().Where(i => i.Text != SelectedItem!.Text))
+            foreach (var menuItem in menuFlyout.Items.Cast<ToggleMenuFlyoutItem>().Where(i => i.Text != SelectedItem?.Text))
             {
                 menuItem.IsChecked = false;
             }
