@@ -46,6 +46,8 @@ public sealed partial class ToggleButton : Microsoft.UI.Xaml.Controls.Primitives
 
         Loaded += Button_Loaded;
         Unloaded += Button_Unloaded;
+
+        UpdateSize();
     }
 
     public ButtonSize Size
@@ -93,8 +95,8 @@ public sealed partial class ToggleButton : Microsoft.UI.Xaml.Controls.Primitives
     }
 
     /// <summary>
-    /// Size runs only on a change from the default, so a button left at Medium never gets its
-    /// padding or spacing set here.
+    /// Runs only on a change from the default; the constructor sets padding and spacing for a
+    /// button left at Medium.
     /// </summary>
     private static void OnSizeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
@@ -114,13 +116,15 @@ public sealed partial class ToggleButton : Microsoft.UI.Xaml.Controls.Primitives
     }
 
     /// <summary>
-    /// Only Translucent has a style; any other Type, including the default Primary, throws at load.
+    /// Only Translucent has a style; the default Primary keeps the current style, and any other
+    /// Type throws at load.
     /// </summary>
     private void UpdateStyle()
     {
         var style = Type switch
         {
             ButtonType.Translucent => Application.Current.Resources["ToggleButtonTranslucentStyle"],
+            ButtonType.Primary => Style,
             _ => throw new NotImplementedException()
         };
         Style = (Style)style;
