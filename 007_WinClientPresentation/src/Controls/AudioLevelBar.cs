@@ -69,7 +69,10 @@ public sealed class AudioLevelBar : MicrosoftWUX.Controls.Control
 
     private void AudioLevelBar_IsEnabledChanged(object sender, MicrosoftWUX.DependencyPropertyChangedEventArgs e)
     {
-        ToggleAnimation();
+        if (storyboard != null)
+        {
+            ToggleAnimation();
+        }
     }
 
     private void LevelTimer_Tick(object sender, object e)
