@@ -17,6 +17,7 @@ namespace WinClient.Presentation.Controls
         public CameraButton()
         {
             DefaultStyleKey = typeof(CameraButton);
+            Loaded += (s, e) => UpdateState();
             // A click runs MuteUnmuteCommand, which the pages bind (they set no Command).
             Click += (_, _) => MuteUnmuteCommand?.Execute(null);
         }
@@ -153,9 +154,8 @@ namespace WinClient.Presentation.Controls
         }
 
         /// <summary>
-        /// The default is Unmuted, and the callback only fires when the value differs, so IconType
-        /// keeps its Home default until State is first set to something else or the pointer leaves
-        /// or is released.
+        /// The default is Unmuted, and the callback only fires when the value differs, so the
+        /// initial icon and colours are applied when the button is loaded.
         /// </summary>
         public static readonly DependencyProperty StateProperty = DependencyProperty.Register(nameof(State), typeof(DeviceState),
             typeof(CameraButton), new PropertyMetadata(DeviceState.Active, OnStateChanged));
