@@ -17,6 +17,7 @@ public class ControlButton : Button
     public ControlButton()
     {
         DefaultStyleKey = typeof(ControlButton);
+        ChangeIconSource();
     }
 
     public MediaControl Control
@@ -57,7 +58,7 @@ public class ControlButton : Button
 
     /// <summary>
     /// Runs only when Control changes, so a button left at the default never loads icons through
-    /// this callback and keeps null icon sources.
+    /// this callback; the constructor loads them for the default.
     /// </summary>
     private static void OnIconChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
