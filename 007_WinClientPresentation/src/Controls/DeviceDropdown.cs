@@ -15,8 +15,7 @@ using WinClient.Presentation.Components.Enums;
 namespace WinClient.Presentation.Controls;
 
 /// <summary>
-/// The template must contain a MenuFlyout with this name, since every menu operation uses it
-/// without a null check.
+/// The template must contain a MenuFlyout with this name, since the menu operations rely on it.
 /// </summary>
 [TemplatePart(Name = MenuFlyoutPartName, Type = typeof(MenuFlyout))]
 public sealed class DeviceDropdown : Control
@@ -30,7 +29,36 @@ public sealed class DeviceDropdown : Control
     {
         DefaultStyleKey = typeof(DeviceDropdown);
 
+        Loaded += DeviceDropdown_Loaded;
         Unloaded += DeviceDropdown_Unloaded;
+    }
+
+    private void DeviceDropdown_Loaded(object sender, RoutedEventArgs e)
+    {
+        Unloaded -= DeviceDropdown_Unloaded;
+        Unloaded += DeviceDropdown_Unloaded;
+
+        if (deviceCollection is not null)
+        {
+            deviceCollection.CollectionChanged -= OnDeviceCollectionChanged;
+            deviceCollection.CollectionChanged += OnDeviceCollectionChanged;
+        }
+
+        RebuildMenuItems();
+    }
+
+    private void RebuildMenuItems()
+    {
+        if (menuFlyout is null)
+        {
+            return;
+        }
+
+        RemoveMenuItems();
+        foreach (var device in ItemsSource ?? Enumerable.Empty<DeviceModel>())
+        {
+            AddMenuItem(device);
+        }
     }
 
     /// <summary>
@@ -48,24 +76,30 @@ public sealed class DeviceDropdown : Control
     }
 
     /// <summary>
-    /// A Reset clears the menu first; the new and old items are then applied in that order, and a
+    /// A Reset clears the menu first; the old and new items are then applied in that order, and a
     /// missing list counts as empty.
     /// </summary>
     private void OnDeviceCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
     {
+        // Before the template is applied, OnApplyTemplate builds the whole menu.
+        if (menuFlyout is null)
+        {
+            return;
+        }
+
         if (e.Action == NotifyCollectionChangedAction.Reset)
         {
             RemoveMenuItems();
         }
 
-        foreach (DeviceModel newItem in e.NewItems ?? new List<DeviceModel>())
-        {
-            AddMenuItem(newItem);
-        }
-
         foreach (DeviceModel oldItem in e.OldItems ?? new List<DeviceModel>())
         {
             RemoveMenuItem(oldItem);
+        }
+
+        foreach (DeviceModel newItem in e.NewItems ?? new List<DeviceModel>())
+        {
+            AddMenuItem(newItem);
         }
     }
 
@@ -151,6 +185,7 @@ public sealed class DeviceDropdown : Control
 
         menuFlyout = GetTemplateChild(MenuFlyoutPartName) as MenuFlyout;
         TemplateElementMissingException.ThrowIfNull(menuFlyout, MenuFlyoutPartName, $"this.{nameof(menuFlyout)}");
+        RebuildMenuItems();
     }
 
     /// <summary>
@@ -169,8 +204,10 @@ public sealed class DeviceDropdown : Control
             dropdown.deviceCollection = null;
         }
 
-        // A source that does not raise change notifications is ignored, and its items never reach
-        // the menu.
+        dropdown.RebuildMenuItems();
+
+        // A source that does not raise change notifications is shown as it is, but later changes
+        // to it are not tracked.
         if (e.NewValue is not INotifyCollectionChanged collection)
         {
             return;
@@ -251,20 +288,28 @@ public sealed class DeviceDropdown : Control
     }
 
     /// <summary>
-    /// Needs a non-null SelectedItem present in the menu exactly once, otherwise Single throws; a
-    /// null selection fails at the Uid access.
+    /// Checks the item matching SelectedItem, if any, and unchecks the rest; does nothing before
+    /// the template is applied.
     /// </summary>
     private void ResetMenuItemsSelection()
     {
-        var selectedItem = menuFlyout!.Items
-            .Cast<ToggleMenuFlyoutItem>()
-            .Single(item => (uint)item.Tag == SelectedItem!.Uid);
+        if (menuFlyout is null)
+        {
+            return;
+        }
 
-        selectedItem.IsChecked = true;
+        var selectedItem = menuFlyout.Items
+            .Cast<ToggleMenuFlyoutItem>()
+            .FirstOrDefault(item => (uint)item.Tag == SelectedItem?.Uid);
+
+        if (selectedItem is not null)
+        {
+            selectedItem.IsChecked = true;
+        }
 
         var unselectedItems = menuFlyout.Items
             .Cast<ToggleMenuFlyoutItem>()
-            .Where(item => (uint)item.Tag != SelectedItem!.Uid);
+            .Where(item => (uint)item.Tag != SelectedItem?.Uid);
 
         foreach (var unselectedItem in unselectedItems)
         {
