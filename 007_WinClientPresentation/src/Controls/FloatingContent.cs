@@ -24,6 +24,21 @@ public class FloatingContent : ContentControl
 
         SizeChanged += FloatingContent_SizeChanged;
         Unloaded += FloatingContent_Unloaded;
+        Loaded += FloatingContent_Loaded;
+    }
+
+    private void FloatingContent_Loaded(object sender, RoutedEventArgs e)
+    {
+        if (border is not null)
+        {
+            border.ManipulationDelta -= Border_ManipulationDelta;
+            border.ManipulationDelta += Border_ManipulationDelta;
+        }
+
+        SizeChanged -= FloatingContent_SizeChanged;
+        SizeChanged += FloatingContent_SizeChanged;
+        Unloaded -= FloatingContent_Unloaded;
+        Unloaded += FloatingContent_Unloaded;
     }
 
     /// <summary>
