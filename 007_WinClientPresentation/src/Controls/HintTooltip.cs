@@ -46,15 +46,25 @@ public sealed class HintTooltip : ContentControl
 
         this.hideStoryBoard = (Storyboard)GetTemplateChild(HideStoryboardPartName);
         TemplateElementMissingException.ThrowIfNull(hideStoryBoard, HideStoryboardPartName, $"this.{nameof(hideStoryBoard)}");
+
+        if (Show)
+        {
+            ShowTooltip();
+        }
     }
 
     /// <summary>
-    /// Each change starts the matching storyboard; a change before the template is applied would
-    /// fail on the null storyboard.
+    /// Each change starts the matching storyboard; a change before the template is applied is
+    /// picked up when the template is applied.
     /// </summary>
     private static void OnShowChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
         var hintTooltip = (HintTooltip)d;
+        if (hintTooltip.showStoryBoard is null || hintTooltip.hideStoryBoard is null)
+        {
+            return;
+        }
+
         hintTooltip.ToggleTooltip();
     }
 
