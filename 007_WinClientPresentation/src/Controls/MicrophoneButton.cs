@@ -77,6 +77,7 @@ public class MicrophoneButton : Button
         this.Click += (_, _) => this.MuteUnmuteCommand?.Execute(null);
 
         this.Unloaded += this.OnUnloaded;
+        this.Loaded += this.OnLoaded;
         this.delayedLevelTimer.Tick += this.OnDelayedLevelTimerTick;
     }
 
@@ -193,6 +194,20 @@ public class MicrophoneButton : Button
     {
         var self = d as MicrophoneButton;
         self.UpdateLevel();
+    }
+
+    private void OnLoaded(object sender, RoutedEventArgs e)
+    {
+        // Reattach what OnUnloaded dropped, without doubling the handlers on the first load.
+        this.delayedLevelTimer.Tick -= this.OnDelayedLevelTimerTick;
+        this.delayedLevelTimer.Tick += this.OnDelayedLevelTimerTick;
+        this.Unloaded -= this.OnUnloaded;
+        this.Unloaded += this.OnUnloaded;
+
+        if (this.LevelAnimated)
+        {
+            this.delayedLevelTimer.Start();
+        }
     }
 
     private void OnUnloaded(object sender, RoutedEventArgs e)
