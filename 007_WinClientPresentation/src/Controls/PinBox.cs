@@ -20,6 +20,21 @@ namespace WinClient.Presentation.Controls
 			DefaultStyleKey = typeof(PinBox);
 			// Hooks Unloaded so the inner box's handlers can be detached later.
 			Unloaded       += OnUnloaded;
+			Loaded         += OnLoaded;
+		}
+
+		private void OnLoaded(object sender, RoutedEventArgs e)
+		{
+			if (passwordBox is not null)
+			{
+				passwordBox.PreviewKeyDown   -= PasswordBox_PreviewKeyDown;
+				passwordBox.PasswordChanged -= PasswordBox_PasswordChanged;
+				passwordBox.PreviewKeyDown   += PasswordBox_PreviewKeyDown;
+				passwordBox.PasswordChanged += PasswordBox_PasswordChanged;
+			}
+
+			Unloaded -= OnUnloaded;
+			Unloaded += OnUnloaded;
 		}
 
 		public event RoutedEventHandler PasswordChanged;
