@@ -43,9 +43,9 @@ public class LayoutImageConverter : MicrosoftWUX.Data.IValueConverter
                     RasterizePixelHeight = 88.0
                 };
 
-                using var stream = CryptographicBuffer.ConvertStringToBinary(svgContent, BinaryStringEncoding.Utf8).AsStream();
+                var stream = CryptographicBuffer.ConvertStringToBinary(svgContent, BinaryStringEncoding.Utf8).AsStream();
                 // The load is not awaited, so the source is returned before its content is set.
-                source.SetSourceAsync(stream.AsRandomAccessStream()).AsTask().ConfigureAwait(false);
+                source.SetSourceAsync(stream.AsRandomAccessStream()).AsTask().ContinueWith(_ => stream.Dispose(), TaskScheduler.Default);
 
                 return source;
             }
