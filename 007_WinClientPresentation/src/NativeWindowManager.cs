@@ -32,6 +32,8 @@ public class NativeWindowManager : INativeWindowManager
     /// </summary>
     public void TrackWindow(WindowDto window)
     {
+        if (trackedWindow?.Exists ?? false)
+            trackedWindow.SetAlwaysOnTop(false);
         trackedWindow = window;
         trackedWindow.EnsureVisible();
         trackedWindow.SetAlwaysOnTop(true);

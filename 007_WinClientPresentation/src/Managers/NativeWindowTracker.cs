@@ -30,6 +30,12 @@ public class NativeWindowTracker : INativeWindowTracker, IDisposable
     /// <inheritdoc/>
     public void TrackWindow(WindowDto window)
     {
+        // A window tracked before without Untrack is released from topmost first.
+        if (this.trackedWindow?.Exists == true)
+        {
+            this.trackedWindow.SetAlwaysOnTop(false);
+        }
+
         // The window is stored before the hook is attached, because OnEventReceived dereferences
         // trackedWindow without a null check.
         this.trackedWindow = window;
