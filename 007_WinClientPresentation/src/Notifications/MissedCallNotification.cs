@@ -35,6 +35,7 @@ public class MissedCallNotification(IAppResolver appResolver, IServiceProvider s
         // screen but does not ring.
         var payload = new AppNotificationBuilder()
             .SetScenario(AppNotificationScenario.IncomingCall)
+            .MuteAudio()
             .SetDuration(AppNotificationDuration.Long)
             .SetTimeStamp(callDto.CalledAt)
             .AddArgument("Action", "ToastClick")
