@@ -169,9 +169,8 @@ public class CallOrchestrator : ICallOrchestrator, IDisposable
 
     private async Task LaunchDialogAsync(IncomingCall incomingCall)
     {
-        // The ring sound stops on dispose, which happens when this method returns, not when the
-        // dialog is answered.
-        using var callSound = audioService.RingCall();
+        // The ring sound stops on dispose, which happens when the dialog is answered or closed.
+        var callSound = audioService.RingCall();
 
         var callerAndConfAlias = incomingCall.RemoteDisplayName + Environment.NewLine + incomingCall.RemoteAlias;
 
@@ -181,6 +180,8 @@ public class CallOrchestrator : ICallOrchestrator, IDisposable
         // continuation emits the answer.
         _ = interactionService.DisplayConfirmDialogAsync(callerAndConfAlias, "IncomingCall_CallModalDescription".GetLocalized(), DialogButton.YesNo).ContinueWith(async task =>
         {
+            callSound.Dispose();
+
             var accepted = await task.ConfigureAwait(false);
 
             callSignal.Emit(new CallEventDto(incomingCall.RemoteDisplayName, accepted));
