@@ -256,9 +256,8 @@ public class MeetingOrchestrator : IMeetingOrchestrator
         if (result == false)
             return default;
 
-        // Blocks until the native channel is open; this runs on the caller's thread before any
-        // await.
-        nint handle = PulseCommunication.Open().Result;
+        // Waits until the native channel is open without blocking the caller's thread.
+        nint handle = await Task.Run(() => PulseCommunication.Open().Result).ConfigureAwait(true);
 
         // Not awaited: the notification runs alongside the blocking read. If it completes with
         // false, the connection attempt is aborted and the pending read is released.
@@ -272,10 +271,10 @@ public class MeetingOrchestrator : IMeetingOrchestrator
                 }
             }, TaskScheduler.Current);
 
-        // Blocks until a line arrives or the handle is aborted by the notification callback above;
+        // Waits until a line arrives or the handle is aborted by the notification callback above;
         // the link is the first line read, and an aborted read yields whatever Result the failed
         // ActionResult carries.
-        ActionResult<string> readResult = PulseCommunication.ReadLine(handle);
+        ActionResult<string> readResult = await Task.Run(() => PulseCommunication.ReadLine(handle)).ConfigureAwait(true);
         PulseCommunication.Close(handle);
 
         await hideNotification().ConfigureAwait(false);
