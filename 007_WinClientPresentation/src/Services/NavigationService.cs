@@ -157,6 +157,8 @@ public class NavigationService :
 
                 return true;
             }
+
+            return false;
         }
 
         // An empty frame counts as already reset.
