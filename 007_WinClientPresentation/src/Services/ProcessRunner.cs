@@ -75,7 +75,17 @@ namespace WinClient.Presentation.Services
         public bool? IsTrustedOrigin()
         {
             var parent = GetParent();
-            if (parent is { MainModule.FileName: { } filename })
+            string? filename;
+            try
+            {
+                filename = parent?.MainModule?.FileName;
+            }
+            catch
+            {
+                filename = null;
+            }
+
+            if (filename is not null)
             {
                 var windowsFolder = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
                 return filename.StartsWith(Path.Combine(windowsFolder, "System32"), StringComparison.OrdinalIgnoreCase) ||
