@@ -107,7 +107,8 @@ public class SettingsTests
 
     /// <summary>
     /// J33: the About page's lines, as AboutSettingsViewModel reads them: the app's and the engine's
-    /// versions, and the licences from the Assets beside the app, in its working folder (unpackaged).
+    /// versions, and the licences from the Assets beside the app, also when it starts from another
+    /// working folder (unpackaged, as from a shortcut).
     /// </summary>
     [Fact]
     public async Task About_shows_the_versions_and_the_licences_from_the_app_folder()
@@ -116,7 +117,16 @@ public class SettingsTests
         IVersioningService versioning = app.Get<IVersioningService>();
 
         Assert.Equal($"Quabelix v{typeof(VersioningService).Assembly.GetName().Version}", versioning.GetAppVersionDescription(app.Get<Settings>().ApplicationName));
-        Assert.StartsWith("Pulse v", versioning.GetPulseVersionDescription());
+        string workingFolder = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = Path.GetTempPath();
+        try
+        {
+            Assert.StartsWith("Pulse v", versioning.GetPulseVersionDescription());
+        }
+        finally
+        {
+            Environment.CurrentDirectory = workingFolder;
+        }
         string[]? licences = await app.Get<IFileService>().ReadAsync(Path.Combine("WinClient.Presentation", "Assets"), "Licenses.txt");
         Assert.Contains("SQLite3 Multiple Ciphers - MIT License, Ulrich Telle", licences!);
     }

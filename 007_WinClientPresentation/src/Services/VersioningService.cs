@@ -31,9 +31,9 @@ public class VersioningService : IVersioningService
 
     public VersionDto GetPulseVersion()
     {
-        // Unpackaged runs look for the engine library in the current working directory, not the
-        // executable's folder.
-        var currentPath = RuntimeHelper.IsMSIX ? Package.Current.InstalledPath : Environment.CurrentDirectory;
+        // Unpackaged runs look for the engine library in the executable's folder, not the
+        // current working directory.
+        var currentPath = RuntimeHelper.IsMSIX ? Package.Current.InstalledPath : AppContext.BaseDirectory;
 
         var info = FileVersionInfo.GetVersionInfo(Path.Combine(currentPath, "pexpulse.dll"));
 

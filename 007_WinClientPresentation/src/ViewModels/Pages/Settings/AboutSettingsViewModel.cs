@@ -39,12 +39,12 @@ public partial class AboutSettingsViewModel : BasePageViewModel
 
     private async Task<string[]> ReadLicensesAsync()
     {
-        // A packaged app must resolve the install folder itself; an unpackaged one uses a path
-        // relative to the working directory.
+        // A packaged app must resolve the install folder itself; an unpackaged one uses the
+        // executable's folder, not the working directory.
         var directory = RuntimeHelper.IsMSIX
             ? Path.Combine(global::Windows.ApplicationModel.Package.Current.InstalledLocation.Path,
                 "WinClient.Presentation", "Assets")
-            : Path.Combine("WinClient.Presentation", "Assets");
+            : Path.Combine(AppContext.BaseDirectory, "WinClient.Presentation", "Assets");
 
         return await fileService.ReadAsync(directory, "Licenses.txt");
     }
