@@ -35,7 +35,7 @@ public static class NavigationExtensions
 		   propertyType: typeof(string),
 		   ownerType: typeof(NavigationExtensions),
 		   defaultMetadata: new PropertyMetadata(
-			   defaultValue: Visibility.Visible,
+			   defaultValue: null,
 			   propertyChangedCallback: OnNavigationItemChanged));
 
 	public static string GetNavigationItemVisibility(DependencyObject obj) => (string)obj.GetValue(NavigationItemVisibilityProperty);
