@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Windows.Input;
 
 using Microsoft.UI.Xaml;
@@ -28,15 +29,21 @@ public static class TextBlockExtensions
 
 	public static void SetCharacterCasing(TextBlock block, CharacterCasing value) => block.SetValue(CharacterCasingProperty, value);
 
+	private static readonly ConditionalWeakTable<TextBlock, object> CasingCallbackTokens = new();
+
 	private static void OnCharacterCasingChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 	{
 		if (e.Property == CharacterCasingProperty && e.NewValue is CharacterCasing casing)
 		{
 			var block = (TextBlock)d;
 
-			// A callback is added on every casing change and none is removed; the casing captured
-			// at that time stays in effect for that callback.
-			block.RegisterPropertyChangedCallback(TextBlock.TextProperty, (s, _) =>
+			// The previous callback for this block is removed before a new one is added; the casing
+			// captured at that time stays in effect for that callback.
+			if (CasingCallbackTokens.TryGetValue(block, out var previousToken))
+			{
+				block.UnregisterPropertyChangedCallback(TextBlock.TextProperty, (long)previousToken);
+			}
+			var token = block.RegisterPropertyChangedCallback(TextBlock.TextProperty, (s, _) =>
 			{
 				// Assigning Text here raises the callback again; the second pass yields the same
 				// string.
@@ -48,6 +55,7 @@ public static class TextBlockExtensions
 					_ => block.Text,
 				};
 			});
+			CasingCallbackTokens.AddOrUpdate(block, token);
 		}
 		else
 		{
@@ -141,7 +149,11 @@ public static class TextBlockExtensions
 
 	private static void OnInlinesChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 	{
-		if (e.Property == InlinesProperty && e.NewValue is IEnumerable<Inline> inlines)
+		if (e.Property == InlinesProperty && e.NewValue is null)
+		{
+			((TextBlock)d).Inlines.Clear();
+		}
+		else if (e.Property == InlinesProperty && e.NewValue is IEnumerable<Inline> inlines)
 		{
 			var block = (TextBlock)d;
 			block.Inlines.UpdateCollection(inlines);
