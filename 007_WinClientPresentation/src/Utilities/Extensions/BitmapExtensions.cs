@@ -16,9 +16,9 @@ public static class BitmapExtensions
     // Convert CanvasBitmap -> SoftwareBitmap
     public static SoftwareBitmap ToSoftwareBitmap(this CanvasBitmap canvasBitmap)
     {
-        // Size is a double, and the cast truncates it. The Bgra8 buffer must hold exactly
+        // SizeInPixels is in pixels, unlike Size. The Bgra8 buffer must hold exactly
         // width*height*4 bytes, or CopyFromBuffer fails.
-        var softwareBitmap = new SoftwareBitmap(BitmapPixelFormat.Bgra8, (int)canvasBitmap.Size.Width, (int)canvasBitmap.Size.Height, BitmapAlphaMode.Premultiplied);
+        var softwareBitmap = new SoftwareBitmap(BitmapPixelFormat.Bgra8, (int)canvasBitmap.SizeInPixels.Width, (int)canvasBitmap.SizeInPixels.Height, BitmapAlphaMode.Premultiplied);
 
         byte[] pixels = canvasBitmap.GetPixelBytes();
         softwareBitmap.CopyFromBuffer(pixels.AsBuffer());
