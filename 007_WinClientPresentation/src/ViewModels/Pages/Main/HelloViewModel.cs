@@ -93,8 +93,8 @@ public partial class HelloViewModel : PulseBasePageViewModel {
         using IServiceScope scope = serviceProvider.CreateAsyncScope();
         var identity = scope.ServiceProvider.GetRequiredService<IIdentityService>();
 
-        // On failure nothing is stopped or navigated here, so the page stays open for another
-        // attempt.
+        // On failure only the busy indicator is stopped and nothing is navigated here, so the page
+        // stays open for another attempt.
         var success = await identity.SignInSSOAsync( endpoint ).ConfigureAwait( false );
         if ( success ) {
             // The display name is read from the same scope's Settings, after sign-in, so the
@@ -106,6 +106,9 @@ public partial class HelloViewModel : PulseBasePageViewModel {
             await ( (ILoadingService)loadingService ).StopBusyIndicatorAsync();
             await SendMessageAsync( new AuthenticationChangedMessage( true ) );
             await NavigateToAsync<SuccessSSOViewModel>();
+        }
+        else {
+            await ( (ILoadingService)loadingService ).StopBusyIndicatorAsync();
         }
     }
 
