@@ -119,7 +119,7 @@ public partial class RegistrationFailureViewModel : PulseBasePageViewModel
     {
         // Clipboard lines map in order to alias, host, user name and password; missing lines clear
         // their fields, so two lines leave user name and password empty.
-        string[] textLines = await clipboardService.GetTextLinesAsync().ConfigureAwait(false);
+        string[] textLines = await clipboardService.GetTextLinesAsync().ConfigureAwait(true);
 
         FormViewModel.Alias = textLines.Length > 0 ? textLines[0] : string.Empty;
         FormViewModel.Host = textLines.Length > 1 ? textLines[1] : string.Empty;
