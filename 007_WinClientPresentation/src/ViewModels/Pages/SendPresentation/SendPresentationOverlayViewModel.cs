@@ -23,6 +23,7 @@ public partial class SendPresentationOverlayViewModel : BaseRecipientViewModel
 
     #region Binding variables
     [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(DisplayPresentationOutline))]
     private DisplayDto sharedDisplay;
 
     /// <summary>
