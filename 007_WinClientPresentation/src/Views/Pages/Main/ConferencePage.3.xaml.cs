@@ -201,7 +201,10 @@ namespace WinClient.Presentation.Views.Pages.Main
 
             // Unloading drops the element, so MainFloat becomes null again. The null checks in the
             // handle and command updaters rely on this.
-            UnloadObject(MainFloat);
+            if (MainFloat != null)
+            {
+                UnloadObject(MainFloat);
+            }
         }
 
         /// <summary>
@@ -268,7 +271,10 @@ namespace WinClient.Presentation.Views.Pages.Main
                 return;
             }
 
-            UnloadObject(PresoFloat);
+            if (PresoFloat != null)
+            {
+                UnloadObject(PresoFloat);
+            }
         }
 
         /// <summary>
