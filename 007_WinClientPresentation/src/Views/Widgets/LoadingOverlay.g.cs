@@ -35,7 +35,7 @@ namespace WinClient.Presentation.Views.Widgets
     /// LoadingOverlay.
     /// </summary>
     [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IUIElementOverrides")]
-    [global::WinRT.WinRTExposedType(typeof(global::WinRT.WinClient_PresentationVtableClasses.WinClient_Presentation_Views_Widgets_SelfViewWinRTTypeDetails))]
+    [global::WinRT.WinRTExposedType(typeof(global::WinRT.WinClient_PresentationVtableClasses.WinClient_Presentation_Views_Widgets_LoadingOverlayWinRTTypeDetails))]
     public sealed partial class LoadingOverlay : global::Microsoft.UI.Xaml.Controls.UserControl, global::Microsoft.UI.Xaml.Markup.IComponentConnector
     {
         [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler", " 3.0.0.2506")]
@@ -90,7 +90,7 @@ namespace WinClient.Presentation.Views.Widgets
 
         [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler", " 3.0.0.2506")]
         [global::System.Diagnostics.DebuggerNonUserCode]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.WinClient_PresentationVtableClasses.WinClient_Presentation_Views_Widgets_AccountView_AccountView_obj1_BindingsWinRTTypeDetails))]
+        [global::WinRT.WinRTExposedType(typeof(global::WinRT.WinClient_PresentationVtableClasses.WinClient_Presentation_Views_Widgets_LoadingOverlay_LoadingOverlay_obj1_BindingsWinRTTypeDetails))]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.Markup.IComponentConnector")]
         private partial class LoadingOverlay_obj1_Bindings : global::Microsoft.UI.Xaml.Markup.IComponentConnector, ILoadingOverlay_Bindings
         {

@@ -8,12 +8,12 @@ namespace WinClient.Presentation.Views.Pages.Main {
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2506")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.WinClient_PresentationVtableClasses.WinClient_Presentation_Views_Pages_Main_SSOSettingsPageWinRTTypeDetails))]
+    [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.WinClient_PresentationVtableClasses.WinClient_Presentation_Views_Pages_Main_ConferencePageWinRTTypeDetails))]
     public sealed partial class ConferencePage : global::WinClient.Presentation.Views.Pages.Base.BasePage, global::Microsoft.UI.Xaml.Markup.IComponentConnector {
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2506")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.WinClient_PresentationVtableClasses.WinClient_Presentation_Views_Widgets_AccountView_AccountView_obj1_BindingsWinRTTypeDetails))]
+        [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.WinClient_PresentationVtableClasses.WinClient_Presentation_Views_Pages_Main_ConferencePage_ConferencePage_obj1_BindingsWinRTTypeDetails))]
         private partial class ConferencePage_obj1_Bindings :
             global::Microsoft.UI.Xaml.Markup.IComponentConnector,
             IConferencePage_Bindings{
