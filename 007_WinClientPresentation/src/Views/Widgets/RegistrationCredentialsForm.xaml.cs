@@ -33,12 +33,14 @@ public sealed partial class RegistrationCredentialsForm
     private void RegistrationCredentialsForm_Loaded(object sender, RoutedEventArgs e)
     {
         ViewModel.FormSubmitted += ViewModel_FormSubmitted;
+        Unloaded -= RegistrationCredentialsForm_Unloaded;
+        Unloaded += RegistrationCredentialsForm_Unloaded;
     }
 
     private void RegistrationCredentialsForm_Unloaded(object sender, RoutedEventArgs e)
     {
         ViewModel.FormSubmitted -= ViewModel_FormSubmitted;
-        // Loaded is never detached, so a reload subscribes to FormSubmitted again without a
+        // Loaded is never detached; it attaches this handler again, so each reload has a
         // matching Unloaded removal.
         Unloaded -= RegistrationCredentialsForm_Unloaded;
     }
