@@ -36,8 +36,8 @@ namespace WinClient.Presentation.Views.Widgets
         public RegistrationForm()
         {
             // Loaded and Unloaded can fire more than once if the control is re-parented; Loaded
-            // re-subscribes every time, but Unloaded removes itself after the first unload, so
-            // later loads add FormSubmitted handlers that are never removed.
+            // re-subscribes every time, and Unloaded removes itself after each unload, so Loaded
+            // attaches it again to remove each FormSubmitted handler it adds.
             this.InitializeComponent();
             this.Loaded += this.RegistrationForm_Loaded;
             this.Unloaded += this.RegistrationForm_Unloaded;
@@ -76,6 +76,10 @@ namespace WinClient.Presentation.Views.Widgets
         {
             // Subscribe to the form submitted event.
             this.ViewModel!.FormSubmitted += this.ViewModel_FormSubmitted;
+
+            // Make sure the matching unload removes the handler.
+            this.Unloaded -= this.RegistrationForm_Unloaded;
+            this.Unloaded += this.RegistrationForm_Unloaded;
         }
 
         /// <summary>
