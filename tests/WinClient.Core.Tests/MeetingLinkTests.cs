@@ -6,7 +6,7 @@ using WinClient.Domain.Enums;
 namespace WinClient.Core.Tests;
 
 /// <summary>
-/// J16: a quabelix:// link becomes a validated MeetingLinkDto, then the ConferenceDto JoinMain gets.
+/// A quabelix:// link becomes a validated MeetingLinkDto, then the ConferenceDto JoinMain gets.
 /// </summary>
 public class MeetingLinkTests
 {

@@ -6,7 +6,7 @@ using WinClient.Core.Extensions;
 namespace WinClient.Core.Tests;
 
 /// <summary>
-/// J28: a quabelix-provision:// link becomes a validated ProvisionLinkDto, and a changed alias is
+/// A quabelix-provision:// link becomes a validated ProvisionLinkDto, and a changed alias is
 /// checked for lookalike characters before the user is asked.
 /// </summary>
 public class ProvisionLinkTests

@@ -8,7 +8,7 @@ using WinClient.Domain.Enums;
 namespace WinClient.Core.Tests;
 
 /// <summary>
-/// J14: the typed address is checked, and the chosen search result becomes the conference to join.
+/// The typed address is checked, and the chosen search result becomes the conference to join.
 /// </summary>
 public class TypedAddressTests
 {

@@ -22,7 +22,7 @@ public class InfrastructureTests
     private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
 
     /// <summary>
-    /// First run (J2): the database is created by the migration, seeded with the default settings
+    /// First run: the database is created by the migration, seeded with the default settings
     /// and the engine's devices, and encrypted. Production uses the compiled model and writes the
     /// log through the first sink, Development builds the model at runtime and uses the second.
     /// </summary>
@@ -66,7 +66,7 @@ public class InfrastructureTests
     }
 
     /// <summary>
-    /// J17 and J14: a joined meeting is saved as recent, found by alias text in the local search,
+    /// A joined meeting is saved as recent, found by alias text in the local search,
     /// starred and unstarred; a meeting with history stays in Recent when unstarred.
     /// </summary>
     [Fact]
@@ -103,7 +103,7 @@ public class InfrastructureTests
     }
 
     /// <summary>
-    /// J10: the display name is saved and read back through the settings. J19: missed calls are
+    /// The display name is saved and read back through the settings. Missed calls are
     /// stored; a second call from the same caller reuses the stored meeting.
     /// </summary>
     [Fact]
@@ -140,7 +140,7 @@ public class InfrastructureTests
     }
 
     /// <summary>
-    /// J11 and J12: registering with user name and password on the engine, signing out and in
+    /// Registering with user name and password on the engine, signing out and in
     /// again with the stored credential, and forgetting it. A host the engine cannot resolve is
     /// refused and nothing is stored.
     /// </summary>

@@ -4,7 +4,7 @@ using System.Xml.Linq;
 namespace WinClient.Presentation.Tests;
 
 /// <summary>
-/// J1, the app's resources: every key that the views name ({StaticResource}, {ThemeResource}) and that
+/// The app's resources: every key that the views name ({StaticResource}, {ThemeResource}) and that
 /// the controls and dialogs read from the application resources is defined, in the view's own markup,
 /// in App.xaml (004) or by WinUI's XamlControlsResources. A missing key fails its page or control when
 /// it loads on Windows. (Startup, Bootstrapper's link routing and AppDbContextFactory do not run on
@@ -40,7 +40,7 @@ public class AppStartTests
     }
 
     /// <summary>
-    /// J5 (banners), J15 (device drop-downs, PIN box), J22 (camera and microphone buttons), J25 and the
+    /// Banners, device drop-downs, PIN box, camera and microphone buttons, host controls and the
     /// settings pages: every 007 control that asks for its own default style (DefaultStyleKey =
     /// typeof(itself)) gets one, from Themes/Generic.xaml or from the App.xaml styles its code applies,
     /// and that template names every part the code asks GetTemplateChild for. On Windows a control

@@ -16,7 +16,7 @@ public class ConferenceMarkupTests
     private static readonly XNamespace Xaml = "http://schemas.microsoft.com/winfx/2006/xaml";
 
     /// <summary>
-    /// J14: EmptyCollectionToViewSourceConverter returns the View of the source it picks, so both are
+    /// EmptyCollectionToViewSourceConverter returns the View of the source it picks, so both are
     /// set to CollectionViewSources declared before it (a StaticResource finds only those); unset, the
     /// search list throws and lists nothing.
     /// </summary>
@@ -35,7 +35,7 @@ public class ConferenceMarkupTests
     }
 
     /// <summary>
-    /// J15, J23: a view model command whose method parses its parameter into an enum (ParseEnum) gets
+    /// A view model command whose method parses its parameter into an enum (ParseEnum) gets
     /// a CommandParameter wherever a view binds it; without one a button passes null and a trigger its
     /// event arguments, and the parse throws (the window list of the capture picker, the privacy
     /// settings of a revoked device).
@@ -59,7 +59,7 @@ public class ConferenceMarkupTests
     }
 
     /// <summary>
-    /// J22, J24: ConferencePage binds every command that the first commit's compiled bindings of the
+    /// ConferencePage binds every command that the first commit's compiled bindings of the
     /// page bound (compiler output, kept in the tree and left out of the build) and the built
     /// ConferenceViewModel offers: swapping presentation and video, the privacy settings of a revoked
     /// device, and the others.
@@ -79,7 +79,7 @@ public class ConferenceMarkupTests
     }
 
     /// <summary>
-    /// J15, J21: while the engine reconnects, ConferencePage shows its ConnectionBanner, bound as the
+    /// While the engine reconnects, ConferencePage shows its ConnectionBanner, bound as the
     /// first commit's compiled bindings bound it: ConnectionState, one way, through the converter they
     /// look up (on the page, else in App.xaml), true for Reconnecting only.
     /// </summary>

@@ -19,7 +19,7 @@ using WinClient.Presentation.ViewModels.Pages.Main;
 namespace WinClient.Presentation.Tests;
 
 /// <summary>
-/// The in-meeting jobs (J21-J26) at the layer that runs here: the calls ConferenceViewModel makes on
+/// The in-meeting jobs at the layer that runs here: the calls ConferenceViewModel makes on
 /// MeetingOrchestrator, as the program registers it, on the native stand-in (the clients of one
 /// process in one meeting are its participants).
 /// </summary>
@@ -167,7 +167,7 @@ public class ConferenceTests
     }
 
     /// <summary>
-    /// J21, J15: leaving as ConferenceViewModel leaves (its own video and device commands, on a view
+    /// Leaving as ConferenceViewModel leaves (its own video and device commands, on a view
     /// model made without its WinUI constructor) frees every device and keeps the self view, so a
     /// second meeting on the same client is prepared as JoinMainViewModel prepares one (the devices'
     /// wait returns) and joined with a self view.
@@ -209,7 +209,7 @@ public class ConferenceTests
     }
 
     /// <summary>
-    /// J14: a registered user's search lists a stored meeting that the directory returns too (by
+    /// A registered user's search lists a stored meeting that the directory returns too (by
     /// the bare alias it was joined with) once, as stored.
     /// </summary>
     [Fact]

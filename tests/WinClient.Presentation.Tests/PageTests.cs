@@ -57,7 +57,7 @@ public class PageTests
     }
 
     /// <summary>
-    /// J10: the Name page's Next refuses a blank name and takes a good one, which is stored trimmed
+    /// The Name page's Next refuses a blank name and takes a good one, which is stored trimmed
     /// through the settings repository as NameViewModel saves it (update, save, refresh).
     /// </summary>
     [Fact]

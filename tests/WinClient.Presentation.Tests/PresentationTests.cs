@@ -26,7 +26,7 @@ namespace WinClient.Presentation.Tests;
 public class PresentationTests
 {
     /// <summary>
-    /// J1: every service the program registers (AddUI, AddApplication, AddInfrastructure and App's
+    /// Every service the program registers (AddUI, AddApplication, AddInfrastructure and App's
     /// registrations) can be constructed from the others; the identity service keeps 006's user store.
     /// </summary>
     [Fact]
@@ -38,7 +38,7 @@ public class PresentationTests
     }
 
     /// <summary>
-    /// J1, J2, J9: each handler gates on its argument type (a window's handler only on its window's
+    /// Each handler gates on its argument type (a window's handler only on its window's
     /// activation) and on the app state: the first-run steps only on a first install, the sign-in at
     /// start only with a stored alias and host, the Hello page otherwise. Accepting handlers come in
     /// ActivationService's order. The link, notification and elevation gates read Windows-only APIs
@@ -73,7 +73,7 @@ public class PresentationTests
     }
 
     /// <summary>
-    /// J16, J20: the link and notification handlers take the launch that App hands to ActivationService
+    /// The link and notification handlers take the launch that App hands to ActivationService
     /// (WinUI's LaunchActivatedEventArgs), so a link or notification that starts the app reaches their gates.
     /// </summary>
     [Fact]
@@ -88,7 +88,7 @@ public class PresentationTests
     }
 
     /// <summary>
-    /// J15, J21: a meeting started with a PIN asks the joiner, whose wrong PIN fails the join and the
+    /// A meeting started with a PIN asks the joiner, whose wrong PIN fails the join and the
     /// right one (as the PIN dialog of JoinMainViewModel answers) connects; leaving disconnects, and
     /// the meeting is saved as attended, so it shows in Recent.
     /// </summary>
@@ -119,7 +119,7 @@ public class PresentationTests
     }
 
     /// <summary>
-    /// J22: selecting a device connects it (muted if asked), toggling mutes and unmutes it, selecting
+    /// Selecting a device connects it (muted if asked), toggling mutes and unmutes it, selecting
     /// another camera moves the selection; each outcome is stored and reported through the events.
     /// </summary>
     [Fact]
@@ -147,7 +147,7 @@ public class PresentationTests
     }
 
     /// <summary>
-    /// J18, J19: a call to the registered alias rings; accepted, the caller joins; declined, the
+    /// A call to the registered alias rings; accepted, the caller joins; declined, the
     /// caller is rejected and the call is stored as missed, as ShellViewModel stores it. The answer
     /// is given here as CallOrchestrator returns it from its toast or dialog (both need WinUI
     /// resources, which Linux lacks).
@@ -186,7 +186,7 @@ public class PresentationTests
     }
 
     /// <summary>
-    /// J28: a valid user provisioning link is applied to the settings; an invalid one is refused by
+    /// A valid user provisioning link is applied to the settings; an invalid one is refused by
     /// the link's validation (ShellViewModel asks it before the service).
     /// </summary>
     [Fact]
@@ -205,7 +205,7 @@ public class PresentationTests
     }
 
     /// <summary>
-    /// J28, J29, J32: unpackaged, the program's own PrivacyService (made without its constructor, which
+    /// Unpackaged, the program's own PrivacyService (made without its constructor, which
     /// needs Windows device APIs) grants no launch at sign-in, so a link whose autostart differs from
     /// the stored value is refused before anything is applied.
     /// </summary>

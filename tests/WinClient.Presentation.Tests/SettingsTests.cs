@@ -27,7 +27,7 @@ namespace WinClient.Presentation.Tests;
 public class SettingsTests
 {
     /// <summary>
-    /// J29: AdminProvisionActivationHandler reads its link from AppInstance (Windows-only), so its body
+    /// AdminProvisionActivationHandler reads its link from AppInstance (Windows-only), so its body
     /// is followed through what it calls. On a first install from a trusted launcher it runs
     /// ShellViewModel's LinkAdminProvisioningCommand, whose services (the admin link, its validation,
     /// ProvisionAsync with userProvisioned false) apply the link's settings with no prompt. The
@@ -53,7 +53,7 @@ public class SettingsTests
     }
 
     /// <summary>
-    /// J30, J31, J32, J34, J35: what each settings page saves (one change at a time, as the pages'
+    /// What each settings page saves (one change at a time, as the pages'
     /// handlers save it: update, save, refresh) is read where the program reads it: the picked
     /// devices and the quality by the join page and the engine, the joining options and developer
     /// flags by the conference the join path builds and its connection, crash dumps at the next
@@ -106,7 +106,7 @@ public class SettingsTests
     }
 
     /// <summary>
-    /// J33: the About page's lines, as AboutSettingsViewModel reads them: the app's and the engine's
+    /// The About page's lines, as AboutSettingsViewModel reads them: the app's and the engine's
     /// versions, and the licences from the Assets beside the app, also when it starts from another
     /// working folder (unpackaged, as from a shortcut).
     /// </summary>

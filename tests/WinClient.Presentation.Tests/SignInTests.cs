@@ -11,7 +11,7 @@ using WinClient.Presentation.Activation;
 namespace WinClient.Presentation.Tests;
 
 /// <summary>
-/// Sign-in and registration (J7-J9, J11, J13) through the program's services on the native
+/// Sign-in and registration through the program's services on the native
 /// stand-in. In the program ShellViewModel answers the engine's SSO token request; it needs WinUI
 /// (localized dialog titles, the main window's dispatcher), so here the request is answered as it
 /// answers it: MeetingOrchestrator.RequestSSOTokenAsync, no token handed on as an empty one. Linux
@@ -31,7 +31,7 @@ public class SignInTests
     }
 
     /// <summary>
-    /// J7, J8: the single provider is chosen (as HelloViewModel chooses it) and, while the loading
+    /// The single provider is chosen (as HelloViewModel chooses it) and, while the loading
     /// dialog shows, a second client writes the sign-in link to the line channel as
     /// Bootstrapper.HandleSSORequest does. A link that fails to convert (not quabelix-auth) or to
     /// validate (no SAML token) gives no token, which ShellViewModel answers by unregistering, and
@@ -58,7 +58,7 @@ public class SignInTests
     }
 
     /// <summary>
-    /// J9, J11: at the next start (signed out, alias and host stored) IdentityActivationHandler
+    /// At the next start (signed out, alias and host stored) IdentityActivationHandler
     /// signs a password account in with its stored credential, no SSO token asked, and an SSO
     /// account (no stored credential) through SSO. The handler then announces the result on the
     /// main window's dispatcher, which Linux lacks.
@@ -85,7 +85,7 @@ public class SignInTests
     }
 
     /// <summary>
-    /// J13: a user provisioning link that changes the alias of a signed-in account reports it, and
+    /// A user provisioning link that changes the alias of a signed-in account reports it, and
     /// ShellViewModel unregisters (UnregisterAsync signs out, keeping the credential): the account
     /// is no longer registered.
     /// </summary>

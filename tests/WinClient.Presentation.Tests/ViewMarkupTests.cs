@@ -12,7 +12,7 @@ public class ViewMarkupTests
     private static readonly XNamespace Ui = "http://schemas.microsoft.com/winfx/2006/xaml/presentation", Xaml = "http://schemas.microsoft.com/winfx/2006/xaml";
 
     /// <summary>
-    /// J3, J7, J10-J12, J35 and the meeting pages: every button, link and check box has its text, as
+    /// The app's pages: every button, link and check box has its text, as
     /// Content (set, bound or as a child) or through an x:Uid whose Content is in Resources.resw.
     /// </summary>
     [Fact]
@@ -35,7 +35,7 @@ public class ViewMarkupTests
     }
 
     /// <summary>
-    /// J5: each shell menu entry is its item's own container, so it shows, hides and disables with the
+    /// Each shell menu entry is its item's own container, so it shows, hides and disables with the
     /// item (NavigationItemModel.Activate, ShellViewModel.OnIsOnboardedChanged), and its content is the
     /// item, which ItemInvoked hands to ShellViewModel's MenuItemCommand.
     /// </summary>

@@ -6,7 +6,7 @@ using Microsoft.UI.Xaml.Media;
 
 /// <summary>
 /// A flat button in the title bar, next to the caption buttons; the shell uses it to collapse the
-/// meeting to the small preview window while sharing (J27).
+/// meeting to the small preview window while sharing.
 /// </summary>
 public partial class SystemButton : Button
 {

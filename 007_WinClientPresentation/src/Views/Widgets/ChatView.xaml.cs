@@ -10,7 +10,7 @@ using WinClient.Presentation.ViewModels.Widgets;
 namespace WinClient.Presentation.Views.Widgets;
 
 /// <summary>
-/// The meeting chat (J26): messages to everyone, the direct conversations and one conversation;
+/// The meeting chat: messages to everyone, the direct conversations and one conversation;
 /// sending and opening links go through the commands the conference page hands in.
 /// </summary>
 public sealed partial class ChatView : UserControl

@@ -6,7 +6,7 @@ using WinClient.Presentation.ViewModels.Widgets;
 namespace WinClient.Presentation.Views.Widgets;
 
 /// <summary>
-/// Reusable widget for the registration address and server (J11); a valid submit runs the host's
+/// Reusable widget for the registration address and server; a valid submit runs the host's
 /// <see cref="SubmitCommand"/>.
 /// </summary>
 public sealed partial class RegistrationEndpointForm : UserControl

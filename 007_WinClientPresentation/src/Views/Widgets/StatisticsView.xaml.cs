@@ -6,7 +6,7 @@ using WinClient.Presentation.ViewModels.Widgets;
 namespace WinClient.Presentation.Views.Widgets;
 
 /// <summary>
-/// The call statistics (J26): quality and, for each connected stream, the received and sent
+/// The call statistics: quality and, for each connected stream, the received and sent
 /// figures that StatisticsViewModel refreshes.
 /// </summary>
 public sealed partial class StatisticsView : UserControl

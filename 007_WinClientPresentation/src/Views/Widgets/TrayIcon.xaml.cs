@@ -5,7 +5,7 @@ using WinClient.Presentation.ViewModels.Widgets;
 namespace WinClient.Presentation.Views.Widgets;
 
 /// <summary>
-/// The notification-area icon (J4): a click shows or hides the main window; its menu shows the
+/// The notification-area icon: a click shows or hides the main window; its menu shows the
 /// title and offers show/hide, the data folder and exit.
 /// </summary>
 public sealed partial class TrayIcon : UserControl, IDisposable

@@ -7,7 +7,7 @@ using WinUIEx;
 namespace WinClient.Presentation.Views.Pages.ConferencePreview;
 
 /// <summary>
-/// Content of the small preview window shown while sharing (J27): the main video and the
+/// Content of the small preview window shown while sharing: the main video and the
 /// microphone, camera, expand, minimize and leave controls.
 /// </summary>
 public sealed partial class ConferencePreviewPage : Page
