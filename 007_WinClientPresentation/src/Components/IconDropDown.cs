@@ -91,32 +91,32 @@ public sealed partial class IconDropDown : Control
 
     private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        var peDropDown = (IconDropDown)d;
+        var dropDown = (IconDropDown)d;
 
         // Subscribing to the new collection and unsubscribing from the old keeps only the current
         // source's changes feeding the menu.
         if (e.NewValue is INotifyCollectionChanged newCollection)
         {
-            newCollection.CollectionChanged += peDropDown.OnCollectionChanged;
+            newCollection.CollectionChanged += dropDown.OnCollectionChanged;
         }
 
         if (e.OldValue is INotifyCollectionChanged oldCollection)
         {
-            oldCollection.CollectionChanged -= peDropDown.OnCollectionChanged;
+            oldCollection.CollectionChanged -= dropDown.OnCollectionChanged;
         }
 
-        if (peDropDown.menuFlyout is not null)
+        if (dropDown.menuFlyout is not null)
         {
-            peDropDown.RemoveMenuItems();
-            peDropDown.AddMenuItems(peDropDown.ItemsSource ?? new List<SelectOptionDto>());
+            dropDown.RemoveMenuItems();
+            dropDown.AddMenuItems(dropDown.ItemsSource ?? new List<SelectOptionDto>());
         }
     }
 
     private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        var peDropDown = (IconDropDown)d;
+        var dropDown = (IconDropDown)d;
 
-        peDropDown.ResetMenuItemsSelection();
+        dropDown.ResetMenuItemsSelection();
     }
 
     /// <summary>

@@ -100,18 +100,18 @@ public sealed partial class ToggleButton : Microsoft.UI.Xaml.Controls.Primitives
     /// </summary>
     private static void OnSizeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        var petoggleButton = (ToggleButton)d;
+        var toggleButton = (ToggleButton)d;
 
-        petoggleButton.UpdateSize();
+        toggleButton.UpdateSize();
     }
 
     private static void OnTypeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        var petoggleButton = (ToggleButton)d;
+        var toggleButton = (ToggleButton)d;
 
-        if (petoggleButton.IsLoaded)
+        if (toggleButton.IsLoaded)
         {
-            petoggleButton.UpdateStyle();
+            toggleButton.UpdateStyle();
         }
     }
 
