@@ -61,7 +61,7 @@ public partial class HelloViewModel : PulseBasePageViewModel {
     private async Task<bool> OnSsoRegistrationProviderSelectedAsync( SsoProviderSelectedEventArgs args ) {
         // Returning true lets the single-provider sign-in proceed; the busy indicator stays up
         // until sign-in finishes.
-        await ( (ILoadingService)loadingService ).StartBusyIndicatorAsync();
+        await loadingService.StartBusyIndicatorAsync();
         return true;
     }
 
@@ -73,7 +73,7 @@ public partial class HelloViewModel : PulseBasePageViewModel {
         var provider = await promise.Task;
 
         if ( provider is not null ) {
-            await ( (ILoadingService)loadingService ).StartBusyIndicatorAsync();
+            await loadingService.StartBusyIndicatorAsync();
         }
         else {
             await NavigateToAsync<HelloViewModel>();
@@ -103,12 +103,12 @@ public partial class HelloViewModel : PulseBasePageViewModel {
 
             // Stopped before navigating so the success page does not open under a running busy
             // indicator.
-            await ( (ILoadingService)loadingService ).StopBusyIndicatorAsync();
+            await loadingService.StopBusyIndicatorAsync();
             await SendMessageAsync( new AuthenticationChangedMessage( true ) );
             await NavigateToAsync<SuccessSSOViewModel>();
         }
         else {
-            await ( (ILoadingService)loadingService ).StopBusyIndicatorAsync();
+            await loadingService.StopBusyIndicatorAsync();
         }
     }
 
