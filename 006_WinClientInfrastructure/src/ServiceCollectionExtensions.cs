@@ -137,9 +137,9 @@ public static class ServiceCollectionExtensions
         });
 
         // Pulse SDK Logging
-        FileInfo pulseLo = new(settings.PulseLogFilePath);
+        FileInfo pulseLogFile = new(settings.PulseLogFilePath);
         // The media-engine log directory must exist before its log file can be written.
-        pulseLo.Directory!.Create();
+        pulseLogFile.Directory!.Create();
         // GStreamer reads these variables when it initialises, so they must be set before the
         // media engine starts.
         Environment.SetEnvironmentVariable("GST_DEBUG_FILE_NO_COLOR", "1");

@@ -21,13 +21,13 @@ public static class EnumExtensions
         where T : Enum
     {
         ArgumentNullException.ThrowIfNull(value);
-        var reslut = (T)Enum.Parse(typeof(T), value.ToString()!, true);
-        if (!Enum.IsDefined(typeof(T), reslut))
+        var result = (T)Enum.Parse(typeof(T), value.ToString()!, true);
+        if (!Enum.IsDefined(typeof(T), result))
         {
             throw new ArgumentException($"'{value}' is not a named constant in enum {typeof(T).Name}");
         }
 
-        return reslut;
+        return result;
     }
 
     /// <summary>

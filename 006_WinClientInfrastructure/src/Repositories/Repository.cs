@@ -53,12 +53,12 @@ public abstract class Repository<TEntity> : Repository, IRepository<TEntity>
     /// <summary>
     /// Matches pattern (case-insensitive) in any of the given string properties; filtered in memory.
     /// </summary>
-    public async Task<IList<TEntity>> SearchByAsync(string pattern, params Func<TEntity, string>[] cbkPropertyReferences)
+    public async Task<IList<TEntity>> SearchByAsync(string pattern, params Func<TEntity, string>[] propertySelectors)
     {
         List<TEntity> entities = await Context.Set<TEntity>().ToListAsync().ConfigureAwait(false);
 
         return entities
-            .Where(e => cbkPropertyReferences.Any(p => p(e)?.Contains(pattern, StringComparison.OrdinalIgnoreCase) == true))
+            .Where(e => propertySelectors.Any(p => p(e)?.Contains(pattern, StringComparison.OrdinalIgnoreCase) == true))
             .ToList();
     }
 

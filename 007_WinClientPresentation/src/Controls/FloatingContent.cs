@@ -97,7 +97,7 @@ public class FloatingContent : ContentControl
         // becomes 150 in width 600.
         if (isOnTopLeft)
         {
-            SaleCanvas(e.PreviousSize, e.NewSize);
+            ScaleCanvas(e.PreviousSize, e.NewSize);
             return;
         }
 
@@ -188,7 +188,7 @@ public class FloatingContent : ContentControl
     /// <summary>
     /// Divides by the previous size; the caller skips a previous width of zero.
     /// </summary>
-    private void SaleCanvas(Size previousSize, Size newSize)
+    private void ScaleCanvas(Size previousSize, Size newSize)
     {
         var rateWidth = newSize.Width / previousSize.Width;
         var rateHeight = newSize.Height / previousSize.Height;

@@ -29,7 +29,7 @@ public interface IRepository<TEntity> : IRepository where TEntity : Entity<long>
     /// <summary>
     /// Each delegate picks one string property of the entity to match against pattern.
     /// </summary>
-    Task<IList<TEntity>> SearchByAsync(string pattern, params Func<TEntity, string>[] cbkPropertyReferences);
+    Task<IList<TEntity>> SearchByAsync(string pattern, params Func<TEntity, string>[] propertySelectors);
 
     void Add(TEntity entity);
 }

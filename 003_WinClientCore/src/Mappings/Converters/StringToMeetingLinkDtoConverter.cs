@@ -56,8 +56,8 @@ internal class StringToMeetingLinkDtoConverter : ITypeConverter<string, MeetingL
     /// </summary>
     private string? ToParamValue(string paramName, string query)
     {
-        NameValueCollection qscoll = HttpUtility.ParseQueryString(query);
-        string? key = qscoll.AllKeys.FirstOrDefault(key => key?.Equals(paramName, StringComparison.OrdinalIgnoreCase) == true);
-        return qscoll[key];
+        NameValueCollection queryParameters = HttpUtility.ParseQueryString(query);
+        string? key = queryParameters.AllKeys.FirstOrDefault(key => key?.Equals(paramName, StringComparison.OrdinalIgnoreCase) == true);
+        return queryParameters[key];
     }
 }

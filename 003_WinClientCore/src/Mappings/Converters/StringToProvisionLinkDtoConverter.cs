@@ -62,9 +62,9 @@ internal class StringToProvisionLinkDtoConverter : ITypeConverter<string, Provis
     /// </summary>
     private string? ToParamValue(string paramName, string query)
     {
-        NameValueCollection qscoll = HttpUtility.ParseQueryString(query);
-        string? key = qscoll.AllKeys.FirstOrDefault(key => key?.Equals(paramName, StringComparison.OrdinalIgnoreCase) == true);
-        return qscoll[key];
+        NameValueCollection queryParameters = HttpUtility.ParseQueryString(query);
+        string? key = queryParameters.AllKeys.FirstOrDefault(key => key?.Equals(paramName, StringComparison.OrdinalIgnoreCase) == true);
+        return queryParameters[key];
     }
 
     private string ToDecodedStr(string encodedStr)

@@ -49,8 +49,8 @@ internal class StringToSsoTokenDtoConverter : ITypeConverter<string, SsoTokenDto
 
     private string? ToParamValue(string paramName, string query)
     {
-        NameValueCollection qscoll = HttpUtility.ParseQueryString(query);
-        string? key = qscoll.AllKeys.FirstOrDefault(key => key?.Equals(paramName, StringComparison.OrdinalIgnoreCase) == true);
-        return qscoll[key];
+        NameValueCollection queryParameters = HttpUtility.ParseQueryString(query);
+        string? key = queryParameters.AllKeys.FirstOrDefault(key => key?.Equals(paramName, StringComparison.OrdinalIgnoreCase) == true);
+        return queryParameters[key];
     }
 }

@@ -6,20 +6,20 @@ namespace Quabelix.PulseSharp.Api.Domain
     /// </summary>
     public class AudioActivity
     {
-        private const float Mindb = -127f;
-        private const float Maxdb = 0f;
-        public AudioActivity(int voiceActivity, byte dbi)
+        private const float MinDb = -127f;
+        private const float MaxDb = 0f;
+        public AudioActivity(int voiceActivity, byte decibels)
         {
             float db;
             // Zero is treated as silence at -127 dB, not 0 dB. For example, 127 gives -127 dB and
             // a level of 0, 1 gives -1 dB and about 0.992, and 0 gives 0. Bytes above 127 give a
             // negative level.
-            if (dbi != 0)
-                db = dbi * -1f;
+            if (decibels != 0)
+                db = decibels * -1f;
             else
-                db = Mindb;
+                db = MinDb;
 
-            this.Level = InverseLerp(Mindb, Maxdb, db);
+            this.Level = InverseLerp(MinDb, MaxDb, db);
             this.Activity = voiceActivity != 0;
         }
 

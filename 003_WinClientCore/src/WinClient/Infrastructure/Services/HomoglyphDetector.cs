@@ -161,7 +161,7 @@ public class HomoglyphDetector
         // Both lookup sets are rebuilt from the lazily built tables on every call. The tables
         // themselves are created at most once per instance.
         var singleGlyphsSets = ToSingleGlyphSets(singleGlyphs.Value);
-        var mutilGlyphsSets = ToMultiGlyphSets(multiGlyphs.Value);
+        var multiGlyphsSets = ToMultiGlyphSets(multiGlyphs.Value);
 
         var iOriginal = 0;
         var iSuspect = 0;
@@ -169,7 +169,7 @@ public class HomoglyphDetector
         var result = new List<HomoglyphAttackDto>();
 
         // Pre-sort multi-glyph keys by length descending (longest match first)
-        var orderedMultiSets = mutilGlyphsSets
+        var orderedMultiSets = multiGlyphsSets
             .OrderByDescending(kv => kv.Key.Length)
             .ToArray();
 

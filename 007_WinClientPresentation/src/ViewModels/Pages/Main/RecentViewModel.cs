@@ -118,11 +118,11 @@ public partial class RecentViewModel :
 
     private void UpdateStarredMeetings(long conferenceId, bool starred)
     {
-        var toggleedStarredMeetings = Meetings
+        var toggledMeetings = Meetings
             .SelectMany(g => g)
             .Where(m => m.ConferenceId == conferenceId);
 
-        foreach (var meeting in toggleedStarredMeetings)
+        foreach (var meeting in toggledMeetings)
         {
             meeting.Starred = starred;
             // The change notice is raised explicitly after the assignment so bound star icons
