@@ -31,9 +31,9 @@ namespace Quabelix.PulseSharp.Internal
             // The switch is read once here. Changing the variable afterwards has no effect on this
             // instance. Only "true" (any case) or "1" turns logging on, and an unset variable
             // leaves it off.
-            var isEnabled = Environment.GetEnvironmentVariable(EnabledEnvironmentVariable);
-            this.isEnabled = string.Equals(isEnabled, "true", StringComparison.OrdinalIgnoreCase) ||
-                             string.Equals(isEnabled, "1", StringComparison.OrdinalIgnoreCase);
+            var enabledValue = Environment.GetEnvironmentVariable(EnabledEnvironmentVariable);
+            this.isEnabled = string.Equals(enabledValue, "true", StringComparison.OrdinalIgnoreCase) ||
+                             string.Equals(enabledValue, "1", StringComparison.OrdinalIgnoreCase);
 
             // Registering
             this.client.SsoRegistrationProviderSelected += this.Client_SsoRegistrationProviderSelected;

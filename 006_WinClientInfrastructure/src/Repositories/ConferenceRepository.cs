@@ -142,11 +142,11 @@ public class ConferenceRepository : Repository<Conference>, IConferenceRepositor
         // toggled flag and saves it at once.
         if (meeting is CloudSearchedMeetingModel)
         {
-            var star = meeting.ToConference(mapper, starred);
-            Context.Conferences.Add(star);
+            var newConference = meeting.ToConference(mapper, starred);
+            Context.Conferences.Add(newConference);
             await Context.SaveChangesAsync().ConfigureAwait(false);
 
-            return new SearchedMeetingModel(star);
+            return new SearchedMeetingModel(newConference);
         }
         
         var conference = await Context.Conferences

@@ -34,7 +34,7 @@ public class ConferencePreviewActivationHandler : ActivationHandler<ConferencePr
 
         // With two or more displays the preview targets the monitor showing the main window; with
         // one, TargetMonitor is left unchanged.
-        if (MultiScreen())
+        if (HasMultipleMonitors())
         {
             var monitor = appResolver.MainWindow.GetMonitor();
             conferencePreviewViewModel.TargetMonitor = monitor;
@@ -43,7 +43,7 @@ public class ConferencePreviewActivationHandler : ActivationHandler<ConferencePr
         return Task.FromResult(true);
     }
 
-    private bool MultiScreen()
+    private bool HasMultipleMonitors()
     {
         return DisplayEnumerationHelper.GetMonitors().Count() >= 2;
     }

@@ -22,7 +22,7 @@ public class ReceivePresentationActivationHandler : ActivationHandler<ReceivePre
     {
         // Runs only with dual screen enabled and at least two monitors, so First below always
         // finds a monitor other than the main window's.
-        if (args.EnableDualScreen && MultiScreen())
+        if (args.EnableDualScreen && HasMultipleMonitors())
         {
             // Prepare receive presentation window on the secondary monitor
             DisplayArea mainWindowArea = DisplayArea.GetFromWindowId(appResolver.MainWindow.AppWindow.Id, DisplayAreaFallback.Primary);
@@ -39,7 +39,7 @@ public class ReceivePresentationActivationHandler : ActivationHandler<ReceivePre
         return Task.FromResult(true);
     }
 
-    private bool MultiScreen()
+    private bool HasMultipleMonitors()
     {
         return DisplayEnumerationHelper.GetMonitors().Count() >= 2;
     }

@@ -14,8 +14,8 @@ namespace WinClient.Presentation.Controls
         {
             DefaultStyleKey = typeof(LoadingSpinner);
 
-            Loaded += this.Button_Loaded;
-            Unloaded += this.Button_Unloaded;
+            Loaded += this.LoadingSpinner_Loaded;
+            Unloaded += this.LoadingSpinner_Unloaded;
         }
 
         public static readonly DependencyProperty IsLoadingProperty =
@@ -34,7 +34,7 @@ namespace WinClient.Presentation.Controls
         /// Applies the state on load, because changes made before loading are not applied in the
         /// callback.
         /// </summary>
-        private void Button_Loaded(object sender, RoutedEventArgs e)
+        private void LoadingSpinner_Loaded(object sender, RoutedEventArgs e)
         {
             this.Update();
         }
@@ -43,10 +43,10 @@ namespace WinClient.Presentation.Controls
         /// After unloading, a reload does not refresh the state, since the Loaded handler is
         /// removed here.
         /// </summary>
-        private void Button_Unloaded(object sender, RoutedEventArgs e)
+        private void LoadingSpinner_Unloaded(object sender, RoutedEventArgs e)
         {
-            this.Loaded -= this.Button_Loaded;
-            this.Unloaded -= this.Button_Unloaded;
+            this.Loaded -= this.LoadingSpinner_Loaded;
+            this.Unloaded -= this.LoadingSpinner_Unloaded;
         }
 
         private static void IsLoadingChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -341,7 +341,7 @@ public class MicrophoneButton : Button
     private GradientStopCollection ComputeMeterGradients(double level, double delayedLevel)
     {
         // Fully transparent. It fills the part of the meter above the level or the held peak.
-        var purple = CommunityToolkit.WinUI.Helpers.ColorHelper.ToColor("#00000000");
+        var emptyColor = CommunityToolkit.WinUI.Helpers.ColorHelper.ToColor("#00000000");
         var delayedLevelColor = this.State == DeviceState.Muted ? (Color)Application.Current.Resources["Shades40"] : (Color)Application.Current.Resources["ExtendedGreen100"];
         // Muted uses grey shades and live uses green, so the meter still moves while muted but
         // reads as inactive.
@@ -356,7 +356,7 @@ public class MicrophoneButton : Button
                 instantLevelColor = this.Darken(instantLevelColor);
             }
 
-            purple = this.Darken(purple);
+            emptyColor = this.Darken(emptyColor);
         }
 
         // Without a separate peak band, stops at equal offsets give hard edges. For example, level
@@ -367,8 +367,8 @@ public class MicrophoneButton : Button
             {
                 new GradientStop { Offset = 0, Color = delayedLevelColor },
                 new GradientStop { Offset = level, Color = delayedLevelColor },
-                new GradientStop { Offset = level, Color = purple },
-                new GradientStop { Offset = 1, Color = purple },
+                new GradientStop { Offset = level, Color = emptyColor },
+                new GradientStop { Offset = 1, Color = emptyColor },
             };
         }
 
@@ -380,8 +380,8 @@ public class MicrophoneButton : Button
             new GradientStop { Offset = level, Color = delayedLevelColor },
             new GradientStop { Offset = level, Color = instantLevelColor },
             new GradientStop { Offset = delayedLevel, Color = instantLevelColor },
-            new GradientStop { Offset = delayedLevel, Color = purple },
-            new GradientStop { Offset = 1, Color = purple },
+            new GradientStop { Offset = delayedLevel, Color = emptyColor },
+            new GradientStop { Offset = 1, Color = emptyColor },
         };
     }
 }

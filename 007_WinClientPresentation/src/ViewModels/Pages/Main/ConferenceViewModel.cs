@@ -121,7 +121,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     /// <summary>
     /// The log calls of this class write through the view model's logger with named properties.
     /// </summary>
-    private ConferenceLog LoggerName => new(Logger);
+    private ConferenceLog Log => new(Logger);
 
     private readonly record struct ConferenceLog(ILogger Logger)
     {
@@ -357,7 +357,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         // automatic leave.
         if (connectionState.Is(ConnectionState.Disconnected) && !LeaveCommand.IsRunning)
         {
-            LoggerName.LogError("Conference unexpectedly ended", [
+            Log.LogError("Conference unexpectedly ended", [
                 new("Conference.Server", conference.Server),
                 new("Conference.Number", conference.Alias),
                 new("Conference.ParticipantName", conference.DisplayName)
@@ -531,7 +531,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
 
         resizeTask = null;
 
-        LoggerName.LogDebug($"ResizeSelfPrimary, ResizeMainVideo, ResizePreso | Height: {(int)e.NewSize.Height}, Width: {(int)e.NewSize.Width}");
+        Log.LogDebug($"ResizeSelfPrimary, ResizeMainVideo, ResizePreso | Height: {(int)e.NewSize.Height}, Width: {(int)e.NewSize.Width}");
     }
 
     /// <summary>
@@ -570,7 +570,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         // OnConnectionStateChanged.
         if (requestedByUser)
         {
-            LoggerName.LogInformation("Conference leaved by User", [
+            Log.LogInformation("Conference leaved by User", [
                 new("Conference.Server", conference.Server),
                 new("Conference.Number", conference.Alias),
                 new("Conference.ParticipantName", conference.DisplayName)
@@ -588,7 +588,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
 
         _ = ToggleDeviceMutedAsync(SelectedMicrophoneDevice, MicrophoneMuted);
 
-        LoggerName.LogDebug($"Microphone has been {(MicrophoneMuted ? "muted" : "unmuted")} by User");
+        Log.LogDebug($"Microphone has been {(MicrophoneMuted ? "muted" : "unmuted")} by User");
     }
 
     /// <summary>
@@ -604,11 +604,11 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
             {
                 await ToggleDeviceMutedAsync(SelectedMicrophoneDevice, true);
 
-                LoggerName.LogDebug("Microphone has been temporarily muted");
+                Log.LogDebug("Microphone has been temporarily muted");
             }
             catch (Exception ex)
             {
-                LoggerName.LogError(ex, "Microphone cannot be temporarily muted");
+                Log.LogError(ex, "Microphone cannot be temporarily muted");
             }
         }
     }
@@ -624,11 +624,11 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
             {
                 await ToggleDeviceMutedAsync(SelectedMicrophoneDevice, false);
 
-                LoggerName.LogDebug("Microphone has been temporarily unmuted");
+                Log.LogDebug("Microphone has been temporarily unmuted");
             }
             catch (Exception ex)
             {
-                LoggerName.LogError(ex, "Microphone cannot be temporarily unmuted");
+                Log.LogError(ex, "Microphone cannot be temporarily unmuted");
             }
         }
     }
@@ -642,7 +642,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
 
         _ = ToggleDeviceMutedAsync(SelectedCameraDevice, CameraMuted);
 
-        LoggerName.LogDebug($"Video has been {(CameraMuted ? "muted" : "unmuted")} by User");
+        Log.LogDebug($"Video has been {(CameraMuted ? "muted" : "unmuted")} by User");
     }
 
     [RelayCommand]
@@ -751,7 +751,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Telephone keys tones cannot be sent", [new("Digits", digits)]);
+            Log.LogError(ex, "Telephone keys tones cannot be sent", [new("Digits", digits)]);
         }
     }
 
@@ -770,7 +770,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Locking meeting by Host cannot be performed", [
+            Log.LogError(ex, "Locking meeting by Host cannot be performed", [
                 new("MeetingLocked", !MeetingLocked)
             ]);
         }
@@ -790,7 +790,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Admitting all participants cannot be performed");
+            Log.LogError(ex, "Admitting all participants cannot be performed");
         }
     }
 
@@ -803,7 +803,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Lowering hand for all participants cannot be performed");
+            Log.LogError(ex, "Lowering hand for all participants cannot be performed");
         }
     }
 
@@ -816,7 +816,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Disconnecting of all participants cannot be performed");
+            Log.LogError(ex, "Disconnecting of all participants cannot be performed");
         }
     }
 
@@ -830,7 +830,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Muting audio for all participants cannot be performed");
+            Log.LogError(ex, "Muting audio for all participants cannot be performed");
         }
     }
 
@@ -843,7 +843,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Allowing/Dissallowing all participants to unmute their audio cannot be performed");
+            Log.LogError(ex, "Allowing/Dissallowing all participants to unmute their audio cannot be performed");
         }
     }
 
@@ -865,7 +865,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Admitting a paricipant cannot be performed", [new(nameof(participant), participant)]);
+            Log.LogError(ex, "Admitting a paricipant cannot be performed", [new(nameof(participant), participant)]);
         }
     }
 
@@ -878,7 +878,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Disconnecting of a paricipant cannot be performed", [new(nameof(participant), participant)]);
+            Log.LogError(ex, "Disconnecting of a paricipant cannot be performed", [new(nameof(participant), participant)]);
         }
     }
 
@@ -902,7 +902,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Muting/Unmuting video of a paricipant cannot be performed", [new(nameof(participant), participant)]);
+            Log.LogError(ex, "Muting/Unmuting video of a paricipant cannot be performed", [new(nameof(participant), participant)]);
         }
     }
 
@@ -925,7 +925,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Muting/Unmuting audio of a paricipant cannot be performed", [new(nameof(participant), participant)]);
+            Log.LogError(ex, "Muting/Unmuting audio of a paricipant cannot be performed", [new(nameof(participant), participant)]);
         }
     }
 
@@ -938,7 +938,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Lowering hand for a paricipant cannot be performed", [new(nameof(participant), participant)]);
+            Log.LogError(ex, "Lowering hand for a paricipant cannot be performed", [new(nameof(participant), participant)]);
         }
     }
 
@@ -954,7 +954,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Sporlighting a paricipant cannot be performed", [new(nameof(participant), participant)]);
+            Log.LogError(ex, "Sporlighting a paricipant cannot be performed", [new(nameof(participant), participant)]);
         }
     }
 
@@ -967,7 +967,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Making a paricipant Host cannot be performed", [new(nameof(participant), participant)]);
+            Log.LogError(ex, "Making a paricipant Host cannot be performed", [new(nameof(participant), participant)]);
         }
     }
 
@@ -980,7 +980,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Making a paricipant Guest cannot be performed", [new(nameof(participant), participant)]);
+            Log.LogError(ex, "Making a paricipant Guest cannot be performed", [new(nameof(participant), participant)]);
         }
     }
 
@@ -999,7 +999,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Sending text message to all participants cannot be performed", [new(nameof(messageText), messageText)]);
+            Log.LogError(ex, "Sending text message to all participants cannot be performed", [new(nameof(messageText), messageText)]);
         }
     }
 
@@ -1020,7 +1020,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Sending text message to a single participant cannot be performed", [new(nameof(item), item)]);
+            Log.LogError(ex, "Sending text message to a single participant cannot be performed", [new(nameof(item), item)]);
         }
     }
 
@@ -1039,7 +1039,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, "Opening message link cannot be performed", [new(nameof(uri), uri)]);
+            Log.LogError(ex, "Opening message link cannot be performed", [new(nameof(uri), uri)]);
         }
     }
 
@@ -1073,7 +1073,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         await ConnectCameraDeviceAsync();
         await ConnectSpeakerDeviceAsync();
 
-        LoggerName.LogDebug("Devices have been connected");
+        Log.LogDebug("Devices have been connected");
 
         // The preview refreshes only after every device has been applied.
         SelfViewViewModel.UpdatePreview();
@@ -1087,7 +1087,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         await DisconnectDeviceAsync(SelectedMicrophoneDevice);
         await DisconnectDeviceAsync(SelectedSpeakerDevice);
 
-        LoggerName.LogDebug("Devices have been disconnected");
+        Log.LogDebug("Devices have been disconnected");
     }
 
     [RelayCommand]
@@ -1096,7 +1096,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         // The video containers are handed back before the page clears them.
         await ReleaseVideoAsync();
 
-        LoggerName.LogDebug("Video has been released");
+        Log.LogDebug("Video has been released");
     }
 
     [RelayCommand]
@@ -1106,7 +1106,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         // user's mute state.
         await ConnectDeviceAsync(SelectedCameraDevice, CameraMuted);
 
-        LoggerName.LogDebug($"Camera device has been picked by User ({SelectedCameraDevice?.Uid})");
+        Log.LogDebug($"Camera device has been picked by User ({SelectedCameraDevice?.Uid})");
     }
 
     [RelayCommand]
@@ -1118,11 +1118,11 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
             // shown even if the switch failed.
             await ConnectDeviceAsync(SelectedMicrophoneDevice, MicrophoneMuted);
 
-            LoggerName.LogDebug($"Microphone has been picked by User ({SelectedMicrophoneDevice?.Uid})");
+            Log.LogDebug($"Microphone has been picked by User ({SelectedMicrophoneDevice?.Uid})");
         }
         catch (Exception ex)
         {
-            LoggerName.LogError(ex, $"Microphone picking cannot be performed ({SelectedMicrophoneDevice?.Uid})");
+            Log.LogError(ex, $"Microphone picking cannot be performed ({SelectedMicrophoneDevice?.Uid})");
         }
     }
 
@@ -1131,7 +1131,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         await ConnectDeviceAsync(SelectedSpeakerDevice);
 
-        LoggerName.LogDebug($"Speaker has been picked by User ({SelectedSpeakerDevice?.Uid})");
+        Log.LogDebug($"Speaker has been picked by User ({SelectedSpeakerDevice?.Uid})");
     }
 
     [RelayCommand]
@@ -1145,7 +1145,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         {
             defaultApplicationUri = new Uri($"ms-settings:privacy-{uri}");
             
-            LoggerName.LogInformation($"{nameof(defaultApplicationUri)} is [{uri}]");
+            Log.LogInformation($"{nameof(defaultApplicationUri)} is [{uri}]");
         }
         else
         {
