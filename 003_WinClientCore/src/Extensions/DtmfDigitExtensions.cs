@@ -12,5 +12,5 @@ public static class DtmfDigitExtensions
     /// <summary>
     /// A member with no Display name gives an empty string.
     /// </summary>
-    public static string GetLetters(this DtmfDigit digit) => ((Enum)digit).GetDisplayName() ?? string.Empty;
+    public static string GetLetters(this DtmfDigit digit) => digit.GetDisplayName() ?? string.Empty;
 }

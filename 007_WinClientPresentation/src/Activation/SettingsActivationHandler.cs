@@ -39,6 +39,6 @@ public class SettingsActivationHandler(IAppResolver appResolver, ISettingsNaviga
     var xCoordinate = center.X + width / 2;
     var yCoordinate = center.Y + 45;
 
-    appResolver.SettingsWindow.Move((int)xCoordinate, (int)yCoordinate);
+    appResolver.SettingsWindow.Move((int)xCoordinate, yCoordinate);
   }
 }

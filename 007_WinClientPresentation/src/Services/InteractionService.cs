@@ -476,7 +476,7 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
     {
       var contentPanel = (StackPanel)XamlReader.Load(
         "<StackPanel\r\n    xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\"\r\n    xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\"\r\n    xmlns:controls=\"using:WinClient.Presentation.Controls\"\r\n    xmlns:components=\"using:WinClient.Presentation.Components\">\r\n    " +
-        providers.Select(provider => (string)
+        providers.Select(provider =>
             $"<components:Button\r\n                Size=\"Small\"\r\n                Margin=\"0 {(providers.First().Equals(provider) ? "7" : "17")} 0 0\"\r\n                HorizontalAlignment=\"Stretch\"\r\n                Content=\"{EscapeXamlAttribute(provider)}\"\r\n                Type=\"Primary\" />").JoinWith(string.Empty) +
         "\r\n</StackPanel>\r\n");
 

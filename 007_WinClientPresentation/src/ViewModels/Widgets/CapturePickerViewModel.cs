@@ -131,7 +131,7 @@ public partial class CapturePickerViewModel : BaseViewModel
       await Task.Delay(100);
 
       using DisplayCaptureShot snapShot = new(
-        ((Microsoft.UI.Xaml.Window)appResolver.MainWindow).Compositor);
+        appResolver.MainWindow.Compositor);
 
       // A null capture item means the monitor cannot be captured. The tile is left without a
       // snapshot and the method ends.
@@ -189,7 +189,7 @@ public partial class CapturePickerViewModel : BaseViewModel
       }
 
       using DisplayCaptureShot snapShot = new(
-        ((Microsoft.UI.Xaml.Window)appResolver.MainWindow).Compositor);
+        appResolver.MainWindow.Compositor);
 
       // A null capture item means the window cannot be captured. The tile is left without a
       // snapshot and the method ends.

@@ -69,7 +69,7 @@ namespace WinClient.Presentation.Views.Widgets
             }
             set
             {
-                this.SetValue(MessageProperty, (string)value);
+                this.SetValue(MessageProperty, value);
             }
         }
 
@@ -85,7 +85,7 @@ namespace WinClient.Presentation.Views.Widgets
             }
             set
             {
-                this.SetValue(PositionProperty, (global::Microsoft.UI.Xaml.Thickness)value);
+                this.SetValue(PositionProperty, value);
             }
         }
 
@@ -101,7 +101,7 @@ namespace WinClient.Presentation.Views.Widgets
             }
             set
             {
-                this.SetValue(IsLoadingProperty, (bool)value);
+                this.SetValue(IsLoadingProperty, value);
             }
         }
 
@@ -117,7 +117,7 @@ namespace WinClient.Presentation.Views.Widgets
             }
             set
             {
-                this.SetValue(IsSpinningProperty, (bool)value);
+                this.SetValue(IsSpinningProperty, value);
             }
         }
 
@@ -134,7 +134,7 @@ namespace WinClient.Presentation.Views.Widgets
             }
             set
             {
-                this.SetValue(DismissCommandProperty, (global::System.Windows.Input.ICommand)value);
+                this.SetValue(DismissCommandProperty, value);
             }
         }
     }

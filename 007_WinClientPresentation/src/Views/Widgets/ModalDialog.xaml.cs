@@ -32,11 +32,11 @@ namespace WinClient.Presentation.Views.Widgets
         {
             get
             {
-                return (object)this.GetValue(SecondaryActionProperty);
+                return this.GetValue(SecondaryActionProperty);
             }
             set
             {
-                this.SetValue(SecondaryActionProperty, (object)value);
+                this.SetValue(SecondaryActionProperty, value);
             }
         }
         public bool CancelOnEscape { get; set; } = false;

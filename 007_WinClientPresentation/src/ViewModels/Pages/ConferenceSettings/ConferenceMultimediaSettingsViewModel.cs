@@ -357,7 +357,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
     [InterceptCommand]
     private Task MenuBackAsync()
     {
-        return (Task)this.NavigationService.GoBackAsync();
+        return this.NavigationService.GoBackAsync();
     }
 
     [RelayCommand(CanExecute = nameof(CanSave))]

@@ -799,7 +799,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
             DispatchAsync(() =>
             {
                 IsRegistering = args.State == ConnectionState.Connecting;
-                RegisterDelay = (args.State == ConnectionState.Reconnecting) ? (ulong)args.NextReconnectSeconds : Convert.ToUInt64(0);
+                RegisterDelay = (args.State == ConnectionState.Reconnecting) ? args.NextReconnectSeconds : 0UL;
             });
         }
         #endregion

@@ -96,7 +96,7 @@ public partial class SendPresentationControlsViewModel : BaseRecipientViewModel
         double x = monitor.WorkArea.X + ((monitor.ScreenSize.X - window.MinWidth) / 2);
         // Shifted up 4 pixels so the bar sits flush against the top edge of the work area.
         int y = monitor.WorkArea.Y - 4;
-        window.Move((int)x, (int)y);
+        window.Move((int)x, y);
     }
 
     private void SetWindowLocation(WindowDto window)
