@@ -89,11 +89,9 @@ public class PulseDirectory : IDisposable
     /// <returns>Authenticated name.</returns>
     public ActionResult<string> GetDisplayName()
     {
-        string? displayName = null;
-
         // On failure the result may carry a null name, so callers should check the result before
         // reading it.
-        return new ActionResult<string>(client.QueryDisplayName(out displayName), displayName);
+        return new ActionResult<string>(client.QueryDisplayName(out string? displayName), displayName);
     }
 
     /// <summary>
@@ -102,9 +100,7 @@ public class PulseDirectory : IDisposable
     /// <returns>The FQDN of the connected server.</returns>
     public ActionResult<string> GetConnectedServer()
     {
-        string? server = null;
-
-        return new ActionResult<string>(client.QueryConnectedServer(out server), server);
+        return new ActionResult<string>(client.QueryConnectedServer(out string? server), server);
     }
 
     /// <summary>

@@ -22,11 +22,9 @@ public class DisplayService : IDisplayService
             // Any failure, such as an invalid handle or capture not being supported, is swallowed
             // and returns null.
             var interop = GraphicsCaptureItem.As<IGraphicsCaptureItemInterop>();
-            GraphicsCaptureItem item;
-            var temp = hwnd;
             var guid = GraphicsCaptureItemGuid;
-            var pointer = interop.CreateForWindow(temp, ref guid);
-            item = GraphicsCaptureItem.FromAbi(pointer);
+            var pointer = interop.CreateForWindow(hwnd, ref guid);
+            var item = GraphicsCaptureItem.FromAbi(pointer);
             // The wrapper holds its own reference, so the reference returned by the factory is
             // released to avoid leaking the COM object.
             Marshal.Release(pointer);
@@ -41,11 +39,9 @@ public class DisplayService : IDisplayService
         try
         {
             var interop = GraphicsCaptureItem.As<IGraphicsCaptureItemInterop>();
-            GraphicsCaptureItem item;
-            var temp = hmon;
             var guid = GraphicsCaptureItemGuid;
-            var pointer = interop.CreateForMonitor(temp, ref guid);
-            item = GraphicsCaptureItem.FromAbi(pointer);
+            var pointer = interop.CreateForMonitor(hmon, ref guid);
+            var item = GraphicsCaptureItem.FromAbi(pointer);
             Marshal.Release(pointer);
             return item;
         }

@@ -215,12 +215,11 @@ public static class WindowExtensions
     /// Setting GWLP_HWNDPARENT sets the owner, not a parent; the owned window stays above its owner
     /// and is minimized with it.
     /// </summary>
-    public static void SetOwner(this Window window, IntPtr otherWindowHwnd)
+    public static void SetOwner(this Window window, IntPtr ownerHwnd)
     {
         IntPtr childWindowHwnd = window.GetWindowHandle();
-        IntPtr parentWindowHwnd = otherWindowHwnd;
 
-        NativeHelper.TryExecute(() => NativeMethods.SetWindowLongPtr(childWindowHwnd, NativeMethods.GWLP_HWNDPARENT, parentWindowHwnd));
+        NativeHelper.TryExecute(() => NativeMethods.SetWindowLongPtr(childWindowHwnd, NativeMethods.GWLP_HWNDPARENT, ownerHwnd));
     }
     /// <summary>
     /// GetWindowLongPtr is the 64-bit entry point, so this call relies on a 64-bit process.

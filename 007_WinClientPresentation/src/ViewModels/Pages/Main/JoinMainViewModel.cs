@@ -531,14 +531,11 @@ private async Task JoinAsync()
     // stage 3: join the conference
     if (await meetingOrchestrator.JoinAsync(conference).ConfigureAwait(false))
     {
-        // The same conference instance is updated and passed on to the conference page.
-        var conferenceDto = conference;
-
         // stage 4: get conference information
         var conferenceInfo = await meetingOrchestrator.GetConferenceInfoAsync();
 
-        // stage 5: initiate conference dto
-        conferenceDto.Initiate(
+        // stage 5: initiate conference dto; the same instance is passed on to the conference page
+        conference.Initiate(
             conferenceInfo,
             cameraMuted: CameraDeviceState is DeviceState.Muted,
             microphoneMuted: MicrophoneDeviceState is DeviceState.Muted,
