@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using Quabelix.PulseSharp.Api.Domain;
+using Quabelix.PulseSharp.Api.Domain.Constants;
 using Quabelix.PulseSharp.Internal.Extensions;
 
 namespace Quabelix.PulseSharp.Api
@@ -20,7 +21,7 @@ namespace Quabelix.PulseSharp.Api
         {
             // The pipe name here must match the one used by WriteLine, or written lines never
             // reach this reader; 16384 is passed as the buffer size.
-            var nativeHandle = PulseSharp.NativeMethods.PulseIPC.pulse_ipc_new("PulseWinClientSSOPipe", 16384u);
+            var nativeHandle = PulseSharp.NativeMethods.PulseIPC.pulse_ipc_new(PulseDefaults.SsoPipe, 16384u);
             // The native call returns no error code, so success is always reported; a zero handle
             // is not detected here.
             return new ActionResult<nint>(PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS, nativeHandle);
@@ -84,7 +85,7 @@ namespace Quabelix.PulseSharp.Api
         public static ActionResult WriteLine(string line)
         {
             // Writes by pipe name rather than handle, so it needs no Open call in this process.
-            var code = PulseSharp.NativeMethods.PulseIPC.pulse_ipc_write_line("PulseWinClientSSOPipe", line);
+            var code = PulseSharp.NativeMethods.PulseIPC.pulse_ipc_write_line(PulseDefaults.SsoPipe, line);
             return new ActionResult(code);
         }
     }

@@ -255,11 +255,9 @@ public static class WindowExtensions
     /// </summary>
     public static bool EnsureVisible(this WindowDto window)
     {
-        const int SW_RESTORE = 9;
-
         var isMinimized = NativeHelper.Execute(() => NativeMethods.IsIconic(window.Handle));
         if (isMinimized)
-            return NativeHelper.Execute(() => NativeMethods.ShowWindow(window.Handle, SW_RESTORE));
+            return NativeHelper.Execute(() => NativeMethods.ShowWindow(window.Handle, NativeMethods.SW_RESTORE));
 
         return true;
     }
