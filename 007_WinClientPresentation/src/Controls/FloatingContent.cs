@@ -24,6 +24,21 @@ public class FloatingContent : ContentControl
 
         SizeChanged += FloatingContent_SizeChanged;
         Unloaded += FloatingContent_Unloaded;
+        Loaded += FloatingContent_Loaded;
+    }
+
+    private void FloatingContent_Loaded(object sender, RoutedEventArgs e)
+    {
+        if (border is not null)
+        {
+            border.ManipulationDelta -= Border_ManipulationDelta;
+            border.ManipulationDelta += Border_ManipulationDelta;
+        }
+
+        SizeChanged -= FloatingContent_SizeChanged;
+        SizeChanged += FloatingContent_SizeChanged;
+        Unloaded -= FloatingContent_Unloaded;
+        Unloaded += FloatingContent_Unloaded;
     }
 
     /// <summary>
@@ -82,7 +97,7 @@ public class FloatingContent : ContentControl
         // becomes 150 in width 600.
         if (isOnTopLeft)
         {
-            SaleCanvas(e.PreviousSize, e.NewSize);
+            ScaleCanvas(e.PreviousSize, e.NewSize);
             return;
         }
 
@@ -173,7 +188,7 @@ public class FloatingContent : ContentControl
     /// <summary>
     /// Divides by the previous size; the caller skips a previous width of zero.
     /// </summary>
-    private void SaleCanvas(Size previousSize, Size newSize)
+    private void ScaleCanvas(Size previousSize, Size newSize)
     {
         var rateWidth = newSize.Width / previousSize.Width;
         var rateHeight = newSize.Height / previousSize.Height;

@@ -61,7 +61,7 @@ public partial class HelloViewModel : PulseBasePageViewModel {
     private async Task<bool> OnSsoRegistrationProviderSelectedAsync( SsoProviderSelectedEventArgs args ) {
         // Returning true lets the single-provider sign-in proceed; the busy indicator stays up
         // until sign-in finishes.
-        await ( (ILoadingService)loadingService ).StartBusyIndicatorAsync();
+        await loadingService.StartBusyIndicatorAsync();
         return true;
     }
 
@@ -73,7 +73,7 @@ public partial class HelloViewModel : PulseBasePageViewModel {
         var provider = await promise.Task;
 
         if ( provider is not null ) {
-            await ( (ILoadingService)loadingService ).StartBusyIndicatorAsync();
+            await loadingService.StartBusyIndicatorAsync();
         }
         else {
             await NavigateToAsync<HelloViewModel>();
@@ -93,8 +93,8 @@ public partial class HelloViewModel : PulseBasePageViewModel {
         using IServiceScope scope = serviceProvider.CreateAsyncScope();
         var identity = scope.ServiceProvider.GetRequiredService<IIdentityService>();
 
-        // On failure nothing is stopped or navigated here, so the page stays open for another
-        // attempt.
+        // On failure only the busy indicator is stopped and nothing is navigated here, so the page
+        // stays open for another attempt.
         var success = await identity.SignInSSOAsync( endpoint ).ConfigureAwait( false );
         if ( success ) {
             // The display name is read from the same scope's Settings, after sign-in, so the
@@ -103,9 +103,12 @@ public partial class HelloViewModel : PulseBasePageViewModel {
 
             // Stopped before navigating so the success page does not open under a running busy
             // indicator.
-            await ( (ILoadingService)loadingService ).StopBusyIndicatorAsync();
+            await loadingService.StopBusyIndicatorAsync();
             await SendMessageAsync( new AuthenticationChangedMessage( true ) );
             await NavigateToAsync<SuccessSSOViewModel>();
+        }
+        else {
+            await loadingService.StopBusyIndicatorAsync();
         }
     }
 
