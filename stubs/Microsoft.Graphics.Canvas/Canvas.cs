@@ -50,14 +50,14 @@ public sealed class CanvasBitmap : ICanvasResourceCreator, IDisposable
         Device = device;
         this.pixels = pixels;
         Size = new Size(width, height);
-        SizeInPixels = new BitmapSize { Width = (uint)width, Height = (uint)height };
     }
 
     public CanvasDevice Device { get; }
 
     public Size Size { get; }
 
-    public BitmapSize SizeInPixels { get; }
+    /// <summary>The stand-in's bitmaps are at 96 DPI, so their pixel size is their size.</summary>
+    public BitmapSize SizeInPixels => new() { Width = (uint)Size.Width, Height = (uint)Size.Height };
 
     public static CanvasBitmap CreateFromBytes(ICanvasResourceCreator resourceCreator, byte[] bytes, int widthInPixels, int heightInPixels, DirectXPixelFormat format)
     {
