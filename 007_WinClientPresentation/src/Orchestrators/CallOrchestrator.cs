@@ -169,12 +169,12 @@ public class CallOrchestrator : ICallOrchestrator, IDisposable
 
     private async Task LaunchDialogAsync(IncomingCall incomingCall)
     {
-        // The ring sound stops on dispose, which happens when the dialog is answered or closed.
-        var callSound = audioService.RingCall();
-
         var callerAndConfAlias = incomingCall.RemoteDisplayName + Environment.NewLine + incomingCall.RemoteAlias;
 
         await interactionService.CloseDialogAsync().ConfigureAwait(false);
+
+        // The ring sound stops on dispose, which happens when the dialog is answered or closed.
+        var callSound = audioService.RingCall();
 
         // The dialog is not awaited so that the caller can start waiting on the signal; the
         // continuation emits the answer.
