@@ -342,18 +342,18 @@ public class MicrophoneButton : Button
     {
         // Fully transparent. It fills the part of the meter above the level or the held peak.
         var emptyColor = CommunityToolkit.WinUI.Helpers.ColorHelper.ToColor("#00000000");
-        var delayedLevelColor = this.State == DeviceState.Muted ? (Color)Application.Current.Resources["Shades40"] : (Color)Application.Current.Resources["ExtendedGreen100"];
+        var instantLevelColor = this.State == DeviceState.Muted ? (Color)Application.Current.Resources["Shades40"] : (Color)Application.Current.Resources["ExtendedGreen100"];
         // Muted uses grey shades and live uses green, so the meter still moves while muted but
         // reads as inactive.
-        var instantLevelColor = this.State == DeviceState.Muted ? (Color)Application.Current.Resources["Shades20"] : (Color)Application.Current.Resources["ExtendedGreen90"];
+        var delayedLevelColor = this.State == DeviceState.Muted ? (Color)Application.Current.Resources["Shades20"] : (Color)Application.Current.Resources["ExtendedGreen90"];
 
         if (this.IsPointerOver)
         {
             // Under hover, only the muted colors are darkened, while the green stays as it is.
             if (this.State == DeviceState.Muted)
             {
-                delayedLevelColor = this.Darken(delayedLevelColor);
                 instantLevelColor = this.Darken(instantLevelColor);
+                delayedLevelColor = this.Darken(delayedLevelColor);
             }
 
             emptyColor = this.Darken(emptyColor);
@@ -365,8 +365,8 @@ public class MicrophoneButton : Button
         {
             return new GradientStopCollection
             {
-                new GradientStop { Offset = 0, Color = delayedLevelColor },
-                new GradientStop { Offset = level, Color = delayedLevelColor },
+                new GradientStop { Offset = 0, Color = instantLevelColor },
+                new GradientStop { Offset = level, Color = instantLevelColor },
                 new GradientStop { Offset = level, Color = emptyColor },
                 new GradientStop { Offset = 1, Color = emptyColor },
             };
@@ -376,10 +376,10 @@ public class MicrophoneButton : Button
         // 0.7 gives solid up to 0.3, the instant color from 0.3 to 0.7, and transparent above 0.7.
         return new GradientStopCollection
         {
-            new GradientStop { Offset = 0, Color = delayedLevelColor },
-            new GradientStop { Offset = level, Color = delayedLevelColor },
+            new GradientStop { Offset = 0, Color = instantLevelColor },
             new GradientStop { Offset = level, Color = instantLevelColor },
-            new GradientStop { Offset = delayedLevel, Color = instantLevelColor },
+            new GradientStop { Offset = level, Color = delayedLevelColor },
+            new GradientStop { Offset = delayedLevel, Color = delayedLevelColor },
             new GradientStop { Offset = delayedLevel, Color = emptyColor },
             new GradientStop { Offset = 1, Color = emptyColor },
         };
