@@ -73,16 +73,16 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         if (GuestsCanUnmute == false)
         {
-            var started = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.AllowToUnmuteAll);
-            if (started)
+            var allowed = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.AllowToUnmuteAll);
+            if (allowed)
             {
                 GuestsCanUnmute = true;
             }
         }
         else
         {
-            var stopped = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.DisallowToUnmuteAll);
-            if (stopped)
+            var disallowed = await meetingOrchestrator.ExecuteActionAsync(MeetingAction.DisallowToUnmuteAll);
+            if (disallowed)
             {
                 GuestsCanUnmute = false;
             }
@@ -93,14 +93,14 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     /// Lowers every raised hand in turn and stops at the first failure, so hands after a failed one
     /// stay raised and no retry happens.
     /// </summary>
-    private async Task AllCamerasMutedAsync()
+    private async Task LowerAllRaisedHandsAsync()
     {
         // HandRaisedParticipants is enumerated across awaits, so if it is changed while a call is
         // pending the enumeration may throw.
         foreach (var participant in ParticipantViewModel.HandRaisedParticipants)
         {
-            var muted = await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.LowerHand, participant.Uid);
-            if (muted is false)
+            var lowered = await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.LowerHand, participant.Uid);
+            if (lowered is false)
             {
                 break;
             }

@@ -799,7 +799,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await AllCamerasMutedAsync();
+            await LowerAllRaisedHandsAsync();
         }
         catch (Exception ex)
         {
