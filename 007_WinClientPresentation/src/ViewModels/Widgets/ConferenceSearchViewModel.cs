@@ -144,7 +144,7 @@ public partial class ConferenceSearchViewModel : BaseRecipientViewModel, IRecipi
     {
         try
         {
-            var query = await this.serviceProvider.RunInScopeAsync<IConferenceRepository, IList<IGrouping<string, SearchedMeetingModel>>>(async conferenceRepo =>
+            var searchResults = await this.serviceProvider.RunInScopeAsync<IConferenceRepository, IList<IGrouping<string, SearchedMeetingModel>>>(async conferenceRepo =>
             {
                 return await conferenceRepo.SearchAsync(searchQuery).ConfigureAwait(true);
             });
@@ -152,7 +152,7 @@ public partial class ConferenceSearchViewModel : BaseRecipientViewModel, IRecipi
             // The grouped collection is replaced rather than refilled, so the raised change
             // notification is what makes the bound list pick up the new results; without it the
             // view keeps the old instance.
-            this.SearchedConferences = new ObservableGroupedCollection<string, SearchedMeetingModel>(query);
+            this.SearchedConferences = new ObservableGroupedCollection<string, SearchedMeetingModel>(searchResults);
             this.OnPropertyChanged(nameof(this.SearchedConferences));
         }
         catch (FeatureDisabledException exception)

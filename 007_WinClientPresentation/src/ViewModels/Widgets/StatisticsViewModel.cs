@@ -227,8 +227,8 @@ public partial class StatisticsViewModel : BaseViewModel
 
     private static void RefreshRoundtripTime(
         StatisticsModel statistics,
-        MediaStatisticsSent statsRx)
+        MediaStatisticsSent statsTx)
     {
-        statistics.RoundtripTime.Received = statsRx.RoundtripTime;
+        statistics.RoundtripTime.Received = statsTx.RoundtripTime;
     }
 }

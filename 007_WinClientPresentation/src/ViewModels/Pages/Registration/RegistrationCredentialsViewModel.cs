@@ -111,13 +111,13 @@ public partial class RegistrationCredentialsViewModel(
         var endpoint = new EndpointDto(settings.Alias, settings.Host);
 
         // Create the user credentials
-        using var username = new CredentialDto(FormViewModel.UserName, FormViewModel.Password.ToSecureString());
+        using var credential = new CredentialDto(FormViewModel.UserName, FormViewModel.Password.ToSecureString());
         // The endpoint comes from settings rather than the form on this page, as the previous page
         // stored it.
-        var login = new LoginDto(endpoint, username);
+        var login = new LoginDto(endpoint, credential);
 
         // Store the credentials for future use
-        await identityService.StoreLoginCredentialAsync(username).ConfigureAwait(false);
+        await identityService.StoreLoginCredentialAsync(credential).ConfigureAwait(false);
 
         // Sign-in to home node
         if (await identityService.SignInAsync(login))

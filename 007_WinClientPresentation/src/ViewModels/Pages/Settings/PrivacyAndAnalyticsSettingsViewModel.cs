@@ -48,8 +48,8 @@ namespace WinClient.Presentation.ViewModels.Pages.Settings
 
             // Short-circuit: a restart is attempted only when the change could not be applied in
             // place because the process lacks elevated rights. Either path counts as success.
-            var restarted = TryEnableCrashDumpsCollecting() || processRunner.TryRestart(elevated: true);
-            if (!restarted)
+            var applied = TryEnableCrashDumpsCollecting() || processRunner.TryRestart(elevated: true);
+            if (!applied)
             {
                 // Reverting the property raises the change callback again, so the reverted value
                 // is also saved to settings.
