@@ -852,16 +852,16 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         // A null participant looks up a null id; if no matching participant is found, the command
         // does nothing.
-        var p = ParticipantViewModel.WaitingParticipants.FirstOrDefault(w => w.Uid == participant?.Uid);
+        var waitingParticipant = ParticipantViewModel.WaitingParticipants.FirstOrDefault(w => w.Uid == participant?.Uid);
 
-        if (p is null)
+        if (waitingParticipant is null)
         {
             return;
         }
 
         try
         {
-            await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.Admit, p.Uid);
+            await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.Admit, waitingParticipant.Uid);
         }
         catch (Exception ex)
         {

@@ -117,9 +117,9 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
             SplashService = splashService;
             LoadingService = loadingService;
 
-            var (menuItems, settings) = ComposeNavigationMenuItems();
+            var (menuItems, settingsItem) = ComposeNavigationMenuItems();
             NavigationMenuItems.AddRange(menuItems);
-            settingsNavigationMenuItem = settings;
+            settingsNavigationMenuItem = settingsItem;
 
             TrayIconViewModel = trayIconViewModel;
             AccountViewModel = accountViewModel;
@@ -254,7 +254,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
             // spinner behind. Events are detached and the orchestrators disposed only when
             // sign-out and the navigation reset both succeed, so a cancelled close keeps call
             // handling alive.
-            async Task<bool> continueCheckClosing()
+            async Task<bool> TryCloseAsync()
             {
                 await LoadingService.StartBusyIndicatorAsync();
                 await settingsLoadingService.StartBusyIndicatorAsync();
@@ -276,7 +276,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
                 return continueClosing;
             }
 
-            async Task<bool> disconnecting()
+            async Task<bool> DisconnectAsync()
             {
                 await DisconnectConferenceCommand.ExecuteAsync(false);
 
@@ -292,15 +292,15 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
                 // running and keeps the window open.
                 return
                     await InteractionService.DisplayConfirmDialogAsync(title, description, DialogButton.YesNo) &&
-                    await disconnecting() &&
-                    await continueCheckClosing();
+                    await DisconnectAsync() &&
+                    await TryCloseAsync();
             }
 
             // A close requested while registration is connecting is refused outright, without any
             // prompt.
             if (IsRegistering) return false;
 
-            return await continueCheckClosing();
+            return await TryCloseAsync();
         }
 
         [RelayCommand]
@@ -504,10 +504,10 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
                     return;
                 }
 
-                var requiredService = serviceProvider.GetRequiredService<Settings>();
+                var settings = serviceProvider.GetRequiredService<Settings>();
                 // Nothing is applied unless the user accepts the prompt. The prompt is shown with
                 // the current alias.
-                if (!await InteractionService.DisplayUserProvisionPromptDialogAsync(provisionLink, requiredService.Alias))
+                if (!await InteractionService.DisplayUserProvisionPromptDialogAsync(provisionLink, settings.Alias))
                 {
                     Logger.LogApplication("User cancelled provisioning the configuration for the link \"{0}\"", provisionLinkUrl);
                     return;
@@ -582,8 +582,8 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 
             await LoadingService.StartBusyIndicatorAsync();
 
-            var requiredService = serviceProvider.GetRequiredService<IIdentityService>();
-            if (await requiredService.SignOutAsync(true))
+            var identityService = serviceProvider.GetRequiredService<IIdentityService>();
+            if (await identityService.SignOutAsync(true))
             {
                 Messenger.Send(new AuthenticationChangedMessage(false));
                 if (!settings.AllowUnregisteredMode)
@@ -817,7 +817,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
         /// settings item has no PageType, so page matching never selects it. Relatives lists the
         /// items passed to Activate alongside each item.
         /// </summary>
-        private (IList<NavigationItemModel> menuItems, NavigationItemModel settings) ComposeNavigationMenuItems()
+        private (IList<NavigationItemModel> menuItems, NavigationItemModel settingsItem) ComposeNavigationMenuItems()
         {
             var recentItem = new NavigationItemModel
             {

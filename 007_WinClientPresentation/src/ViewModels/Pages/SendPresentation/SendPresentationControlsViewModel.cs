@@ -106,8 +106,8 @@ public partial class SendPresentationControlsViewModel : BaseRecipientViewModel
         var windowDpi = window.Dpi;
         // Centers the bar over the shared window, scaling by DPI over 96; at 144 DPI a 1000 pixel
         // window with MinWidth 400 gives an offset of 450.
-        var windowWidthInEffectivePixel = (windowSizeInRealPixel.Width - this.window.MinWidth) / 2d * windowDpi.DpiX / 96d;
-        double x = windowPosInRealPixel.X + windowWidthInEffectivePixel;
+        var offsetX = (windowSizeInRealPixel.Width - this.window.MinWidth) / 2d * windowDpi.DpiX / 96d;
+        double x = windowPosInRealPixel.X + offsetX;
         // The y value is the shared window's top edge as it is, with no DPI scaling.
         this.window.Move((int)x, windowPosInRealPixel.Y);
     }

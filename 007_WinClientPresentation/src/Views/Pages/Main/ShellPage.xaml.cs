@@ -61,7 +61,7 @@ public sealed partial class ShellPage : Page
         TrayIcon.Title = "TrayIcon_PopupTitle".GetLocalized().FormatWith(this.window.Title);
 
         windowManager = WindowManager.Get(this.window);
-        windowManager.WindowMessageReceived += Manager_WindowMessageReceived;
+        windowManager.WindowMessageReceived += WindowManager_WindowMessageReceived;
     }
 
     public void Receive(MainWindowToggledMessage message)
@@ -131,7 +131,7 @@ public sealed partial class ShellPage : Page
     private void OnUnloaded(object sender, RoutedEventArgs e)
     {
         window.Closed -= MainWindow_Closed;
-        windowManager.WindowMessageReceived -= Manager_WindowMessageReceived;
+        windowManager.WindowMessageReceived -= WindowManager_WindowMessageReceived;
 
         Unloaded -= OnUnloaded;
     }
@@ -164,7 +164,7 @@ public sealed partial class ShellPage : Page
     }
     #endregion
 
-    private void Manager_WindowMessageReceived(object? sender, WindowMessageEventArgs e)
+    private void WindowManager_WindowMessageReceived(object? sender, WindowMessageEventArgs e)
     {
         // 0x00A3 is WM_NCLBUTTONDBLCLK. Marking it handled outside a call stops a title bar
         // double-click from maximizing the fixed-size window.
