@@ -99,9 +99,7 @@ public partial class RegistrationFailureViewModel : PulseBasePageViewModel
             var descriptionTemplate = "Join_TlsDegradeWarnModalDescription".GetLocalized();
             var description = descriptionTemplate.FormatWith(args.Host, args.Reason);
 
-            bool confirmed = await InteractionService.DisplayConfirmDialogAsync(title, description, DialogButton.OKCancel).ConfigureAwait(false);
-
-            return confirmed;
+            return await InteractionService.DisplayConfirmDialogAsync(title, description, DialogButton.OKCancel).ConfigureAwait(false);
         }
 
         var errorTitle = "Join_TlsDegradeErrModalTitle".GetLocalized();

@@ -104,7 +104,7 @@ public partial class AdvancedSettingsViewModel : SettingsBasePageViewModel, IRec
 
         // The dialog's answer comes back through Receive as a DialogResponseMessage; the restart
         // itself happens there.
-        var restart = await this.activationService
+        await this.activationService
             .ActivateAsync<DialogWindow>(new DialogActivatedEventArgs(
                     "DevTools_RestartModalTitle".GetLocalized(),
                     "Appearance_ConfirmationDialog".GetLocalized(),
