@@ -13,7 +13,8 @@ namespace WinClient.Presentation.Components;
 
 /// <summary>
 /// Single-choice picker that mirrors ItemsSource into ToggleMenuFlyoutItems and matches items to
-/// SelectedItem by Text, so two options with the same Text are treated as one.
+/// SelectedItem by Text, so two options with the same Text make RemoveMenuItem and
+/// ResetMenuItemsSelection throw.
 /// </summary>
 [TemplatePart(Name = MenuFlyoutPartName, Type = typeof(MenuFlyout))]
 public sealed class DropDown : Control

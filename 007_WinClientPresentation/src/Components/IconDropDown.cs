@@ -121,7 +121,7 @@ public sealed partial class IconDropDown : Control
 
     /// <summary>
     /// Items are matched by Text, not by reference, so two options with the same Text make
-    /// RemoveMenuItem and ResetMenuItemsSelection throw.
+    /// RemoveMenuItem throw.
     /// </summary>
     private void OnCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
     {

@@ -120,7 +120,7 @@ namespace WinClient.Presentation.Controls
         /// </summary>
         private void UpdateState()
         {
-            // Unmuted maps to VideoOffNo, and every other state, including the silenced ones, maps
+            // Active maps to VideoOffNo, and every other state, including the silenced ones, maps
             // to VideoOffYes.
             IconType = IsEnabled ? State switch
             {
@@ -140,7 +140,7 @@ namespace WinClient.Presentation.Controls
 
             this.Foreground = foregroundBrush;
 
-            // PreFlight only changes the Unmuted background, which becomes TransparentBlack
+            // PreFlight only changes the Active background, which becomes TransparentBlack
             // instead of Shades100.
             var backgroundBrush = IsEnabled ? State switch
             {
@@ -154,7 +154,7 @@ namespace WinClient.Presentation.Controls
         }
 
         /// <summary>
-        /// The default is Unmuted, and the callback only fires when the value differs, so the
+        /// The default is Active, and the callback only fires when the value differs, so the
         /// initial icon and colours are applied when the button is loaded.
         /// </summary>
         public static readonly DependencyProperty StateProperty = DependencyProperty.Register(nameof(State), typeof(DeviceState),

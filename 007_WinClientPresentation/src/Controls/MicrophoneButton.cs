@@ -140,7 +140,7 @@ public class MicrophoneButton : Button
     protected override void OnPointerEntered(PointerRoutedEventArgs e)
     {
         base.OnPointerEntered(e);
-        // Hover only changes Foreground for Unmuted and Muted. Other states keep whatever
+        // Hover only changes Foreground for Active and Muted. Other states keep whatever
         // UpdateState set.
         this.Foreground = this.State is DeviceState.Active or DeviceState.Muted
             ? new SolidColorBrush((Color)Application.Current.Resources["Shades00"])
@@ -373,7 +373,7 @@ public class MicrophoneButton : Button
         }
 
         // This case assumes level is at most delayedLevel. For example, level 0.3 with a peak of
-        // 0.7 gives solid up to 0.3, the instant color from 0.3 to 0.7, and transparent above 0.7.
+        // 0.7 gives solid up to 0.3, the peak color from 0.3 to 0.7, and transparent above 0.7.
         return new GradientStopCollection
         {
             new GradientStop { Offset = 0, Color = instantLevelColor },

@@ -14,7 +14,7 @@ public class DeviceStateToBoolConverter : IValueConverter
     {
         if (value is DeviceState deviceState)
         {
-            // The parameter is a comma-separated list of state names, for example "On,Off". A name
+            // The parameter is a comma-separated list of state names, for example "Muted,Revoked". A name
             // that is not a DeviceState makes ParseEnum decide the outcome.
             var options = parameter?.ToString()?
                 .Split(",", StringSplitOptions.RemoveEmptyEntries)

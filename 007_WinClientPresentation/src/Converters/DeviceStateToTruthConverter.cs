@@ -10,7 +10,7 @@ namespace WinClient.Presentation.Converters;
 public partial class DeviceStateToTruthConverter : DependencyObject, IValueConverter
 {
     /// <summary>
-    /// The default is DeviceState.None, so an unset converter is true only for Unknown.
+    /// The default is DeviceState.None, so an unset converter is true only for None.
     /// </summary>
     public static readonly DependencyProperty TruthValueProperty =
         DependencyProperty.Register("TruthValue", typeof(DeviceState), typeof(DeviceStateToTruthConverter), new PropertyMetadata(DeviceState.None));

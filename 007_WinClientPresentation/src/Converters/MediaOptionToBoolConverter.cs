@@ -15,7 +15,7 @@ namespace WinClient.Presentation.Converters
         {
             if (value is MediaOption mediaOption)
             {
-                // Empty entries are skipped, so "Active,,Idle" is read as two names and a null
+                // Empty entries are skipped, so "Video,,Audio" is read as two names and a null
                 // parameter matches nothing.
                 var options = parameter?.ToString()?.Split(",", StringSplitOptions.RemoveEmptyEntries).Select(s => s.ParseEnum<MediaOption>()) ?? Array.Empty<MediaOption>();
                 return options.Contains(mediaOption);

@@ -7,7 +7,7 @@ namespace WinClient.Presentation.Converters
 {
     /// <summary>
     /// Visible when the bound MediaOption is named in the comma-separated parameter, for example
-    /// "Active,Broadcasting". Otherwise collapsed.
+    /// "Audio,Preso". Otherwise collapsed.
     /// </summary>
     public class MediaOptionToVisibilityConverter : MicrosoftWUX.Data.IValueConverter
     {

@@ -306,7 +306,7 @@ public class DeviceOrchestrator : IDeviceOrchestrator
             if (device is not null)
             {
                 // Denied access takes precedence over the error code. Only when access is granted
-                // does DeviceInUse map to Busy, and every other error maps to Faulted.
+                // does PULSE_ERROR_DEVICE_BUSY map to Busy, and every other error maps to Error.
                 device.State = !privacyService.IsDeviceAccessGranted(device.Type)
                     ? DeviceState.Revoked
                     : error == PulseErrorType.PULSE_ERROR_DEVICE_BUSY
@@ -408,8 +408,8 @@ public class DeviceOrchestrator : IDeviceOrchestrator
         }
         catch (PulseDeviceSessionException e)
         {
-            // As in the other connect and disconnect paths, a failure maps to AccessDenied first,
-            // then Busy or Faulted. ReportDeviceFailureAsync accepts exactly these three states.
+            // As in the other connect and disconnect paths, a failure maps to Revoked first,
+            // then Busy or Error. ReportDeviceFailureAsync accepts exactly these three states.
             return privacyService.IsDeviceAccessGranted(deviceModel.Type)
                 ? e.Error == PulseErrorType.PULSE_ERROR_DEVICE_BUSY ? DeviceState.Busy : DeviceState.Error
                 : DeviceState.Revoked;
@@ -490,7 +490,7 @@ public class DeviceOrchestrator : IDeviceOrchestrator
             return DeviceState.Active;
         }
 
-        // A device that is neither active nor muted cannot be toggled, so it is marked Faulted and
+        // A device that is neither active nor muted cannot be toggled, so it is marked Error and
         // reported as a fault.
         return DeviceState.Error;
     }

@@ -165,7 +165,7 @@ public partial class ConferenceSearchViewModel : BaseRecipientViewModel, IRecipi
 
     private async Task JoinAsync(SearchedMeetingModel meeting)
     {
-        // only a search history item are joinable if they are valid
+        // a typed address with no match is joinable only if it is a valid alias
         if (meeting is NoSearchedMeetingModel && !this.IsAliasQualified(meeting.Alias))
         {
             await this.interactionService.DisplayErrorDialogAsync(ResourceExtensions.GetLocalized("Error"), ResourceExtensions.GetLocalized("Search_QueryErrorModalDescription").FormatWith(meeting.Alias)).ConfigureAwait(false);

@@ -24,7 +24,7 @@ public partial class RegistrationFormViewModel : BaseValidatorViewModel,
     /// </summary>
     private readonly PulseErrorType[] hostErrors = [PulseErrorType.PULSE_ERROR_NET_COULDNT_RESOLVE_HOST, PulseErrorType.PULSE_ERROR_NET_COULDNT_CONNECT];
     /// <summary>
-    /// PARSE_SUCCESS means no server error, so the custom validators pass.
+    /// PULSE_SUCCESS means no server error, so the custom validators pass.
     /// </summary>
     private PulseErrorDto pulseError = new(PulseErrorType.PULSE_SUCCESS, "");
 

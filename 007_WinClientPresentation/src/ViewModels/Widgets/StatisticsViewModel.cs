@@ -8,7 +8,7 @@ using WinClient.Presentation.ViewModels.Pages.Base;
 namespace WinClient.Presentation.ViewModels.Widgets;
 
 /// <summary>
-/// View model for the <see cref="Views.Widgets.StatisticsPopup" />.
+/// View model for the <see cref="Views.Widgets.StatisticsView" />.
 /// </summary>
 public partial class StatisticsViewModel : BaseViewModel
 {
@@ -131,7 +131,7 @@ public partial class StatisticsViewModel : BaseViewModel
         };
 
         // Max picks the highest enum value, which matches the worst quality only while CallQuality
-        // is declared in order from Okay to Bad.
+        // is declared in order from Good to Terrible.
         MediaStatisticsModel.Quality.Type.Received = received.Max(GetQuality);
         // Min of the percentages follows the worst stream, so 0.5, 4 and 1 give 96.
         MediaStatisticsModel.Quality.Percentage.Received = received.Min(GetPercentage);

@@ -55,7 +55,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
 
     /// <summary>
     /// Mute takes precedence over the device's own state. With no camera selected, the state reads
-    /// as Faulted.
+    /// as Error.
     /// </summary>
     public DeviceState CameraDeviceState => CameraMuted ? DeviceState.Muted : SelectedCameraDevice?.State ?? DeviceState.Error;
     public DeviceState MicrophoneDeviceState => MicrophoneMuted ? DeviceState.Muted : SelectedMicrophoneDevice?.State ?? DeviceState.Error;

@@ -269,8 +269,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
 
     /// <summary>
     /// Terminate runs before the upsert, so the stored attended meeting always carries its
-    /// terminated state. Save happens only after the upsert completes; if either call throws, the
-    /// exception surfaces through ReleaseVideosAsync's Task.WhenAll.
+    /// terminated state. Save happens only after the upsert completes.
     /// </summary>
     private async Task PersistConferenceAsync()
     {

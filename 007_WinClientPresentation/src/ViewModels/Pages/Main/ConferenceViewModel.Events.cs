@@ -443,7 +443,7 @@ public partial class ConferenceViewModel :
             {
                 case DeviceType.Camera:
                 {
-                    // A fault marks the selected device as Warning rather than Busy. Notifications
+                    // A fault marks the selected device as Error rather than Busy. Notifications
                     // follow the same rules as for busy devices.
                     if (SelectedCameraDevice?.Uid == args.Uid)
                     {

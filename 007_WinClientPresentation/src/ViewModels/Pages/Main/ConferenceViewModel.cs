@@ -347,10 +347,6 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         ChatViewModel.OnConferenceChanged(conference);
     }
 
-    /// <summary>
-    /// Sound and vibration are stopped on the dispatcher queue because this handler may run off the
-    /// UI thread.
-    /// </summary>
     partial void OnConnectionStateChanged(ConnectionState connectionState)
     {
         // Only a disconnect that our own leave did not cause is logged, toasted and followed by an
@@ -558,8 +554,8 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     }
     
     /// <summary>
-    /// Leave is only possible while connecting or connected; after Failed or Ended the command is
-    /// disabled.
+    /// Leave is only possible while connecting, connected or reconnecting; once disconnecting or
+    /// disconnected the command is disabled.
     /// </summary>
     private bool CanLeaveConference() => connectionState.IsOneOf(ConnectionState.Connecting, ConnectionState.Connected, ConnectionState.Reconnecting);
 
@@ -1082,7 +1078,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     [RelayCommand]
     private async Task DisconnectDevicesAsync()
     {
-        // The camera is cleared and then muted, then the microphone and the speaker are cleared.
+        // The camera, then the microphone and then the speaker are cleared.
         await DisconnectDeviceAsync(SelectedCameraDevice);
         await DisconnectDeviceAsync(SelectedMicrophoneDevice);
         await DisconnectDeviceAsync(SelectedSpeakerDevice);

@@ -620,7 +620,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 		}
 
 		/// <summary>
-		/// Acquires the video resources (self and peers' videos) used for meetings
+		/// Acquires the video resources (main and presentation videos) used for meetings
 		/// </summary>
 		/// <returns></returns>
 		[RelayCommand, InterceptCommand]
@@ -631,7 +631,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 		}
 
 		/// <summary>
-		/// Releases the video resources (self and peers' videos) used for meetings
+		/// Releases the video resources (main and presentation videos) used for meetings
 		/// </summary>
 		/// <returns></returns>
 		[RelayCommand, InterceptCommand]

@@ -89,14 +89,14 @@ public ObservableCollection<DeviceModel> MicrophoneDevices { get; set; } = [];
 public ObservableCollection<DeviceModel> SpeakerDevices { get; set; } = [];
 
 /// <summary>
-/// Muted takes priority over the device's own state. A missing camera is shown as Faulted.
+/// Muted takes priority over the device's own state. A missing camera is shown as Error.
 /// </summary>
 public DeviceState CameraDeviceState => CameraMuted
     ? DeviceState.Muted
     : SelectedCameraDevice?.State ?? DeviceState.Error;
 
 /// <summary>
-/// Muted takes priority over the device's own state. A missing microphone is shown as Faulted.
+/// Muted takes priority over the device's own state. A missing microphone is shown as Error.
 /// </summary>
 public DeviceState MicrophoneDeviceState => MicrophoneMuted
     ? DeviceState.Muted

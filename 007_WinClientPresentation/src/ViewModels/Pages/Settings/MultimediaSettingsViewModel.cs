@@ -70,7 +70,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
     private DeviceModel? selectedCameraDevice;
 
     /// <summary>
-    /// A missing camera selection reads as Faulted, so the preview stays off and the UI shows an
+    /// A missing camera selection reads as Error, so the preview stays off and the UI shows an
     /// error state rather than a null.
     /// </summary>
     public DeviceState CameraDeviceState => SelectedCameraDevice?.State ?? DeviceState.Error;
@@ -91,7 +91,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
     private nint selfPreviewHandle;
 
     /// <summary>
-    /// True only for Connected; Busy, Revoked, Faulted or no camera all hide the self-preview.
+    /// True only for Active; Busy, Revoked, Error or no camera all hide the self-preview.
     /// </summary>
     public bool SelfPreviewActive => CameraDeviceState.Is(DeviceState.Active);
 
