@@ -50,8 +50,8 @@ public class AdminProvisionActivationHandler : ActivationHandler<Microsoft.UI.Xa
             var isTrustedOrigin = processRunner.IsTrustedOrigin();
             if (isTrustedOrigin == true)
             {
-                var mainViewModel = serviceProvider.GetRequiredService<ShellViewModel>();
-                await mainViewModel.LinkAdminProvisioningCommand.ExecuteAsync(provisioningLink).ConfigureAwait(continueOnCapturedContext: false);
+                var shellViewModel = serviceProvider.GetRequiredService<ShellViewModel>();
+                await shellViewModel.LinkAdminProvisioningCommand.ExecuteAsync(provisioningLink).ConfigureAwait(continueOnCapturedContext: false);
             }
             else if (isTrustedOrigin == false)
             {

@@ -41,8 +41,8 @@ public class MeetingLinkActivationHandler : ActivationHandler<LaunchActivatedEve
     {
         // The cast assumes the activation data is protocol data, which the protocol check in
         // CanHandleInternal guards.
-        IProtocolActivatedEventArgs cmdLineArgs = (IProtocolActivatedEventArgs)AppInstance.GetCurrent().GetActivatedEventArgs().Data;
-        string meetingLink = cmdLineArgs.Uri.ToString();
+        IProtocolActivatedEventArgs protocolArgs = (IProtocolActivatedEventArgs)AppInstance.GetCurrent().GetActivatedEventArgs().Data;
+        string meetingLink = protocolArgs.Uri.ToString();
 
         ShellViewModel shellViewModel = serviceProvider.GetRequiredService<ShellViewModel>();
 

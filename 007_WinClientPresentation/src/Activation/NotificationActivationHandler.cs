@@ -36,9 +36,9 @@ public class NotificationActivationHandler : ActivationHandler<LaunchActivatedEv
 
     protected override async Task<bool> HandleInternalAsync(LaunchActivatedEventArgs args)
     {
-        AppActivationArguments cmdLineArgs = AppInstance.GetCurrent().GetActivatedEventArgs();
+        AppActivationArguments activationArgs = AppInstance.GetCurrent().GetActivatedEventArgs();
         // The cast relies on the activation kind checked in CanHandleInternal.
-        AppNotificationActivatedEventArgs activatedArgs = (AppNotificationActivatedEventArgs)cmdLineArgs.Data;
+        AppNotificationActivatedEventArgs activatedArgs = (AppNotificationActivatedEventArgs)activationArgs.Data;
 
         notificationManager.PerformNotification(activatedArgs);
 

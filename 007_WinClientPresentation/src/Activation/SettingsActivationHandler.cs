@@ -33,11 +33,11 @@ public class SettingsActivationHandler(IAppResolver appResolver, ISettingsNaviga
   /// </summary>
   private void SetWindowLocation()
   {
-    var center = appResolver.MainWindow.AppWindow.Position;
+    var position = appResolver.MainWindow.AppWindow.Position;
     double width = appResolver.MainWindow.Width;
 
-    var xCoordinate = center.X + width / 2;
-    var yCoordinate = center.Y + 45;
+    var xCoordinate = position.X + width / 2;
+    var yCoordinate = position.Y + 45;
 
     appResolver.SettingsWindow.Move((int)xCoordinate, yCoordinate);
   }

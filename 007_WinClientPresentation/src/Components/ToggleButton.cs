@@ -44,8 +44,8 @@ public sealed partial class ToggleButton : Microsoft.UI.Xaml.Controls.Primitives
     {
         DefaultStyleKey = typeof(ToggleButton);
 
-        Loaded += Button_Loaded;
-        Unloaded += Button_Unloaded;
+        Loaded += ToggleButton_Loaded;
+        Unloaded += ToggleButton_Unloaded;
 
         UpdateSize();
     }
@@ -83,15 +83,15 @@ public sealed partial class ToggleButton : Microsoft.UI.Xaml.Controls.Primitives
         set => SetValue(RightIconProperty, value);
     }
 
-    private void Button_Loaded(object? sender, RoutedEventArgs e)
+    private void ToggleButton_Loaded(object? sender, RoutedEventArgs e)
     {
         UpdateStyle();
     }
 
-    private void Button_Unloaded(object? sender, RoutedEventArgs e)
+    private void ToggleButton_Unloaded(object? sender, RoutedEventArgs e)
     {
-        Loaded -= Button_Loaded;
-        Unloaded -= Button_Unloaded;
+        Loaded -= ToggleButton_Loaded;
+        Unloaded -= ToggleButton_Unloaded;
     }
 
     /// <summary>

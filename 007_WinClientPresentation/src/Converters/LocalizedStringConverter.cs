@@ -12,9 +12,9 @@ namespace WinClient.Presentation.Converters
     {
         public object Convert(object value, Type targetType, object parameter, string language)
         {
-            if (value is string propertyName)
+            if (value is string resourceKey)
             {
-                return propertyName.GetLocalized();
+                return resourceKey.GetLocalized();
             }
 
             return null;

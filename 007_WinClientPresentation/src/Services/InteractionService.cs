@@ -150,8 +150,8 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
       }
 
       // Takes the last Button, so the open-log button has to stay last in the XAML above.
-      var LogsButton = contentPanel.FindDescendants().OfType<Microsoft.UI.Xaml.Controls.Button>().Last();
-      LogsButton.Click += OpenLogMessages;
+      var logsButton = contentPanel.FindDescendants().OfType<Microsoft.UI.Xaml.Controls.Button>().Last();
+      logsButton.Click += OpenLogMessages;
 
       // The description goes into the Run after the XAML is parsed, so it needs no XAML escaping.
       // The template must keep exactly one Paragraph holding one Run, or Single throws.
@@ -164,7 +164,7 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
       // completes.
       await dialog.ShowAsync();
       copyButton.Click -= OnCopyClick;
-      LogsButton.Click -= OpenLogMessages;
+      logsButton.Click -= OpenLogMessages;
     }, DispatcherQueuePriority.Normal);
   }
 
@@ -234,20 +234,20 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
       void OnPinChanged(object _, RoutedEventArgs args) =>
         dialog.IsPrimaryButtonEnabled = IsPasswordValid(pinBox!.Password);
 
-      void OnDialogChanged(object _, TextChangedEventArgs args) =>
+      void OnTextChanged(object _, TextChangedEventArgs args) =>
         dialog.IsPrimaryButtonEnabled = !textField!.Text.IsNullOrEmptyOrWhiteSpace();
 
       if (pinBox != null)
         pinBox.PasswordChanged += OnPinChanged;
       else if (textField != null)
-        textField.TextChanged += OnDialogChanged;
+        textField.TextChanged += OnTextChanged;
 
       var response = await dialog.ShowAsync();
 
       if (pinBox != null)
         pinBox.PasswordChanged -= OnPinChanged;
       else if (textField != null)
-        textField.TextChanged -= OnDialogChanged;
+        textField.TextChanged -= OnTextChanged;
 
       // Anything other than OK yields null, so callers can tell a cancel from an answer.
       return response != ContentDialogResult.Primary
@@ -931,11 +931,11 @@ public class InteractionService : IMainInteractionService, ISettingsInteractionS
       // window comes to the front. The await happens afterwards.
       var asyncOperation = dialog.ShowAsync();
       BringWindowToFront();
-      var commandToken = await asyncOperation;
+      var dialogResult = await asyncOperation;
       dialog.PreviewKeyDown -= OnPreviewKeyDown;
       // Close and Escape both map to cancelCommand, which is null when no cancel button was
       // requested.
-      return commandToken switch
+      return dialogResult switch
       {
         ContentDialogResult.Primary => primaryCommand,
         ContentDialogResult.Secondary => secondaryCommand,

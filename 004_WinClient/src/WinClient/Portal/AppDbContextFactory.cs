@@ -48,17 +48,15 @@ namespace WinClient.Portal
                                             .Retrieve(databaseSettings.VaultName)
                                             .SecurePassword;
 
-            var connection = new Microsoft.Data.Sqlite.SqliteConnectionStringBuilder()
+            var connectionStringBuilder = new Microsoft.Data.Sqlite.SqliteConnectionStringBuilder()
             {
                 DataSource = databaseSettings.DataSource,
                 Password = databaseSettings.Password.ToPlainString(),
             };
 
-            var connectionString = connection.ConnectionString;
-
             var builder = new DbContextOptionsBuilder<ApplicationDbContext>();
             // Migrations live in the context's own assembly, not the startup project.
-            builder.UseSqlite(connectionString, sqlOptions =>
+            builder.UseSqlite(connectionStringBuilder.ConnectionString, sqlOptions =>
                                                 sqlOptions.MigrationsAssembly(typeof(ApplicationDbContext).Assembly.FullName));
             return new ApplicationDbContext(builder.Options, new DateTimeService());
         }

@@ -29,10 +29,10 @@ public static class TitleBarHelper
             // If the theme is not specified, derive it from the system background color.
             if (theme == ElementTheme.Default)
             {
-                var systemTheme = new UISettings().GetColorValue(UIColorType.Background);
+                var systemBackground = new UISettings().GetColorValue(UIColorType.Background);
                 // Only a pure white system background counts as light; any other colour yields
                 // dark.
-                theme = systemTheme == Colors.White ? ElementTheme.Light : ElementTheme.Dark;
+                theme = systemBackground == Colors.White ? ElementTheme.Light : ElementTheme.Dark;
             }
 
             // If the theme is still not specified, use the app's theme.
@@ -93,14 +93,14 @@ public static class TitleBarHelper
             // Insets arrive in physical pixels, but XAML widths are in effective pixels. For
             // example, a right inset of 276 at scale 1.5 gives a column 184 wide.
             var scaleAdjustment = titleBar.XamlRoot.RasterizationScale;
-            var LeftInset = window.AppWindow.TitleBar.LeftInset / scaleAdjustment;
-            var RightInset = window.AppWindow.TitleBar.RightInset / scaleAdjustment;
+            var leftInset = window.AppWindow.TitleBar.LeftInset / scaleAdjustment;
+            var rightInset = window.AppWindow.TitleBar.RightInset / scaleAdjustment;
 
             // A negative inset leaves both padding columns as they were.
-            if (LeftInset >= 0 && RightInset >= 0)
+            if (leftInset >= 0 && rightInset >= 0)
             {
-                leftPaddingColumn.Width = new GridLength(LeftInset);
-                rightPaddingColumn.Width = new GridLength(RightInset);
+                leftPaddingColumn.Width = new GridLength(leftInset);
+                rightPaddingColumn.Width = new GridLength(rightInset);
             }
 
             var rectArray = new RectInt32[interactiveElements.Length];
