@@ -392,7 +392,7 @@ namespace WinClient.Portal
                 string? @namespace = exception.TargetSite?.DeclaringType?.Namespace;
                 if (namespaces.Any(n => @namespace?.StartsWith(n, StringComparison.InvariantCulture) == true))
                 {
-                    ((ILoggerExtra)startup.GetService<ILoggerFactory>().Create("FirstChanceException")).Error(exception);
+                    startup.GetService<ILoggerFactory>().Create("FirstChanceException").Error(exception);
                 }
             }
             catch
