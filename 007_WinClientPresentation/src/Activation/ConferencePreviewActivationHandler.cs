@@ -36,8 +36,7 @@ public class ConferencePreviewActivationHandler : ActivationHandler<ConferencePr
         // one, TargetMonitor is left unchanged.
         if (HasMultipleMonitors())
         {
-            var monitor = appResolver.MainWindow.GetMonitor();
-            conferencePreviewViewModel.TargetMonitor = monitor;
+            conferencePreviewViewModel.TargetMonitor = appResolver.MainWindow.GetMonitor();
         }
 
         return Task.FromResult(true);

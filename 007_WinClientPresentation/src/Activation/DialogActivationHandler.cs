@@ -33,8 +33,7 @@ public class DialogActivationHandler : ActivationHandler<DialogActivatedEventArg
             dialogPage.ViewModel.Style = args.Style;
 
             // Center the dialog to the current selected monitor
-            MonitorDto monitor = appResolver.SettingsWindow.GetMonitor();
-            dialogPage.ViewModel.TargetMonitor = monitor;
+            dialogPage.ViewModel.TargetMonitor = appResolver.SettingsWindow.GetMonitor();
         }
 
         return Task.FromResult(true);

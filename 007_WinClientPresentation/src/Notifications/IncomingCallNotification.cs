@@ -35,7 +35,7 @@ public class IncomingCallNotification(IAppResolver appResolver, IServiceProvider
 
         // The IncomingCall scenario with a looping sound keeps the toast ringing until the user
         // acts or it times out.
-        var payload = new AppNotificationBuilder()
+        return new AppNotificationBuilder()
             .SetScenario(AppNotificationScenario.IncomingCall)
             .SetAudioEvent(AppNotificationSoundEvent.Call10, AppNotificationAudioLooping.Loop)
             .SetDuration(AppNotificationDuration.Long)
@@ -57,8 +57,6 @@ public class IncomingCallNotification(IAppResolver appResolver, IServiceProvider
                 .AddArgument("CallInfo", stringifiedCallDto)
                 .SetButtonStyle(AppNotificationButtonStyle.Success))
             .BuildNotification().Payload;
-
-        return payload;
     }
 
     /// <inheritdoc/>

@@ -33,7 +33,7 @@ public class MissedCallNotification(IAppResolver appResolver, IServiceProvider s
 
         // The IncomingCall scenario is reused with no audio, so the missed-call toast stays on
         // screen but does not ring.
-        var payload = new AppNotificationBuilder()
+        return new AppNotificationBuilder()
             .SetScenario(AppNotificationScenario.IncomingCall)
             .MuteAudio()
             .SetDuration(AppNotificationDuration.Long)
@@ -54,8 +54,6 @@ public class MissedCallNotification(IAppResolver appResolver, IServiceProvider s
                 .AddArgument("CallInfo", stringifiedCallDto)
                 .SetButtonStyle(AppNotificationButtonStyle.Success))
             .BuildNotification().Payload;
-
-        return payload;
     }
 
     /// <inheritdoc/>

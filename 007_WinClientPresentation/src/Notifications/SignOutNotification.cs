@@ -22,7 +22,7 @@ public class SignOutNotification(IAppResolver appResolver) : INotification
 
         // There is no CallInfo argument, and the button carries only ScenarioId, so both the toast
         // and the button lead to the same handler.
-        var payload = new AppNotificationBuilder()
+        return new AppNotificationBuilder()
             .AddArgument("Action", "ToastClick")
             .AddArgument("ScenarioId", $"{ScenarioId}")
             .AddText(continueSignInText)
@@ -30,8 +30,6 @@ public class SignOutNotification(IAppResolver appResolver) : INotification
                 .AddArgument("ScenarioId", $"{ScenarioId}")
                 .SetButtonStyle(AppNotificationButtonStyle.Success))
             .BuildNotification().Payload;
-
-        return payload;
     }
 
     /// <inheritdoc/>

@@ -616,10 +616,8 @@ public class MeetingOrchestrator : IMeetingOrchestrator
 
     public nint GetVideoHandle(VideoType videoType)
     {
-        nint? result = GetVideoHandleRef(videoType);
-
         // A missing handle is reported as zero rather than null.
-        return result ?? nint.Zero;
+        return GetVideoHandleRef(videoType) ?? nint.Zero;
     }
 
     public bool ResizeVideoHandle(VideoType videoType, int width, int height)

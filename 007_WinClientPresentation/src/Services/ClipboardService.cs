@@ -54,8 +54,6 @@ public class ClipboardService : IClipboardService
 	{
 		var text = await GetTextAsync().ConfigureAwait(false);
 		// Splits only on the platform newline, "\r\n" on Windows; empty text gives one empty line.
-		var lines = text.Split(Environment.NewLine, StringSplitOptions.None);
-
-		return lines;
+		return text.Split(Environment.NewLine, StringSplitOptions.None);
 	}
 }

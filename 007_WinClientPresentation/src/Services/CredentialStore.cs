@@ -75,15 +75,13 @@ public class CredentialStore : ICredentialStore
         // The repository is resolved in its own scope so its context does not outlive this call.
         var secureSetting = await serviceProvider.RunInScopeAsync<ISecureSettingsRepository, SecureSetting?>(async secureSettingsRepo =>
         {
-            var foundSecureSetting = await secureSettingsRepo.GetByKeyAsync(key).ConfigureAwait(false);
-            return foundSecureSetting;
+            return await secureSettingsRepo.GetByKeyAsync(key).ConfigureAwait(false);
         }).ConfigureAwait(false);
 
         // A missing key returns null rather than throwing.
         if (secureSetting is not null)
         {
-            var secureSettingValue = secureSetting.Value;
-            return cryptoProvider.Decrypt(secureSettingValue);
+            return cryptoProvider.Decrypt(secureSetting.Value);
         }
 
         return default;
@@ -135,9 +133,7 @@ public class CredentialStore : ICredentialStore
         {
             await secureSettingsRepo.UpdateSecureSettingsAsync(secureSettingsDto).ConfigureAwait(false);
 
-            var updated = await secureSettingsRepo.SaveChangesAsync().ConfigureAwait(false);
-
-            return updated;
+            return await secureSettingsRepo.SaveChangesAsync().ConfigureAwait(false);
         });
     }
 }

@@ -55,9 +55,7 @@ public class LanguageSelectorService : ILanguageSelectorService
         LanguageDto language = await localSettingsService.ReadSettingAsync<LanguageDto>(SettingsKey).ConfigureAwait(false);
         // SingleOrDefault returns null when no available language equals the saved one, and throws
         // if two do.
-        LanguageDto availableLanguage = localizationService.GetAvailableLanguages().SingleOrDefault(lang => lang == language);
-
-        return availableLanguage;
+        return localizationService.GetAvailableLanguages().SingleOrDefault(lang => lang == language);
     }
 
     private Task SaveLanguageInSettingsAsync(LanguageDto language) =>
