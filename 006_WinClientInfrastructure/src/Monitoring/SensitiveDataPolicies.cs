@@ -34,8 +34,8 @@ public class IncludeFieldsPolicy : IDestructuringPolicy
         // Tuples need special handling because they are immutable
         if (type.FullName?.StartsWith(@"System.ValueTuple`", StringComparison.InvariantCulture) == true)
         {
-            // Items are ordered by name so a tuple logs as a positional sequence; with eight or
-            // more elements the name order is Item1, Item2, Item3 and so on.
+            // Items are ordered by name so a tuple logs as a positional sequence; a tuple of more
+            // than seven elements logs only Item1 to Item7, as the rest sits in its Rest field.
             IEnumerable<LogEventPropertyValue> seq = type
                                                        .GetFields(BindingFlags.Public | BindingFlags.Instance)
                                                        .Where(f => f.Name.StartsWith("Item", StringComparison.InvariantCulture))

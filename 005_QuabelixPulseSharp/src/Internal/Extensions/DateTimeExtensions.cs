@@ -12,8 +12,8 @@ namespace Quabelix.PulseSharp.Internal.Extensions
         {
             DateTime result = new(1970, 1, 1);
             result = result.AddTicks((long)timestamp * 10);
-            // The epoch DateTime has Unspecified kind, so ToLocalTime treats it as local time for
-            // the conversion.
+            // The epoch DateTime has Unspecified kind, so ToLocalTime treats it as UTC and converts
+            // it to local time.
             return result.ToLocalTime();
         }
     }
