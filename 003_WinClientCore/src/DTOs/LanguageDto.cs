@@ -42,12 +42,10 @@ public record LanguageDto(string Tag, string DisplayName)
                 return string.Empty;
             }
 
-            var span = Tag;
             var start = Tag.IndexOf("-") + 1;
-            var length = span.Length - start;
             // Everything after the first hyphen, e.g. "en-US" gives "US" and "zh-Hant-TW" gives
             // "Hant-TW". A trailing hyphen gives an empty string.
-            return span[start..(start + length)];
+            return Tag[start..];
         }
     }
 

@@ -31,7 +31,7 @@ public class IdentityService : IIdentityService
 
 
     public IdentityService(IServiceProvider serviceProvider,
-                           IUserStore userService,
+                           IUserStore userStore,
                            ICredentialStore credentialStore,
                            IIdentityValidator identityValidator,
                            Settings settings,
@@ -39,7 +39,7 @@ public class IdentityService : IIdentityService
                            PulseDirectory directory)
     {
         this.serviceProvider = serviceProvider;
-        this.userStore = userService;
+        this.userStore = userStore;
         this.credentialStore = credentialStore;
         this.identityValidator = identityValidator;
         this.settings = settings;

@@ -21,17 +21,17 @@ namespace WinClient.Infrastructure.Repositories
         {
             // Upsert by key: the stored value is the hash from the DTO; changes stay pending until
             // the context is saved.
-            SecureSetting? dbSecureSettings = await Context.SecureSettings.FirstOrDefaultAsync(x => x.Key == updateSecureSettings.Key).ConfigureAwait(false);
+            SecureSetting? dbSecureSetting = await Context.SecureSettings.FirstOrDefaultAsync(x => x.Key == updateSecureSettings.Key).ConfigureAwait(false);
 
-            if (dbSecureSettings != null)
+            if (dbSecureSetting != null)
             {
                 // Overwrites the existing row in place so the key stays unique.
-                dbSecureSettings.Value = updateSecureSettings.ValueHash;
+                dbSecureSetting.Value = updateSecureSettings.ValueHash;
             }
             else
             {
-                dbSecureSettings = CreateSecureSetting(updateSecureSettings.Key, updateSecureSettings.ValueHash);
-                Context.SecureSettings.Add(dbSecureSettings);
+                dbSecureSetting = CreateSecureSetting(updateSecureSettings.Key, updateSecureSettings.ValueHash);
+                Context.SecureSettings.Add(dbSecureSetting);
             }
         }
 

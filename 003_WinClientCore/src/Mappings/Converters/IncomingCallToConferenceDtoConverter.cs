@@ -34,15 +34,15 @@ namespace WinClient.Core.Mappings.Converters
             try
             {
                 // Goes through the mapper so a serverless remote alias gets the configured host.
-                VideoAddress video = source.ToVideoAddress(mapper);
+                VideoAddress address = source.ToVideoAddress(mapper);
 
                 // Id 0 with no description or star, since an incoming call is not a stored
                 // conference.
                 destination.Id = 0;
                 destination.Name = source.RemoteDisplayName; 
                 destination.DisplayName = this.settings.DisplayName;
-                destination.Alias = video.Alias;
-                destination.Server = video.Server;
+                destination.Alias = address.Alias;
+                destination.Server = address.Server;
                 destination.Pin = string.Empty;
                 destination.Description = string.Empty;
                 destination.Starred = false;

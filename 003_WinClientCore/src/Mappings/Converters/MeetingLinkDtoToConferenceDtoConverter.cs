@@ -35,14 +35,14 @@ namespace WinClient.Core.Mappings.Converters
             try
             {
                 // Casting parses the link alias; failures are reported with the whole link.
-                var video = (VideoAddress) source.Alias;
+                var address = (VideoAddress) source.Alias;
 
                 destination.Id = 0;
                 destination.Name = string.Empty;
                 destination.DisplayName = source.DisplayName ?? this.settings.DisplayName;
-                destination.Alias = video.Alias;
+                destination.Alias = address.Alias;
                 // A link without a server, for example just "room", dials settings.Host.
-                destination.Server = video.Server.IsNullOrEmptyOrWhiteSpace() ? this.settings.Host : video.Server;
+                destination.Server = address.Server.IsNullOrEmptyOrWhiteSpace() ? this.settings.Host : address.Server;
                 destination.Pin = source.Pin;
                 destination.Description = string.Empty;
                 destination.Starred = false;
