@@ -55,9 +55,8 @@ public static class ServiceCollectionExtensions
                 DataSource = databaseSettings.DataSource,
                 Password = databaseSettings.Password.ToPlainString(),
             };
-            string connectionString = connectionStringBuilder.ConnectionString;
             options.UseSqlite(
-                connectionString,
+                connectionStringBuilder.ConnectionString,
                 sqlOptions => sqlOptions
                     .MigrationsAssembly(typeof(ApplicationDbContext).Assembly.FullName));
 
@@ -72,13 +71,13 @@ public static class ServiceCollectionExtensions
         // Both context and options are transient, so every resolution gets a new context that is
         // not shared between consumers.
         services.AddDbContext<IApplicationDbContext, ApplicationDbContext>(
-            (provider, options) => builder(provider, options),
+            builder,
             ServiceLifetime.Transient,
             ServiceLifetime.Transient);
 
         // The factory uses the same lifetime as the context registration above.
         services.AddDbContextFactory<ApplicationDbContext>(
-            (provider, options) => builder(provider, options),
+            builder,
             ServiceLifetime.Transient);
     }
 
@@ -131,10 +130,7 @@ public static class ServiceCollectionExtensions
         // Lets code that depends on the Quabelix logging abstraction write through the same Serilog
         // pipeline.
         services.AddSingleton<Quabelix.Logging.ILoggerFactory>(provider =>
-        {
-            var msExtLoggerFactory = provider.GetRequiredService<Microsoft.Extensions.Logging.ILoggerFactory>();
-            return new MsExtLoggerFactory(msExtLoggerFactory);
-        });
+            new MsExtLoggerFactory(provider.GetRequiredService<Microsoft.Extensions.Logging.ILoggerFactory>()));
 
         // Pulse SDK Logging
         FileInfo pulseLogFile = new(settings.PulseLogFilePath);

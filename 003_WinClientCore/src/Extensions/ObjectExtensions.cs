@@ -24,10 +24,7 @@ public static class ObjectExtensions
     {
         // This is the name the C# compiler gives the backing field of an auto-property, e.g.
         // "<Name>k__BackingField".
-        Func<string, string> backingFieldName = (n) => "<{0}>k__BackingField".FormatWith(n);
-        var backingField = obj.GetType().GetField(backingFieldName(propertyName), BindingFlags.Instance | BindingFlags.NonPublic);
-
-        return backingField;
+        return obj.GetType().GetField("<{0}>k__BackingField".FormatWith(propertyName), BindingFlags.Instance | BindingFlags.NonPublic);
     }
 
     public static object CreateInstance(this Type type)

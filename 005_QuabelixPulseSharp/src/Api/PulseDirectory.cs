@@ -68,11 +68,7 @@ public class PulseDirectory : IDisposable
     /// </returns>
     public ActionResult<IList<ConferenceAlias>> SearchByAlias(string query)
     {
-        // This value is overwritten by the out parameter. It only gives the variable a non-null
-        // starting value.
-        var aliases = Array.Empty<PulseRegistrationAlias>();
-
-        var result = client.QueryAlias(query, out aliases);
+        var result = client.QueryAlias(query, out var aliases);
 
         // Aliases are converted even when the query fails, so the list may be empty alongside an
         // error.

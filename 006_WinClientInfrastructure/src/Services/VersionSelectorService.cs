@@ -8,7 +8,7 @@ public class VersionSelectorService : IVersionSelectorService
     public bool FirstInstall { get; private set; }
     public bool UpToDate { get; private set; }
 
-    private const string VersionKey = $"AppVersion";
+    private const string VersionKey = "AppVersion";
     private readonly IVersioningService versioningService;
     private readonly ILocalSettingsService localSettingsService;
 
@@ -51,9 +51,8 @@ public class VersionSelectorService : IVersionSelectorService
 
     private async Task<VersionDto?> LoadVersionFromSettingsAsync()
     {
-        VersionDto version = await localSettingsService.ReadSettingAsync<VersionDto>(VersionKey)
+        return await localSettingsService.ReadSettingAsync<VersionDto>(VersionKey)
             .ConfigureAwait(false);
-        return version;
     }
 
     private async Task SaveVersionInSettingsAsync(VersionDto version)
