@@ -4,6 +4,7 @@ using WinClient.Core.Contracts;
 using WinClient.Core.Extensions;
 using WinClient.Core.Mappings.Converters;
 using WinClient.Core.Validation;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Core.DTOs
 {
@@ -74,7 +75,7 @@ namespace WinClient.Core.DTOs
         public override string ToString()
         {
             // The tag is written as "callTag"; parsing ignores case, so it still reads back.
-            return $"{"quabelix"}://{Alias}"
+            return $"{Protocols.Quabelix}://{Alias}"
                 + $"{Pin?.Transform(x => $"?pin={x}")}"
                 + $"{DisplayName?.Transform(x => $"&name={x}")}"
                 + $"{Role?.Transform(x => $"&role={x}")}"

@@ -3,6 +3,7 @@ using AutoMapper;
 using WinClient.Core.Contracts;
 using WinClient.Core.Extensions;
 using WinClient.Core.Validation;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Core.DTOs;
 
@@ -73,6 +74,6 @@ public class MeetingLinkDto : IMapFrom<string>
         // Pin goes first with "?" and every later value with "&", so a link that has no pin but
         // has other values comes out with no "?" before its first parameter. Values are inserted
         // without escaping.
-        return $"quabelix://{Alias}{Pin?.Transform(x => $"?pin={x}")}{DisplayName?.Transform(x => $"&name={x}")}{Role?.Transform(x => $"&role={x}")}{MicrophoneMuted?.Transform(x => $"&muteMicrophone={x}")}{CameraMuted?.Transform(x => $"&muteCamera={x}")}{Bandwidth?.Transform(x => $"&bandwidth={x}")}{CallTag?.Transform(x => $"&callTag={x}")}";
+        return $"{Protocols.Quabelix}://{Alias}{Pin?.Transform(x => $"?pin={x}")}{DisplayName?.Transform(x => $"&name={x}")}{Role?.Transform(x => $"&role={x}")}{MicrophoneMuted?.Transform(x => $"&muteMicrophone={x}")}{CameraMuted?.Transform(x => $"&muteCamera={x}")}{Bandwidth?.Transform(x => $"&bandwidth={x}")}{CallTag?.Transform(x => $"&callTag={x}")}";
     }
 }

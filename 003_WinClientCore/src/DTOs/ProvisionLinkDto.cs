@@ -5,6 +5,7 @@ using WinClient.Core.Extensions;
 using WinClient.Core.Mappings.Converters;
 using WinClient.Core.Validation;
 using WinClient.Infrastructure.Services;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Core.DTOs;
 
@@ -79,7 +80,7 @@ public class ProvisionLinkDto : IMapFrom<string>
             }
             .Where(p => !p.Item2.IsNullOrEmptyOrWhiteSpace())
             .Select(p => $"{p.Item1}={Uri.EscapeDataString(p.Item2!)}"));
-        return $"quabelix-provision://settings{(query.Length > 0 ? "?" + query : string.Empty)}";
+        return $"{Protocols.QuabelixProvision}://settings{(query.Length > 0 ? "?" + query : string.Empty)}";
     }
 
     /// <summary>

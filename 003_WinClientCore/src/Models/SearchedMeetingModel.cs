@@ -4,6 +4,7 @@ using WinClient.Core.DTOs;
 using WinClient.Core.Extensions;
 using WinClient.Domain.Entities;
 using WinClient.Domain.Entities.Base;
+using WinClient.Core.Mappings;
 
 namespace WinClient.Core.Models;
 
@@ -53,7 +54,7 @@ public class SearchedMeetingModel(Conference conference) : ObservableObject
     /// </summary>
     public Conference ToConference(IMapper mapper, bool starred)
     {
-        return mapper.Map<Conference>(this, options => options.Items["Starred"] = starred);
+        return mapper.Map<Conference>(this, options => options.Items[ConvertOptions.Starred] = starred);
     }
 
     private string ExtractAvatarText()

@@ -14,6 +14,8 @@ using WinClient.Domain.Entities;
 using WinClient.Domain.Entities.Base;
 using WinClient.Domain.Enums;
 using WinClient.Domain.ValueObjects;
+using WinClient.Domain.Constants;
+using WinClient.Core.Mappings;
 
 namespace WinClient.Infrastructure.Repositories;
 
@@ -86,8 +88,8 @@ public class ConferenceRepository : Repository<Conference>, IConferenceRepositor
         // built entirely from the incoming call.
         return conference is not null 
             ? conference.ToConferenceDto(mapper, 
-                new KeyValuePair<string, object?>("Name", incomingCall.RemoteDisplayName),
-                new KeyValuePair<string, object?>("MediaOption", null)) 
+                new KeyValuePair<string, object?>(ConvertOptions.Name, incomingCall.RemoteDisplayName),
+                new KeyValuePair<string, object?>(ConvertOptions.MediaOption, null)) 
             : incomingCall.ToConferenceDto(mapper);
     }
 
@@ -98,7 +100,7 @@ public class ConferenceRepository : Repository<Conference>, IConferenceRepositor
             .ConfigureAwait(false);
         
         return conference.ToConferenceDto(mapper, 
-            new KeyValuePair<string, object?>("Name", notifiedCall.CallerName));
+            new KeyValuePair<string, object?>(ConvertOptions.Name, notifiedCall.CallerName));
     }
 
     public async Task<ConferenceDto?> GetLinkedAsync(MeetingLinkDto meetingLink)
@@ -111,12 +113,12 @@ public class ConferenceRepository : Repository<Conference>, IConferenceRepositor
         // link always opens with its own options.
         return conference is not null
             ? conference.ToConferenceDto(mapper, 
-                new KeyValuePair<string, object?>("DisplayName", meetingLink.DisplayName),
-                new KeyValuePair<string, object?>("Pin", meetingLink.Pin),
-                new KeyValuePair<string, object?>("CameraMuted", meetingLink.CameraMuted),
-                new KeyValuePair<string, object?>("MicrophoneMuted", meetingLink.MicrophoneMuted),
-                new KeyValuePair<string, object?>("MediaOption", null),
-                new KeyValuePair<string, object?>("Bandwidth", meetingLink.Bandwidth))
+                new KeyValuePair<string, object?>(ConvertOptions.DisplayName, meetingLink.DisplayName),
+                new KeyValuePair<string, object?>(ConvertOptions.Pin, meetingLink.Pin),
+                new KeyValuePair<string, object?>(ConvertOptions.CameraMuted, meetingLink.CameraMuted),
+                new KeyValuePair<string, object?>(ConvertOptions.MicrophoneMuted, meetingLink.MicrophoneMuted),
+                new KeyValuePair<string, object?>(ConvertOptions.MediaOption, null),
+                new KeyValuePair<string, object?>(ConvertOptions.Bandwidth, meetingLink.Bandwidth))
             : meetingLink.ToConferenceDto(mapper);
     }
 
@@ -174,9 +176,9 @@ public class ConferenceRepository : Repository<Conference>, IConferenceRepositor
         // Directory results are checked first. A cloud model falls into the directory group
         // whatever its Starred value.
         if (meeting is CloudSearchedMeetingModel)
-            return "Search_DirectoryGroup";
+            return ConferenceGroups.Directory;
 
-        return meeting.Starred ? "Search_FavoritesGroup" : "Search_RecentGroup";
+        return meeting.Starred ? ConferenceGroups.Favorites : ConferenceGroups.Recent;
     }
 
     public async Task UpsertAttendedAsync(ConferenceDto conference)

@@ -8,6 +8,7 @@ using Microsoft.Windows.AppLifecycle;
 using Quabelix.Logging;
 using Quabelix.PulseSharp.Internal.Extensions;
 using Windows.ApplicationModel.Activation;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Presentation.Activation;
 
@@ -31,7 +32,7 @@ public class AdminProvisionActivationHandler : ActivationHandler<Microsoft.UI.Xa
 
     protected override bool CanHandleInternal(Microsoft.UI.Xaml.LaunchActivatedEventArgs args)
     {
-        return AppInstance.GetCurrent().HasProtocol("quabelix-provision", query => !query.StartsWith("?data="));
+        return AppInstance.GetCurrent().HasProtocol(Protocols.QuabelixProvision, query => !query.StartsWith("?data="));
     }
 
     protected override async Task<bool> HandleInternalAsync(Microsoft.UI.Xaml.LaunchActivatedEventArgs args)

@@ -8,6 +8,7 @@ using WinClient.Core.Contracts.Visuals;
 using WinClient.Presentation.ViewModels.Pages.Main;
 using Windows.ApplicationModel.Activation;
 using LaunchActivatedEventArgs = Microsoft.UI.Xaml.LaunchActivatedEventArgs;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Presentation.Activation;
 
@@ -34,7 +35,7 @@ public class MeetingLinkActivationHandler : ActivationHandler<LaunchActivatedEve
     protected override bool CanHandleInternal(LaunchActivatedEventArgs args)
     {
         // Handles only activations through the quabelix protocol.
-        return AppInstance.GetCurrent().HasProtocol("quabelix");
+        return AppInstance.GetCurrent().HasProtocol(Protocols.Quabelix);
     }
 
     protected override async Task<bool> HandleInternalAsync(LaunchActivatedEventArgs args)

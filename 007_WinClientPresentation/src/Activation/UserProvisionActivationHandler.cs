@@ -7,6 +7,7 @@ using WinClient.Core.Contracts.Visuals;
 using WinClient.Presentation.Utilities.Extensions;
 using WinClient.Presentation.ViewModels.Pages.Main;
 using IProtocolActivatedEventArgs = Windows.ApplicationModel.Activation.IProtocolActivatedEventArgs;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Presentation.Activation;
 
@@ -25,7 +26,7 @@ public class UserProvisionActivationHandler(
   /// Accepts only launches through the provisioning protocol whose query begins with "?data=".
   /// </summary>
   protected override bool CanHandleInternal(LaunchActivatedEventArgs args) =>
-    AppInstance.GetCurrent().HasProtocol("quabelix-provision", query => query.StartsWith("?data="));
+    AppInstance.GetCurrent().HasProtocol(Protocols.QuabelixProvision, query => query.StartsWith("?data="));
 
   protected override async Task<bool> HandleInternalAsync(LaunchActivatedEventArgs args)
   {

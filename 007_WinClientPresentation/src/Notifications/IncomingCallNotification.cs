@@ -8,6 +8,7 @@ using WinClient.Core.DTOs;
 using WinClient.Core.Extensions;
 using WinClient.Domain.Enums;
 using WinClient.Presentation.Utilities.Extensions;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Presentation.Notifications;
 
@@ -40,21 +41,21 @@ public class IncomingCallNotification(IAppResolver appResolver, IServiceProvider
             .SetAudioEvent(AppNotificationSoundEvent.Call10, AppNotificationAudioLooping.Loop)
             .SetDuration(AppNotificationDuration.Long)
             .SetTimeStamp(callDto.CalledAt)
-            .AddArgument("Action", "ToastClick")
-            .AddArgument("ScenarioId", $"{ScenarioId}")
-            .AddArgument("CallInfo", stringifiedCallDto)
+            .AddArgument(NotificationFields.Action, NotificationFields.ToastClick)
+            .AddArgument(NotificationFields.ScenarioId, $"{ScenarioId}")
+            .AddArgument(NotificationFields.CallInfo, stringifiedCallDto)
             .AddText(callDto.CallerName)
             .AddText(callDto.CallerAlias)
             .AddText(localizedBody)
             .AddButton(new AppNotificationButton(localizedDismissButtonText)
-                .AddArgument("Action", $"{CallAction.Decline}")
-                .AddArgument("ScenarioId", $"{ScenarioId}")
-                .AddArgument("CallInfo", stringifiedCallDto)
+                .AddArgument(NotificationFields.Action, $"{CallAction.Decline}")
+                .AddArgument(NotificationFields.ScenarioId, $"{ScenarioId}")
+                .AddArgument(NotificationFields.CallInfo, stringifiedCallDto)
                 .SetButtonStyle(AppNotificationButtonStyle.Default))
             .AddButton(new AppNotificationButton(localizedRespondButtonText)
-                .AddArgument("Action", $"{CallAction.Accept}")
-                .AddArgument("ScenarioId", $"{ScenarioId}")
-                .AddArgument("CallInfo", stringifiedCallDto)
+                .AddArgument(NotificationFields.Action, $"{CallAction.Accept}")
+                .AddArgument(NotificationFields.ScenarioId, $"{ScenarioId}")
+                .AddArgument(NotificationFields.CallInfo, stringifiedCallDto)
                 .SetButtonStyle(AppNotificationButtonStyle.Success))
             .BuildNotification().Payload;
     }
@@ -68,11 +69,11 @@ public class IncomingCallNotification(IAppResolver appResolver, IServiceProvider
         var callOrchestrator = this.serviceProvider.GetRequiredService<ICallOrchestrator>();
 
         // The indexers throw KeyNotFoundException if the payload lacks Action or CallInfo.
-        var argAction = arguments["Action"];
-        var argCallInfo = arguments["CallInfo"];
+        var argAction = arguments[NotificationFields.Action];
+        var argCallInfo = arguments[NotificationFields.CallInfo];
 
         // Hardcoded action check!
-        var toastClicked = argAction == "ToastClick";
+        var toastClicked = argAction == NotificationFields.ToastClick;
         // Short-circuiting keeps "ToastClick" out of ParseEnum, because it is not a CallAction
         // name.
         var answered = !toastClicked && argAction.ParseEnum<CallAction>() == CallAction.Accept;

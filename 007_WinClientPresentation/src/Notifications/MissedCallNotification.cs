@@ -13,6 +13,7 @@ using WinClient.Core.Messages;
 using WinClient.Domain.Enums;
 using WinClient.Presentation.Utilities.Extensions;
 using WinClient.Presentation.ViewModels.Pages.Main;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Presentation.Notifications;
 
@@ -38,20 +39,20 @@ public class MissedCallNotification(IAppResolver appResolver, IServiceProvider s
             .MuteAudio()
             .SetDuration(AppNotificationDuration.Long)
             .SetTimeStamp(callDto.CalledAt)
-            .AddArgument("Action", "ToastClick")
-            .AddArgument("ScenarioId", $"{ScenarioId}")
-            .AddArgument("CallInfo", stringifiedCallDto)
+            .AddArgument(NotificationFields.Action, NotificationFields.ToastClick)
+            .AddArgument(NotificationFields.ScenarioId, $"{ScenarioId}")
+            .AddArgument(NotificationFields.CallInfo, stringifiedCallDto)
             .AddText(callDto.CallerName)
             .AddText("missed call")
             .AddButton(new AppNotificationButton("View")
-                .AddArgument("Action", $"{CallAction.View}")
-                .AddArgument("ScenarioId", $"{ScenarioId}")
-                .AddArgument("CallInfo", stringifiedCallDto)
+                .AddArgument(NotificationFields.Action, $"{CallAction.View}")
+                .AddArgument(NotificationFields.ScenarioId, $"{ScenarioId}")
+                .AddArgument(NotificationFields.CallInfo, stringifiedCallDto)
                 .SetButtonStyle(AppNotificationButtonStyle.Default))
             .AddButton(new AppNotificationButton("Dial back")
-                .AddArgument("Action", $"{CallAction.Dial}")
-                .AddArgument("ScenarioId", $"{ScenarioId}")
-                .AddArgument("CallInfo", stringifiedCallDto)
+                .AddArgument(NotificationFields.Action, $"{CallAction.Dial}")
+                .AddArgument(NotificationFields.ScenarioId, $"{ScenarioId}")
+                .AddArgument(NotificationFields.CallInfo, stringifiedCallDto)
                 .SetButtonStyle(AppNotificationButtonStyle.Success))
             .BuildNotification().Payload;
     }
@@ -64,11 +65,11 @@ public class MissedCallNotification(IAppResolver appResolver, IServiceProvider s
         // is not registered.
         _ = this.serviceProvider.GetRequiredService<ICallOrchestrator>();
 
-        var argAction = arguments["Action"];
-        var argCallInfo = arguments["CallInfo"];
+        var argAction = arguments[NotificationFields.Action];
+        var argCallInfo = arguments[NotificationFields.CallInfo];
 
         // Hardcoded action check!
-        var toastClicked = argAction == "ToastClick";
+        var toastClicked = argAction == NotificationFields.ToastClick;
         // Both flags test the raw action, so any other parsed action leaves both false and nothing
         // is navigated.
         var initiateCall = !toastClicked && argAction.ParseEnum<CallAction>() == CallAction.Dial;

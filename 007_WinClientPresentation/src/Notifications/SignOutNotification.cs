@@ -3,6 +3,7 @@ using Microsoft.UI.Dispatching;
 using Microsoft.Windows.AppNotifications.Builder;
 using WinClient.Core.Contracts;
 using WinClient.Presentation.Utilities.Extensions;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Presentation.Notifications;
 
@@ -23,11 +24,11 @@ public class SignOutNotification(IAppResolver appResolver) : INotification
         // There is no CallInfo argument, and the button carries only ScenarioId, so both the toast
         // and the button lead to the same handler.
         return new AppNotificationBuilder()
-            .AddArgument("Action", "ToastClick")
-            .AddArgument("ScenarioId", $"{ScenarioId}")
+            .AddArgument(NotificationFields.Action, NotificationFields.ToastClick)
+            .AddArgument(NotificationFields.ScenarioId, $"{ScenarioId}")
             .AddText(continueSignInText)
             .AddButton(new AppNotificationButton(buttonText)
-                .AddArgument("ScenarioId", $"{ScenarioId}")
+                .AddArgument(NotificationFields.ScenarioId, $"{ScenarioId}")
                 .SetButtonStyle(AppNotificationButtonStyle.Success))
             .BuildNotification().Payload;
     }

@@ -20,6 +20,7 @@ using WinClient.Core.Contracts;
 using WinClient.Core.Configuration;
 using WinClient.Core.Contracts.Identity;
 using WinUIEx;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Presentation.Services;
 
@@ -101,7 +102,7 @@ public class ActivationService : IActivationService
 		
 		bool isStartupTask = current.KindOf(ExtendedActivationKind.StartupTask);
 		// A provisioning launch counts only when its query does not start with "?data=".
-		bool isProvisioning = current.HasProtocol("quabelix-provision", query => query.StartsWith("?data=") is false);
+		bool isProvisioning = current.HasProtocol(Protocols.QuabelixProvision, query => query.StartsWith("?data=") is false);
 		bool isSSOQualified = identityValidator.IsSSOQualified();
 		// The main window stays hidden for provisioning, and for a startup launch when SSO
 		// applies; it is still built and handlers still run.
@@ -201,7 +202,7 @@ public class ActivationService : IActivationService
 	{
 		var current = AppInstance.GetCurrent();
 		
-		bool isProvisioning = current.HasProtocol("quabelix-provision", query => query.StartsWith("?data=") is false);
+		bool isProvisioning = current.HasProtocol(Protocols.QuabelixProvision, query => query.StartsWith("?data=") is false);
 		bool isFirstInstall = versionSelectorService.FirstInstall;
 		bool hasEula = brandSettings.Eula;
 		// Consent is needed only on first install of a brand with a EULA; provisioning skips it.

@@ -2,6 +2,7 @@ using Microsoft.Windows.AppNotifications;
 using WinClient.Core.Contracts;
 using WinClient.Core.Contracts.Services;
 using WinClient.Presentation.Managers;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Presentation.Services;
 
@@ -66,7 +67,7 @@ public class NotificationService : INotificationService
     {
         // The indexer throws KeyNotFoundException when the arguments carry no "ScenarioId" entry;
         // a non-numeric value returns false instead.
-        if (int.TryParse(notificationActivatedArgs["ScenarioId"], out var scenarioId))
+        if (int.TryParse(notificationActivatedArgs[NotificationFields.ScenarioId], out var scenarioId))
         {
             if (notificationAsyncHandlers.TryGetValue(scenarioId, out var value))
             {

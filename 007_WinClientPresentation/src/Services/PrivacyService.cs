@@ -7,6 +7,7 @@ using WinClient.Core.Helpers;
 using WinClient.Domain.Enums;
 using WinClient.Presentation.Managers;
 using Microsoft.Windows.AppNotifications;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Presentation.Services;
 
@@ -65,7 +66,7 @@ public class PrivacyService : IPrivacyService
         // as disabled.
         if (!RuntimeHelper.IsMSIX) return false;
 
-        var startupTask = await StartupTask.GetAsync("Quabelix");
+        var startupTask = await StartupTask.GetAsync(AppDefaults.TaskId);
         // A state enabled by policy also counts as on, although the user cannot turn it off.
         return startupTask.State.IsOneOf(StartupTaskState.Enabled, StartupTaskState.EnabledByPolicy);
     }
@@ -80,7 +81,7 @@ public class PrivacyService : IPrivacyService
     {
         if (!await IsStartupAccessGrantedAsync().ConfigureAwait(continueOnCapturedContext: false)) return false;
 
-        var startupTask = await StartupTask.GetAsync("Quabelix");
+        var startupTask = await StartupTask.GetAsync(AppDefaults.TaskId);
         var state = await startupTask.RequestEnableAsync();
         // RequestEnableAsync may prompt the user; DisabledByUser or policy states give false, as
         // does EnabledByPolicy.
@@ -91,7 +92,7 @@ public class PrivacyService : IPrivacyService
     {
         if (!await IsStartupAccessGrantedAsync().ConfigureAwait(continueOnCapturedContext: false)) return false;
 
-        var startupTask = await StartupTask.GetAsync("Quabelix");
+        var startupTask = await StartupTask.GetAsync(AppDefaults.TaskId);
         startupTask.Disable();
         return true;
     }

@@ -35,13 +35,13 @@ namespace WinClient.Core.Mappings.Converters
             {
                 // Items missing from the context come back null, which triggers the settings
                 // fallback below.
-                var name = context.GetItemOrDefault("Name"); 
-                var displayName = context.GetItemOrDefault("DisplayName"); 
-                var pin = context.GetItemOrDefault("Pin");
-                var cameraMuted = context.GetItemOrDefault<bool>("CameraMuted");
-                var microphoneMuted = context.GetItemOrDefault<bool>("MicrophoneMuted");
-                var mediaOption = context.GetItemOrDefault<Domain.Enums.MediaOption>("MediaOption");
-                var bandwidth = context.GetItemOrDefault<uint>("Bandwidth");
+                var name = context.GetItemOrDefault(ConvertOptions.Name); 
+                var displayName = context.GetItemOrDefault(ConvertOptions.DisplayName); 
+                var pin = context.GetItemOrDefault(ConvertOptions.Pin);
+                var cameraMuted = context.GetItemOrDefault<bool>(ConvertOptions.CameraMuted);
+                var microphoneMuted = context.GetItemOrDefault<bool>(ConvertOptions.MicrophoneMuted);
+                var mediaOption = context.GetItemOrDefault<Domain.Enums.MediaOption>(ConvertOptions.MediaOption);
+                var bandwidth = context.GetItemOrDefault<uint>(ConvertOptions.Bandwidth);
 
                 destination.Id = source.Id;
                 // A caller-supplied Name overrides the conference's own name.

@@ -4,6 +4,7 @@ using AutoMapper;
 using WinClient.Core.DTOs;
 using WinClient.Core.Exceptions;
 using WinClient.Core.Extensions;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Core.Mappings.Converters
 {
@@ -22,7 +23,7 @@ namespace WinClient.Core.Mappings.Converters
                 var protocolUri = new Uri(source);
                 // The comparison is case-sensitive, but Uri keeps schemes lowercase, so "QUABELIX:"
                 // links also pass.
-                if (!protocolUri.Scheme.Equals("quabelix"))
+                if (!protocolUri.Scheme.Equals(Protocols.Quabelix))
                 {
                     throw new InvalidOperationException($"Unknown Protocol Scheme {protocolUri.Scheme}");
                 }

@@ -5,6 +5,7 @@ using AutoMapper;
 using WinClient.Core.DTOs;
 using WinClient.Core.Exceptions;
 using WinClient.Core.Extensions;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Core.Mappings.Converters;
 
@@ -20,7 +21,7 @@ internal class StringToProvisionLinkDtoConverter : ITypeConverter<string, Provis
         try
         {
             var protocolUri = new Uri(source);
-            if (protocolUri.Scheme != "quabelix-provision")
+            if (protocolUri.Scheme != Protocols.QuabelixProvision)
             {
                 throw new InvalidOperationException($"Unknown Protocol Scheme {protocolUri.Scheme}");
             }

@@ -6,6 +6,7 @@ using AutoMapper;
 using WinClient.Core.DTOs;
 using WinClient.Core.Exceptions;
 using WinClient.Core.Extensions;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Core.Mappings.Converters;
 
@@ -21,7 +22,7 @@ internal class StringToSsoTokenDtoConverter : ITypeConverter<string, SsoTokenDto
         try
         {
             var protocolUri = new Uri(source);
-            if (protocolUri.Scheme != "quabelix-auth")
+            if (protocolUri.Scheme != Protocols.QuabelixAuth)
             {
                 throw new InvalidOperationException($"Unknown Protocol Scheme {protocolUri.Scheme}");
             }

@@ -17,6 +17,7 @@ using WinClient.Presentation.Views.Pages.Main;
 using Quabelix.PulseSharp.Internal.Extensions;
 using WinClient.Presentation.ViewModels.Pages.Base;
 using CommunityToolkit.WinUI;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Portal
 {
@@ -48,7 +49,7 @@ namespace WinClient.Portal
                 {
                     // Sign-in callbacks are also written to the Pulse channel from this
                     // short-lived process after being forwarded.
-                    if (activationArgs.HasProtocol("quabelix-auth"))
+                    if (activationArgs.HasProtocol(Protocols.QuabelixAuth))
                     {
                         HandleSSORequest((IProtocolActivatedEventArgs)activationArgs.Data);
                     }
@@ -58,7 +59,7 @@ namespace WinClient.Portal
 
                 // Any protocol other than meeting or provisioning links ends the process when no
                 // instance is already running.
-                if (!activationArgs.HasProtocol("quabelix") && !activationArgs.HasProtocol("quabelix-provision"))
+                if (!activationArgs.HasProtocol(Protocols.Quabelix) && !activationArgs.HasProtocol(Protocols.QuabelixProvision))
                 {
                     return true;
                 }
@@ -83,22 +84,22 @@ namespace WinClient.Portal
 
             if (IsMainWindowInitialized())
             {
-                if (e.HasProtocol("quabelix"))
+                if (e.HasProtocol(Protocols.Quabelix))
                 {
                     HandleMeetingLinkRequest((IProtocolActivatedEventArgs)e.Data);
                 }
-                else if (e.HasProtocol("quabelix-provision", query => query.StartsWith("?data=")))
+                else if (e.HasProtocol(Protocols.QuabelixProvision, query => query.StartsWith("?data=")))
                 {
                     HandleUserProvisionLinkRequest((IProtocolActivatedEventArgs)e.Data);
                 }
-                else if (e.HasProtocol("quabelix-provision", query => !query.StartsWith("?data=")))
+                else if (e.HasProtocol(Protocols.QuabelixProvision, query => !query.StartsWith("?data=")))
                 {
                     HandleAdminProvisionLinkRequest((IProtocolActivatedEventArgs)e.Data);
                 }
             }
             else if (IsEulaWindowInitialized())
             {
-                if (e.HasProtocol("quabelix") || e.HasProtocol("quabelix-provision"))
+                if (e.HasProtocol(Protocols.Quabelix) || e.HasProtocol(Protocols.QuabelixProvision))
                 {
                     RejectProtocolLinkRequest((IProtocolActivatedEventArgs)e.Data);
                 }
@@ -111,7 +112,7 @@ namespace WinClient.Portal
         /// </summary>
         private static bool TryRedirectActivation(AppActivationArguments activationArgs)
         {
-            var appInstance = AppInstance.FindOrRegisterForKey("Quabelix");
+            var appInstance = AppInstance.FindOrRegisterForKey(AppDefaults.InstanceKey);
             if (!appInstance.IsCurrent)
             {
                 RedirectActivationTo(appInstance, activationArgs);

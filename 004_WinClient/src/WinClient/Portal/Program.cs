@@ -7,6 +7,7 @@ using System.Threading;
 using WinClient.Core.Helpers;
 using WinClient.Presentation.Managers;
 using WinRT;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Portal
 {
@@ -29,7 +30,7 @@ namespace WinClient.Portal
             // registered for this executable before any link is redirected.
             if (!RuntimeHelper.IsMSIX)
             {
-                foreach (var scheme in new[] { "quabelix", "quabelix-auth", "quabelix-provision" })
+                foreach (var scheme in new[] { Protocols.Quabelix, Protocols.QuabelixAuth, Protocols.QuabelixProvision })
                 {
                     ActivationRegistrationManager.RegisterForProtocolActivation(scheme, $"{Environment.ProcessPath},0", "Quabelix", string.Empty);
                 }

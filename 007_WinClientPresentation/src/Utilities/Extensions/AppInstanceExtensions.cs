@@ -2,6 +2,7 @@ using Microsoft.Windows.AppLifecycle;
 using System;
 using System.Linq;
 using Windows.ApplicationModel.Activation;
+using WinClient.Domain.Constants;
 
 namespace WinClient.Presentation.Utilities.Extensions;
 
@@ -71,7 +72,7 @@ public static class AppInstanceExtensions
         var args = Environment.GetCommandLineArgs().Skip(1);
         return activationKind switch
         {
-            ExtendedActivationKind.StartupTask => args.Any(arg => arg.Trim('-').Equals("test-autostart", StringComparison.OrdinalIgnoreCase)),
+            ExtendedActivationKind.StartupTask => args.Any(arg => arg.Trim('-').Equals(CommandLineArgs.AutoStart, StringComparison.OrdinalIgnoreCase)),
             _ => false
         };
     }
