@@ -292,7 +292,7 @@ public class MeetingOrchestrator : IMeetingOrchestrator
         }
     }
 
-    // deleegated call execution
+    // delegated call execution
 
     public async Task<bool> ConnectDesktopAsync(DisplayDto display)
     {

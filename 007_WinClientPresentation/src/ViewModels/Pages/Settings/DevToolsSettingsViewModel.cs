@@ -117,7 +117,7 @@ public partial class DevToolsSettingsViewModel : SettingsBasePageViewModel
     Task ForceTestCrashAsync()
     {
         // Force throwing a random thread exception that should be handled by our
-        // saftey net and we should be able to extract the callstck to see where the exception originated
+        // safety net and we should be able to extract the call stack to see where the exception originated
         return meetingOrchestrator.SendVideoFrameAsync(new VideoFrame(new byte[] {1}, new FrameResolution(0, 0)));
     }
 
