@@ -203,6 +203,9 @@ public class MicrophoneButton : Button
         this.delayedLevelTimer.Tick += this.OnDelayedLevelTimerTick;
         this.Unloaded -= this.OnUnloaded;
         this.Unloaded += this.OnUnloaded;
+        // The default State raises no change callback, so the initial icon and colours are
+        // applied here.
+        this.UpdateState();
 
         if (this.LevelAnimated)
         {
