@@ -62,6 +62,11 @@ namespace WinClient.Presentation.Controls
 
 			showStoryBoard.Completed += ShowStoryBoard_Completed;
 			hideStoryBoard.Completed += HideStoryBoard_Completed;
+
+			if (Show)
+			{
+				ShowTooltip();
+			}
 		}
 
 		/// <summary>
@@ -96,9 +101,18 @@ namespace WinClient.Presentation.Controls
 			Unloaded -= OnUnloaded;
 		}
 
+		/// <summary>
+		/// A change before the template is applied is picked up when the template is applied.
+		/// </summary>
 		private static void OnShowChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
-			((PersistentTooltip)d).ToggleTooltip();
+			var persistentTooltip = (PersistentTooltip)d;
+			if (persistentTooltip.showStoryBoard is null)
+			{
+				return;
+			}
+
+			persistentTooltip.ToggleTooltip();
 		}
 
 		/// <summary>
