@@ -20,8 +20,8 @@ public class InfinityActivationHandler : ActivationHandler<LaunchActivatedEventA
     public override bool Deferred => true;
 
     /// <summary>
-    /// The returned task completes once initialization finishes; the result of InitAsync is
-    /// discarded and true is always returned, even on failure.
+    /// The returned task completes once initialization finishes; a failure is logged and true is
+    /// always returned.
     /// </summary>
     protected override Task<bool> HandleInternalAsync(LaunchActivatedEventArgs args)
     {
@@ -31,11 +31,25 @@ public class InfinityActivationHandler : ActivationHandler<LaunchActivatedEventA
 
         return Task.Run(async () =>
         {
-            // These two calls complete before InitAsync starts.
-            await meetingOrchestrator.SetVendorAsync();
-            await meetingOrchestrator.SetVideoQualityAsync();
+            try
+            {
+                // These two calls complete before InitAsync starts.
+                await meetingOrchestrator.SetVendorAsync();
+                await meetingOrchestrator.SetVideoQualityAsync();
+            }
+            finally
+            {
+                // A failed vendor or quality setup does not keep the SDK from initializing.
+                await meetingOrchestrator.InitAsync(true, privacyService.IsDeviceAccessGranted());
+            }
+        }).ContinueWith(t =>
+        {
+            if (t.Exception is not null)
+            {
+                Logger.Error(t.Exception);
+            }
 
-            await meetingOrchestrator.InitAsync(true, privacyService.IsDeviceAccessGranted());
-        }).ContinueWith(_ => true);
+            return true;
+        });
     }
 }
