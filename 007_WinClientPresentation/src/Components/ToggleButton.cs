@@ -121,10 +121,14 @@ public sealed partial class ToggleButton : Microsoft.UI.Xaml.Controls.Primitives
     /// </summary>
     private void UpdateStyle()
     {
+        if (Type == ButtonType.Primary)
+        {
+            return;
+        }
+
         var style = Type switch
         {
             ButtonType.Translucent => Application.Current.Resources["ToggleButtonTranslucentStyle"],
-            ButtonType.Primary => Style,
             _ => throw new NotImplementedException()
         };
         Style = (Style)style;
