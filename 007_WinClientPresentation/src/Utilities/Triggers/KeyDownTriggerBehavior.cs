@@ -13,7 +13,7 @@ namespace WinClient.Presentation.Utilities.Triggers;
 public class KeyDownTriggerBehavior : Trigger<FrameworkElement>
 {
     public static readonly DependencyProperty KeyProperty
-        = DependencyProperty.Register("Key", typeof(VirtualKey), typeof(KeyDownTriggerBehavior), new PropertyMetadata(null));
+        = DependencyProperty.Register("Key", typeof(VirtualKey), typeof(KeyDownTriggerBehavior), new PropertyMetadata(default(VirtualKey)));
 
     public VirtualKey Key { get => (VirtualKey)GetValue(KeyProperty); set => SetValue(KeyProperty, value); }
 

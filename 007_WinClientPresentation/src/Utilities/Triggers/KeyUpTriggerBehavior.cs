@@ -12,7 +12,7 @@ namespace WinClient.Presentation.Utilities.Triggers;
 public class KeyUpTriggerBehavior : Trigger<FrameworkElement>
 {
     public static readonly DependencyProperty KeyProperty
-        = DependencyProperty.Register("Key", typeof(VirtualKey), typeof(KeyUpTriggerBehavior), new PropertyMetadata(null));
+        = DependencyProperty.Register("Key", typeof(VirtualKey), typeof(KeyUpTriggerBehavior), new PropertyMetadata(default(VirtualKey)));
 
     public VirtualKey Key { get => (VirtualKey)GetValue(KeyProperty); set => SetValue(KeyProperty, value); }
 
