@@ -140,7 +140,7 @@ public class MicrophoneButton : Button
     protected override void OnPointerEntered(PointerRoutedEventArgs e)
     {
         base.OnPointerEntered(e);
-        // Hover only changes Foreground for Unmuted and Muted. Other states keep whatever
+        // Hover only changes Foreground for Active and Muted. Other states keep whatever
         // UpdateState set.
         this.Foreground = this.State is DeviceState.Active or DeviceState.Muted
             ? new SolidColorBrush((Color)Application.Current.Resources["Shades00"])
@@ -203,6 +203,9 @@ public class MicrophoneButton : Button
         this.delayedLevelTimer.Tick += this.OnDelayedLevelTimerTick;
         this.Unloaded -= this.OnUnloaded;
         this.Unloaded += this.OnUnloaded;
+        // The default State raises no change callback, so the initial icon and colours are
+        // applied here.
+        this.UpdateState();
 
         if (this.LevelAnimated)
         {
@@ -342,18 +345,18 @@ public class MicrophoneButton : Button
     {
         // Fully transparent. It fills the part of the meter above the level or the held peak.
         var emptyColor = CommunityToolkit.WinUI.Helpers.ColorHelper.ToColor("#00000000");
-        var delayedLevelColor = this.State == DeviceState.Muted ? (Color)Application.Current.Resources["Shades40"] : (Color)Application.Current.Resources["ExtendedGreen100"];
+        var instantLevelColor = this.State == DeviceState.Muted ? (Color)Application.Current.Resources["Shades40"] : (Color)Application.Current.Resources["ExtendedGreen100"];
         // Muted uses grey shades and live uses green, so the meter still moves while muted but
         // reads as inactive.
-        var instantLevelColor = this.State == DeviceState.Muted ? (Color)Application.Current.Resources["Shades20"] : (Color)Application.Current.Resources["ExtendedGreen90"];
+        var delayedLevelColor = this.State == DeviceState.Muted ? (Color)Application.Current.Resources["Shades20"] : (Color)Application.Current.Resources["ExtendedGreen90"];
 
         if (this.IsPointerOver)
         {
             // Under hover, only the muted colors are darkened, while the green stays as it is.
             if (this.State == DeviceState.Muted)
             {
-                delayedLevelColor = this.Darken(delayedLevelColor);
                 instantLevelColor = this.Darken(instantLevelColor);
+                delayedLevelColor = this.Darken(delayedLevelColor);
             }
 
             emptyColor = this.Darken(emptyColor);
@@ -365,21 +368,21 @@ public class MicrophoneButton : Button
         {
             return new GradientStopCollection
             {
-                new GradientStop { Offset = 0, Color = delayedLevelColor },
-                new GradientStop { Offset = level, Color = delayedLevelColor },
+                new GradientStop { Offset = 0, Color = instantLevelColor },
+                new GradientStop { Offset = level, Color = instantLevelColor },
                 new GradientStop { Offset = level, Color = emptyColor },
                 new GradientStop { Offset = 1, Color = emptyColor },
             };
         }
 
         // This case assumes level is at most delayedLevel. For example, level 0.3 with a peak of
-        // 0.7 gives solid up to 0.3, the instant color from 0.3 to 0.7, and transparent above 0.7.
+        // 0.7 gives solid up to 0.3, the peak color from 0.3 to 0.7, and transparent above 0.7.
         return new GradientStopCollection
         {
-            new GradientStop { Offset = 0, Color = delayedLevelColor },
-            new GradientStop { Offset = level, Color = delayedLevelColor },
+            new GradientStop { Offset = 0, Color = instantLevelColor },
             new GradientStop { Offset = level, Color = instantLevelColor },
-            new GradientStop { Offset = delayedLevel, Color = instantLevelColor },
+            new GradientStop { Offset = level, Color = delayedLevelColor },
+            new GradientStop { Offset = delayedLevel, Color = delayedLevelColor },
             new GradientStop { Offset = delayedLevel, Color = emptyColor },
             new GradientStop { Offset = 1, Color = emptyColor },
         };

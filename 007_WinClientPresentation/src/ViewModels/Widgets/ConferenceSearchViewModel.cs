@@ -144,7 +144,7 @@ public partial class ConferenceSearchViewModel : BaseRecipientViewModel, IRecipi
     {
         try
         {
-            var query = await this.serviceProvider.RunInScopeAsync<IConferenceRepository, IList<IGrouping<string, SearchedMeetingModel>>>(async conferenceRepo =>
+            var searchResults = await this.serviceProvider.RunInScopeAsync<IConferenceRepository, IList<IGrouping<string, SearchedMeetingModel>>>(async conferenceRepo =>
             {
                 return await conferenceRepo.SearchAsync(searchQuery).ConfigureAwait(true);
             });
@@ -152,7 +152,7 @@ public partial class ConferenceSearchViewModel : BaseRecipientViewModel, IRecipi
             // The grouped collection is replaced rather than refilled, so the raised change
             // notification is what makes the bound list pick up the new results; without it the
             // view keeps the old instance.
-            this.SearchedConferences = new ObservableGroupedCollection<string, SearchedMeetingModel>(query);
+            this.SearchedConferences = new ObservableGroupedCollection<string, SearchedMeetingModel>(searchResults);
             this.OnPropertyChanged(nameof(this.SearchedConferences));
         }
         catch (FeatureDisabledException exception)
@@ -165,7 +165,7 @@ public partial class ConferenceSearchViewModel : BaseRecipientViewModel, IRecipi
 
     private async Task JoinAsync(SearchedMeetingModel meeting)
     {
-        // only a search history item are joinable if they are valid
+        // a typed address with no match is joinable only if it is a valid alias
         if (meeting is NoSearchedMeetingModel && !this.IsAliasQualified(meeting.Alias))
         {
             await this.interactionService.DisplayErrorDialogAsync(ResourceExtensions.GetLocalized("Error"), ResourceExtensions.GetLocalized("Search_QueryErrorModalDescription").FormatWith(meeting.Alias)).ConfigureAwait(false);

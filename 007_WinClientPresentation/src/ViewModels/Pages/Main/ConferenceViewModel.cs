@@ -347,10 +347,6 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
         ChatViewModel.OnConferenceChanged(conference);
     }
 
-    /// <summary>
-    /// Sound and vibration are stopped on the dispatcher queue because this handler may run off the
-    /// UI thread.
-    /// </summary>
     partial void OnConnectionStateChanged(ConnectionState connectionState)
     {
         // Only a disconnect that our own leave did not cause is logged, toasted and followed by an
@@ -558,8 +554,8 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     }
     
     /// <summary>
-    /// Leave is only possible while connecting or connected; after Failed or Ended the command is
-    /// disabled.
+    /// Leave is only possible while connecting, connected or reconnecting; once disconnecting or
+    /// disconnected the command is disabled.
     /// </summary>
     private bool CanLeaveConference() => connectionState.IsOneOf(ConnectionState.Connecting, ConnectionState.Connected, ConnectionState.Reconnecting);
 
@@ -799,7 +795,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         try
         {
-            await AllCamerasMutedAsync();
+            await LowerAllRaisedHandsAsync();
         }
         catch (Exception ex)
         {
@@ -852,16 +848,16 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     {
         // A null participant looks up a null id; if no matching participant is found, the command
         // does nothing.
-        var p = ParticipantViewModel.WaitingParticipants.FirstOrDefault(w => w.Uid == participant?.Uid);
+        var waitingParticipant = ParticipantViewModel.WaitingParticipants.FirstOrDefault(w => w.Uid == participant?.Uid);
 
-        if (p is null)
+        if (waitingParticipant is null)
         {
             return;
         }
 
         try
         {
-            await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.Admit, p.Uid);
+            await meetingOrchestrator.ExecuteActionAsync(ParticipantAction.Admit, waitingParticipant.Uid);
         }
         catch (Exception ex)
         {
@@ -1082,7 +1078,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
     [RelayCommand]
     private async Task DisconnectDevicesAsync()
     {
-        // The camera is cleared and then muted, then the microphone and the speaker are cleared.
+        // The camera, then the microphone and then the speaker are cleared.
         await DisconnectDeviceAsync(SelectedCameraDevice);
         await DisconnectDeviceAsync(SelectedMicrophoneDevice);
         await DisconnectDeviceAsync(SelectedSpeakerDevice);
