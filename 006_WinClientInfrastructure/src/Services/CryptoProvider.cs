@@ -7,14 +7,15 @@ using WinClient.Core.Extensions;
 namespace WinClient.Infrastructure.Services;
 
 /// <summary>
-/// Uses DPAPI in LocalMachine scope, so any account on this machine can decrypt, but other machines
-/// cannot. Changing the entropy makes stored values unreadable.
+/// Uses DPAPI in CurrentUser scope, so only the account that saved a value can decrypt it, and other
+/// accounts and machines cannot. Values saved before in LocalMachine scope still decrypt, since the
+/// scope is stored in the protected data. Changing the entropy makes stored values unreadable.
 /// </summary>
 public class CryptoProvider : ICryptoProvider
 {
     private readonly Encoding encoding = Encoding.UTF8;
     private readonly byte[] entropy = Encoding.UTF8.GetBytes("ENTROPY_PLACEHOLDER");
-    private readonly DataProtectionScope protectionScope = DataProtectionScope.LocalMachine;
+    private readonly DataProtectionScope protectionScope = DataProtectionScope.CurrentUser;
 
     /// <inheritdoc cref="ICryptoProvider.Encrypt(SecureString)" />
     public string Encrypt(SecureString secureString)
@@ -28,7 +29,7 @@ public class CryptoProvider : ICryptoProvider
     public SecureString Decrypt(string base64Hash)
     {
         // Throws FormatException for invalid base64 and CryptographicException for data from
-        // another machine or protected with different entropy.
+        // another account or machine or protected with different entropy.
         byte[] bytes = ProtectedData.Unprotect(
             Convert.FromBase64String(base64Hash),
             entropy,
