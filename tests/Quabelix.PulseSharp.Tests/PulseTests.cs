@@ -189,6 +189,8 @@ public class PulseTests
         var stopped = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
         viewer.Events.PresentationStarted += e => started.TrySetResult(e.PresenterName);
         viewer.Events.PresentationStopped += e => stopped.TrySetResult();
+        // Outside a conference the floor can't be taken, and the failed type stays closed.
+        Assert.False(presenter.DataSession.ConnectTo(DataSessionType.Sharing));
         await presenter.JoinAsync("townhall@example.com", name: "Heidi");
         await viewer.JoinAsync("townhall@example.com", name: "Ivan");
 

@@ -93,20 +93,25 @@ namespace Quabelix.PulseSharp.Api
             {
                 // Frames are requested as raw BGRA video.
                 code = client.CreateDataSession(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_SELFVIEW, PulseSharp.NativeEnums.PulseMediaDirection.PULSE_MEDIA_INPUT, "video/x-raw, format=BGRA");
+                if (code != PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS) sessionType = sessionType.RemoveFlag(DataSessionType.Self);
             }
             if (sessionType.HasFlag(DataSessionType.Main))
             {
                 code = client.CreateDataSession(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_MAIN, PulseSharp.NativeEnums.PulseMediaDirection.PULSE_MEDIA_INPUT, "video/x-raw, format=BGRA");
+                if (code != PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS) sessionType = sessionType.RemoveFlag(DataSessionType.Main);
             }
             if (sessionType.HasFlag(DataSessionType.Presentation))
             {
                 code = client.CreateDataSession(PulseSharp.NativeEnums.PulseMediaContent.PULSE_MEDIA_CONTENT_PRESENTATION, PulseSharp.NativeEnums.PulseMediaDirection.PULSE_MEDIA_INPUT, "video/x-raw, format=BGRA");
+                if (code != PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS) sessionType = sessionType.RemoveFlag(DataSessionType.Presentation);
             }
             if (sessionType.HasFlag(DataSessionType.Sharing))
             {
                 code = client.SwitchParticipantFloor(true);
+                if (code != PulseSharp.NativeEnums.PulseErrorType.PULSE_SUCCESS) sessionType = sessionType.RemoveFlag(DataSessionType.Sharing);
             }
-            // Every requested type is recorded as open, even one whose native call failed.
+            // Only the types whose native call succeeded are recorded as open, so a failed one can
+            // be connected again.
             sessionTypes = sessionTypes.AddFlag(sessionType);
             return new ActionResult(code);
         }
@@ -254,7 +259,13 @@ namespace Quabelix.PulseSharp.Api
                 // The handler is removed before the worker is disposed so no new pass can start on
                 // a disposed client.
                 this.videoWorker.DoWork -= new DoWorkEventHandler(this.VideoWorker_DoWork);
-                client.Dispose();
+                // A running loop is asked to stop, and the client is freed only once the loop,
+                // which holds the worker's lock, has ended.
+                this.videoWorker.CancelAsync();
+                lock (this.videoWorker)
+                {
+                    client.Dispose();
+                }
                 this.videoWorker.Dispose();
             }
         }
@@ -269,7 +280,9 @@ namespace Quabelix.PulseSharp.Api
         /// </summary>
         private void VideoWorker_DoWork(object? sender, DoWorkEventArgs e)
         {
-            // The pattern also ends the loop if the sender is not a BackgroundWorker.
+            // The pattern also ends the loop if the sender is not a BackgroundWorker. The loop holds
+            // the worker's lock, so Dispose waits for it to end before it frees the client.
+            lock (this.videoWorker)
             while (sender is BackgroundWorker { CancellationPending: false })
             {
                 // The flags are read again on every pass, so ConnectTo and DisconnectFrom take
