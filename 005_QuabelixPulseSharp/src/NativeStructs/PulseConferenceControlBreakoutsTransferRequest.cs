@@ -9,7 +9,7 @@ public struct PulseConferenceControlBreakoutsTransferRequest
 	internal uint destination_room_id;
 	internal ulong transfer_participants_num;
 	/// <summary>
-	/// Marshalled as an array of string pointers; transfer_participants_num must equal its length.
+	/// Native array of transfer_participants_num UTF-8 strings, built and freed by the caller.
 	/// </summary>
-	internal string[] transfer_participants; //char **
+	internal IntPtr transfer_participants; //char **
 }

@@ -6,11 +6,11 @@ namespace Quabelix.PulseSharp.NativeStructs;
 internal struct PulseConferenceControlTransformLayoutRequestSectionFreeFormOverlayText
 {
 	/// <summary>
-	/// Must equal text_array length.
+	/// Must equal the number of strings in text_array.
 	/// </summary>
 	internal ulong text_array_size;
 	/// <summary>
-	/// Marshalled as an array of string pointers.
+	/// Native array of text_array_size UTF-8 strings, built and freed by the caller.
 	/// </summary>
-	internal string[] text_array; // char**
+	internal IntPtr text_array; // char**
 }
