@@ -40,12 +40,11 @@ namespace WinClient.Presentation.Controls
         }
 
         /// <summary>
-        /// After unloading, a reload does not refresh the state, since the Loaded handler is
-        /// removed here.
+        /// The Loaded handler stays, so a reload applies a change made while the spinner was
+        /// unloaded.
         /// </summary>
         private void LoadingSpinner_Unloaded(object sender, RoutedEventArgs e)
         {
-            this.Loaded -= this.LoadingSpinner_Loaded;
             this.Unloaded -= this.LoadingSpinner_Unloaded;
         }
 
