@@ -180,10 +180,11 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
                     this.SelectedCameraDevice.State = DeviceState.Active;
 
                     // State is changed on the device object itself, which raises no change
-                    // notification on this view model. The derived property has to be raised by
-                    // hand. Speakers have no derived state property, so that branch raises
+                    // notification on this view model. The derived properties have to be raised
+                    // by hand. Speakers have no derived state property, so that branch raises
                     // nothing.
                     this.OnPropertyChanged(nameof(this.CameraDeviceState));
+                    this.OnPropertyChanged(nameof(this.SelfPreviewActive));
                 }
                 break;
             case DeviceType.Microphone:
@@ -213,6 +214,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
                     this.SelectedCameraDevice.State = DeviceState.Revoked;
 
                     this.OnPropertyChanged(nameof(this.CameraDeviceState));
+                    this.OnPropertyChanged(nameof(this.SelfPreviewActive));
                 }
                 break;
             case DeviceType.Microphone:
@@ -242,6 +244,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
                     this.SelectedCameraDevice.State = DeviceState.Busy;
 
                     this.OnPropertyChanged(nameof(this.CameraDeviceState));
+                    this.OnPropertyChanged(nameof(this.SelfPreviewActive));
                 }
                 break;
             case DeviceType.Microphone:
@@ -271,6 +274,7 @@ public partial class ConferenceMultimediaSettingsViewModel : PulseDataPageViewMo
                     this.SelectedCameraDevice.State = DeviceState.Error;
 
                     this.OnPropertyChanged(nameof(this.CameraDeviceState));
+                    this.OnPropertyChanged(nameof(this.SelfPreviewActive));
                 }
                 break;
             case DeviceType.Microphone:

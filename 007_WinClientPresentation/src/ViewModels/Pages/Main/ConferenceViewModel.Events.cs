@@ -310,8 +310,11 @@ public partial class ConferenceViewModel :
                     {
                         SelectedCameraDevice.State = Domain.Enums.DeviceState.Active;
                         // State is changed on the device object in place, which raises no change
-                        // for the derived property, so CameraDeviceState is raised by hand.
+                        // for the derived properties, so CameraDeviceState and the self-view flags
+                        // are raised by hand.
                         OnPropertyChanged(nameof(CameraDeviceState));
+                        OnPropertyChanged(nameof(SelfPrimaryActive));
+                        OnPropertyChanged(nameof(SelfPrimaryMinimizedActive));
                     }
                     break;
                 case Domain.Enums.DeviceType.Microphone:
@@ -347,6 +350,8 @@ public partial class ConferenceViewModel :
                         CameraMuted = args.Muted;
                         SelectedCameraDevice.State = args.Muted ? Domain.Enums.DeviceState.Muted : Domain.Enums.DeviceState.Active;
                         OnPropertyChanged(nameof(CameraDeviceState));
+                        OnPropertyChanged(nameof(SelfPrimaryActive));
+                        OnPropertyChanged(nameof(SelfPrimaryMinimizedActive));
                     }
                     break;
                 case Domain.Enums.DeviceType.Microphone:
@@ -374,6 +379,8 @@ public partial class ConferenceViewModel :
                         // so the UI can show it as unavailable.
                         SelectedCameraDevice.State = Domain.Enums.DeviceState.Revoked;
                         OnPropertyChanged(nameof(CameraDeviceState));
+                        OnPropertyChanged(nameof(SelfPrimaryActive));
+                        OnPropertyChanged(nameof(SelfPrimaryMinimizedActive));
                     }
                     break;
                 case Domain.Enums.DeviceType.Microphone:
@@ -407,6 +414,8 @@ public partial class ConferenceViewModel :
                     {
                         SelectedCameraDevice.State = DeviceState.Busy;
                         OnPropertyChanged(nameof(CameraDeviceState));
+                        OnPropertyChanged(nameof(SelfPrimaryActive));
+                        OnPropertyChanged(nameof(SelfPrimaryMinimizedActive));
                     }
                     break;
                 }
@@ -449,6 +458,8 @@ public partial class ConferenceViewModel :
                     {
                         SelectedCameraDevice.State = DeviceState.Error;
                         OnPropertyChanged(nameof(CameraDeviceState));
+                        OnPropertyChanged(nameof(SelfPrimaryActive));
+                        OnPropertyChanged(nameof(SelfPrimaryMinimizedActive));
                     }
                     break;
                 }

@@ -321,9 +321,10 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 						if (SelectedCameraDevice?.Uid == args.Uid)
 						{
 							SelectedCameraDevice.State = DeviceState.Active;
-							// State is a property of the device model, so the derived property has
-							// to be re-raised by hand.
+							// State is a property of the device model, so the derived properties
+							// have to be re-raised by hand.
 							OnPropertyChanged(nameof(CameraDeviceState));
+							OnPropertyChanged(nameof(SelfPrimaryActive));
 						}
 						break;
 
@@ -356,6 +357,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 						{
 							SelectedCameraDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Active;
 							OnPropertyChanged(nameof(CameraDeviceState));
+							OnPropertyChanged(nameof(SelfPrimaryActive));
 						}
 						break;
 
@@ -381,6 +383,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 						{
 							SelectedCameraDevice.State = DeviceState.Revoked;
 							OnPropertyChanged(nameof(CameraDeviceState));
+							OnPropertyChanged(nameof(SelfPrimaryActive));
 						}
 						break;
 
@@ -413,6 +416,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 						{
 							SelectedCameraDevice.State = DeviceState.Busy;
 							OnPropertyChanged(nameof(CameraDeviceState));
+							OnPropertyChanged(nameof(SelfPrimaryActive));
 						}
 						break;
 
@@ -445,6 +449,7 @@ namespace WinClient.Presentation.ViewModels.Pages.Main
 						{
 							SelectedCameraDevice.State = DeviceState.None;
 							OnPropertyChanged(nameof(CameraDeviceState));
+							OnPropertyChanged(nameof(SelfPrimaryActive));
 						}
 						break;
 

@@ -346,10 +346,12 @@ private Task DeviceOrchestrator_DeviceConnectedAsync(DeviceConnectedEventArgs ar
         switch (args.Type)
         {
             case DeviceType.Camera when SelectedCameraDevice?.Uid == args.Uid:
-                // The state is changed in place on the model, so CameraDeviceState is raised by
-                // hand. The speaker has no derived property to notify.
+                // The state is changed in place on the model, so CameraDeviceState and
+                // SelfPrimaryActive are raised by hand. The speaker has no derived property to
+                // notify.
                 SelectedCameraDevice.State = DeviceState.Active;
                 OnPropertyChanged(nameof(CameraDeviceState));
+                OnPropertyChanged(nameof(SelfPrimaryActive));
                 break;
             case DeviceType.Microphone when SelectedMicrophoneDevice?.Uid == args.Uid:
                 SelectedMicrophoneDevice.State = DeviceState.Active;
@@ -370,6 +372,7 @@ private Task DeviceOrchestrator_DeviceMutedAsync(DeviceMutedEventArgs args)
                 // Only camera and microphone can be muted, so speaker events are ignored.
                 SelectedCameraDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Active;
                 OnPropertyChanged(nameof(CameraDeviceState));
+                OnPropertyChanged(nameof(SelfPrimaryActive));
                 break;
             case DeviceType.Microphone when SelectedMicrophoneDevice?.Uid == args.Uid:
                 SelectedMicrophoneDevice.State = args.Muted ? DeviceState.Muted : DeviceState.Active;
@@ -386,6 +389,7 @@ private Task DeviceOrchestrator_DeviceRevokedAsync(DeviceRevokedEventArgs args)
             case DeviceType.Camera when SelectedCameraDevice?.Uid == args.Uid:
                 SelectedCameraDevice.State = DeviceState.Revoked;
                 OnPropertyChanged(nameof(CameraDeviceState));
+                OnPropertyChanged(nameof(SelfPrimaryActive));
                 break;
             case DeviceType.Microphone when SelectedMicrophoneDevice?.Uid == args.Uid:
                 SelectedMicrophoneDevice.State = DeviceState.Revoked;
@@ -405,6 +409,7 @@ private Task DeviceOrchestrator_DeviceBusyAsync(DeviceBusyEventArgs args)
             case DeviceType.Camera when SelectedCameraDevice?.Uid == args.Uid:
                 SelectedCameraDevice.State = DeviceState.Busy;
                 OnPropertyChanged(nameof(CameraDeviceState));
+                OnPropertyChanged(nameof(SelfPrimaryActive));
                 break;
             case DeviceType.Microphone when SelectedMicrophoneDevice?.Uid == args.Uid:
                 SelectedMicrophoneDevice.State = DeviceState.Busy;
@@ -424,6 +429,7 @@ private Task DeviceOrchestrator_DeviceFaultedAsync(DeviceFaultedEventArgs args)
             case DeviceType.Camera when SelectedCameraDevice?.Uid == args.Uid:
                 SelectedCameraDevice.State = DeviceState.Error;
                 OnPropertyChanged(nameof(CameraDeviceState));
+                OnPropertyChanged(nameof(SelfPrimaryActive));
                 break;
             case DeviceType.Microphone when SelectedMicrophoneDevice?.Uid == args.Uid:
                 SelectedMicrophoneDevice.State = DeviceState.Error;

@@ -200,10 +200,11 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
                 case DeviceType.Camera: {
                     if (SelectedCameraDevice?.Uid == args.Uid) {
                         // State is changed on the same DeviceModel instance, so the generated
-                        // SelectedCameraDevice notification does not fire; CameraDeviceState, and
-                        // through it the preview, must be raised by hand.
+                        // SelectedCameraDevice notification does not fire; CameraDeviceState and
+                        // the preview's SelfPreviewActive must be raised by hand.
                         SelectedCameraDevice.State = DeviceState.Active;
                         OnPropertyChanged(nameof(CameraDeviceState));
+                        OnPropertyChanged(nameof(SelfPreviewActive));
                     }
 
                     break;
@@ -235,6 +236,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
                     if (SelectedCameraDevice?.Uid == args.Uid) {
                         SelectedCameraDevice.State = DeviceState.Revoked;
                         OnPropertyChanged(nameof(CameraDeviceState));
+                        OnPropertyChanged(nameof(SelfPreviewActive));
                     }
 
                     break;
@@ -264,6 +266,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
                     if (SelectedCameraDevice?.Uid == args.Uid) {
                         SelectedCameraDevice.State = DeviceState.Busy;
                         OnPropertyChanged(nameof(CameraDeviceState));
+                        OnPropertyChanged(nameof(SelfPreviewActive));
                     }
 
                     break;
@@ -293,6 +296,7 @@ public partial class MultimediaSettingsViewModel : PulseDataPageViewModel {
                     if (SelectedCameraDevice?.Uid == args.Uid) {
                         SelectedCameraDevice.State = DeviceState.Error;
                         OnPropertyChanged(nameof(CameraDeviceState));
+                        OnPropertyChanged(nameof(SelfPreviewActive));
                     }
 
                     break;
