@@ -29,7 +29,7 @@ namespace WinClient.Presentation.Converters
                     DialogButton.YesNo => isSecondary ? "No".GetLocalized() : "Yes".GetLocalized(),
                     DialogButton.AcceptDeny => isSecondary ? "Deny".GetLocalized() : "Accept".GetLocalized(),
                     DialogButton.AnswerDecline => isSecondary ? "Decline".GetLocalized() : "Answer".GetLocalized(),
-                    DialogButton.MuteUnmute => isSecondary ? "Unmute".GetLocalized() : "Mute".GetLocalized(),
+                    DialogButton.MuteUnmute => isSecondary ? "Mute".GetLocalized() : "Unmute".GetLocalized(),
                     DialogButton.TakeOverCancel => isSecondary ? "Cancel".GetLocalized() : "TakeOver".GetLocalized(),
                     DialogButton.SureCancel => isSecondary ? "Cancel".GetLocalized() : "Sure".GetLocalized(),
                     _ => throw new NotSupportedException($"DialogButton '{dialogButton}' is not supported.")
