@@ -523,9 +523,14 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
             meetingOrchestrator.ResizeVideoHandle(VideoType.Preso, (int)e.NewSize.Width, (int)e.NewSize.Height);
         });
 
-        await resizeTask;
-
-        resizeTask = null;
+        try
+        {
+            await resizeTask;
+        }
+        finally
+        {
+            resizeTask = null;
+        }
 
         Log.LogDebug($"ResizeSelfPrimary, ResizeMainVideo, ResizePreso | Height: {(int)e.NewSize.Height}, Width: {(int)e.NewSize.Width}");
     }
