@@ -258,7 +258,7 @@ public partial class ConferenceViewModel : PulseBasePageViewModel,
                     // StopPresenting runs after the minimize/activate step so the window changes
                     // happen before presenting is stopped; the null-conditional skips it when no
                     // media session exists.
-                    media?.StopPresenting(MediaOption.WindowMediaApplication.ToConference(), string.Empty);
+                    media?.StopPresenting(SelectedMediaOption.ToConference(), string.Empty);
 
                     await HidePresentationWriterViewerOverlayAsync();
                 });
