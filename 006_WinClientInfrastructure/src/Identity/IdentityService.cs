@@ -148,7 +148,7 @@ public class IdentityService : IIdentityService
     public async Task<bool> SignOutAsync(bool rememberMe = true)
     {
         // If nothing is registered, no deregistration is attempted, and the method still reports
-        // true.
+        // true; a failed deregistration reports false and keeps the registration.
         if (IsRegistered)
         {
             using CredentialDto? storeCredential = credentialStore.Retrieve();
@@ -168,6 +168,10 @@ public class IdentityService : IIdentityService
                 await SaveConnectedServerAsync(string.Empty).ConfigureAwait(false);
 
                 RemoveLoginCredential();
+            }
+            else
+            {
+                return false;
             }
         }
 
